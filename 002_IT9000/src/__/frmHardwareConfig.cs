@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using IT9000.驱动;
 using System.ComponentModel;
 using IT9000InterfaceDll;
 

@@ -8,7 +8,6 @@ using System.Data.OleDb;
 
 using System.Runtime.InteropServices;
 
-using ItEmbSpace;
 
 namespace IT9000.窗体
 {

@@ -150,7 +150,7 @@ namespace IT9000.窗体
                     {
                         if (m.IT9000Data != null)
                         {
-                            List<CDataField> vList = m.IT9000Data.GetDataNameList();
+                            List<CDataField> vList = ((IIT9000Data)m.IT9000Data).GetDataNameList();
 
                             foreach (var item in vList)
                             {
