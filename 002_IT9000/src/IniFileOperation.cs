@@ -49,7 +49,8 @@ namespace IT9000
                 if (i >= lines.Count || lines[i].TrimStart().StartsWith("["))
                     lines.Insert(i, sKey + "=" + sValue);
             }
-            File.WriteAllLines(FsFileName, lines.ToArray(), Encoding.Default);
+            // 不写 BOM: 驱动按纯文本读取
+            File.WriteAllLines(FsFileName, lines.ToArray(), new UTF8Encoding(false));
         }
     }
 }

@@ -176,17 +176,17 @@ namespace IT8912
         /// <param name="Value">值</param>
         public void SetData(string DataName, object Value)
         {
-            if (DataName.ToLower() == "volt")
+            if (DataName.ToLower() == "voltage")
             {
-
+                FForm.SetParamterValue("VOLT", Value);
             }
             else if (DataName.ToLower() == "current")
             {
-
+                FForm.SetParamterValue("CURR", Value);
             }
             else if (DataName.ToLower() == "power")
             {
-
+                FForm.SetParamterValue("POW", Value);
             }
             //设置描述，主要用于错误代码，可以不用实现
             else if (DataName.ToLower() == "desc")
@@ -234,14 +234,13 @@ namespace IT8912
 
         public void ExceuteAction(string sActionName, string sParamters)
         {
-            if (sActionName.ToLower() == "setoutputon")
+            if (sActionName.ToLower() == "setinputon")
             {
-
-
+                FForm.SetInputState(true);
             }
-            else if (sActionName.ToLower() == "setoutputoff")
+            else if (sActionName.ToLower() == "setinputoff")
             {
-
+                FForm.SetInputState(false);
             }
             else if (sActionName.ToLower() == "setvoltcurr")
             {

@@ -3,8 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
-using WordArrayArr = System.UInt16[];
-using ByteArray = System.Byte[];
 
 namespace IT8912
 {

@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using IT9000InterfaceDll.IT8900;
 using System;
 using System.Collections.Generic;
 using System.IO;

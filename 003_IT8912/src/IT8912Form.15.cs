@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using PV8900.models;
 using System.Threading;
 using System.Data.SqlClient;
 using IT8912;
-using IT9000InterfaceDll.Logic;
 using DevComponents.DotNetBar;
 using System.Data.OleDb;
+using IT9000InterfaceDll;
 namespace IT8912
 {
 	public partial class IT8912Form : Form

@@ -1,6 +1,5 @@
 #region Using directives
 
-using IT9000_Interface_DLL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

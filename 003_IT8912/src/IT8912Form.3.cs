@@ -10,7 +10,6 @@ using System.Collections.Generic;
 
 using AxisDigitalLibrary;
 using AxisAnalogLibrary;
-using AxisPlotLibrary;
 
 
 namespace IT8912

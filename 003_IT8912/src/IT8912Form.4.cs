@@ -1,4 +1,3 @@
-using Global;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -107,7 +106,7 @@ namespace IT8912
                     // The run count is reset to 1 first, so only custom mode (iMode 2) shows a
                     // stored loop count. Once and repeat always display 1. An iMode outside 0 to 2
                     // checks no run-times button.
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataA.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -119,9 +118,8 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataA.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        // The int loop count is widened to decimal to suit the Value property of
-                        // the edit control.
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataA.iLoopCount;
+                        // The int loop count goes straight into the int Value of the edit control.
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataA.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataA.lProgramDataList)
@@ -224,7 +222,7 @@ namespace IT8912
                     // In voltage mode the slew header is always per microsecond and ignores
                     // rdbListHighRate.
                     this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"] + "(V/uS)";
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataV.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -236,7 +234,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataV.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataV.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataV.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData2 in this.FcSetParamterData.ProgramDataV.lProgramDataList)
@@ -347,7 +345,7 @@ namespace IT8912
                     this.btnProgramDownLoad.Visible = false;
                     this.grdProgram.Columns[1].HeaderText = this.FlanguageList["Value"] + "(Ω)";
                     this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"] + "(Ω/uS)";
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataR.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -359,7 +357,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataR.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataR.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataR.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData3 in this.FcSetParamterData.ProgramDataR.lProgramDataList)
@@ -450,7 +448,7 @@ namespace IT8912
                     this.btnProgramDownLoad.Visible = false;
                     this.grdProgram.Columns[1].HeaderText = this.FlanguageList["Value"] + "(W)";
                     this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"] + "(W/uS)";
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataW.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -462,7 +460,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataW.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataW.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataW.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData4 in this.FcSetParamterData.ProgramDataW.lProgramDataList)
@@ -537,7 +535,7 @@ namespace IT8912
                     this.btnProgramDownLoad.Visible = false;
                     this.grdProgram.Columns[1].HeaderText = this.FlanguageList["Value"] + "(V)";
                     this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"] + "(V/uS)";
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataLedV.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -549,7 +547,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataLedV.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataLedV.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedV.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData5 in this.FcSetParamterData.ProgramDataLedV.lProgramDataList)
@@ -610,7 +608,7 @@ namespace IT8912
                     {
                         this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"] + "(A/mS)";
                     }
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataLedA.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -622,7 +620,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataLedA.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataLedA.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedA.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData6 in this.FcSetParamterData.ProgramDataLedA.lProgramDataList)
@@ -674,7 +672,7 @@ namespace IT8912
                     // Value and Slew headers likewise carry no unit in coefficient mode.
                     this.grdProgram.Columns[1].HeaderText = this.FlanguageList["Value"];
                     this.grdProgram.Columns[4].HeaderText = this.FlanguageList["Slew"];
-                    this.edtRunTimes.Value = 1m;
+                    this.edtRunTimes.Value = 1;
                     if (this.FcSetParamterData.ProgramDataLedCoef.iMode == 0)
                     {
                         this.rdbRunTimesOnce.Checked = true;
@@ -686,7 +684,7 @@ namespace IT8912
                     else if (this.FcSetParamterData.ProgramDataLedCoef.iMode == 2)
                     {
                         this.rdbRunTimesCustom.Checked = true;
-                        this.edtRunTimes.Value = (decimal)this.FcSetParamterData.ProgramDataLedCoef.iLoopCount;
+                        this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedCoef.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData7 in this.FcSetParamterData.ProgramDataLedCoef.lProgramDataList)

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
-using IT9000Controller;
 
 namespace IT8912
 {

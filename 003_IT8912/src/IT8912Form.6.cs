@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
-using IT8912EXW;
 
 namespace IT8912
 {

@@ -3,8 +3,6 @@ using System.Runtime;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Threading;
-using IteVirtualLayerClass;
-using AIS;
 using IT8912;
 
 namespace IT8912

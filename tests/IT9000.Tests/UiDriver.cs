@@ -51,6 +51,19 @@ namespace IT9000.Tests
             return Path.Combine(Folder, sRelative.Replace('\\', '/'));
         }
 
+        /// <summary>
+        /// Empties the program's static lists, which each start of the main window fills again.
+        /// </summary>
+        public static void ResetHost()
+        {
+            foreach (FieldInfo f in typeof(GlobalVariable).GetFields(BindingFlags.Static | BindingFlags.Public))
+            {
+                System.Collections.IList list = f.GetValue(null) as System.Collections.IList;
+                if (list != null) list.Clear();
+            }
+            GlobalVariable.g_iDeviceIndex = 1;
+        }
+
         public static T Field<T>(object o, string sName)
         {
             return (T)Member(o.GetType(), sName).GetValue(o);
@@ -94,7 +107,7 @@ namespace IT9000.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (seen.Contains(f) || !f.Visible) continue;
+                    if (seen.Contains(f) || !f.Visible || !f.Modal) continue;
                     seen.Add(f);
                     if (f.GetType().Name == "MessageBoxForm" && (queue.Count == 0 || !(queue.Peek().Method.Name.Contains("Message"))))
                     {

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Data.OleDb;
 
 using System.Runtime.InteropServices;
+using IT9000InterfaceDll;
 
 
 namespace IT9000.窗体

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace IT9000.窗体
+namespace IT9000InterfaceDll
 {
     /// <summary>
-    /// 输入保存数据的表名。
+    /// 输入保存数据的表名 (主程序与插件共用)。
     /// Asks for the table name; edtTableName holds the name when OK is pressed.
     /// </summary>
     public class frmInputBox : Form

@@ -1,0 +1,213 @@
+using System;
+using System.Text;
+using System.Threading;
+
+namespace IT8912
+{
+    /// <summary>
+    /// 读取仪表数据的线程: 联机后周期读取负载的测量值与状态, 更新 FcMeasureData、
+    /// 表头、状态灯与两条曲线 (与主程序 frmMultiDevices 的 ReadMeterDataThread 相同的做法)。
+    /// </summary>
+    public partial class IT8912Form
+    {
+        /// <summary>
+        /// 两次读取之间的间隔 (毫秒)
+        /// </summary>
+        private const int ReadMeasureInterval = 100;
+
+        private Thread FReadMeasureDataThread = null;
+        private volatile bool FbReadMeasureData = false;
+
+        private delegate void UpdateMeasureValue(double dTime, bool bRun, bool bTran, bool bList, bool bRemoteSense);
+
+        //开启读取仪表数据的线程
+        private void StartReadMeasureDataThread()
+        {
+            // Only one polling thread is ever started per form.
+            if (FReadMeasureDataThread == null)
+            {
+                FbReadMeasureData = true;
+                FReadMeasureDataThread = new Thread(new ParameterizedThreadStart(ReadMeasureDataThread));
+                FReadMeasureDataThread.IsBackground = true;
+                FReadMeasureDataThread.Start(this);
+            }
+        }
+
+        //关闭读取仪表数据的线程
+        private void CloseMeasureDataThread()
+        {
+            // The thread is asked to stop and waited for, so it never holds LockSession when the
+            // caller goes on to send its own commands. UI updates are posted with BeginInvoke,
+            // so waiting here on the UI thread cannot dead-lock.
+            if (FReadMeasureDataThread != null)
+            {
+                FbReadMeasureData = false;
+                FReadMeasureDataThread.Join(2000);
+                FReadMeasureDataThread = null;
+            }
+        }
+
+        /// <summary>
+        /// 读一个数值; 读取失败或回复为空时返回 false
+        /// </summary>
+        private bool ReadMeasureValue(string sCommand, byte[] buffer, ref double dValue)
+        {
+            Array.Clear(buffer, 0, buffer.Length);
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, buffer) != 1)
+                return false;
+            string strData = Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
+            if (strData == "")
+                return false;
+            dValue = Convert.ToDouble(strData.Replace(".", FsDecimalPoint));
+            return true;
+        }
+
+        private string ReadMeasureText(string sCommand, byte[] buffer)
+        {
+            Array.Clear(buffer, 0, buffer.Length);
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, buffer) != 1)
+                return "";
+            return Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
+        }
+
+        //读取仪表数据的线程
+        private void ReadMeasureDataThread(object fm)
+        {
+            byte[] buffer = new byte[255];
+            DateTime dtStart = DateTime.Now;
+
+            while (FbReadMeasureData)
+            {
+                bool bRun = false, bTran = false, bList = false, bRemoteSense = false;
+                try
+                {
+                    GlobalVariable.LockSession.WaitOne();
+                    try
+                    {
+                        double dValue = 0;
+                        //表頭V, A; 功率与电阻由两者算出 (与 GoNG 相同)
+                        if (ReadMeasureValue("MEAS:VOLT?", buffer, ref dValue))
+                            FcMeasureData.fVoltage = dValue;
+                        if (ReadMeasureValue("MEAS:CURR?", buffer, ref dValue))
+                            FcMeasureData.fCurrent = dValue;
+                        FcMeasureData.fPower = FcMeasureData.fVoltage * FcMeasureData.fCurrent;
+                        FcMeasureData.fResistance = FcMeasureData.fCurrent != 0 ? FcMeasureData.fVoltage / FcMeasureData.fCurrent : 9999999;
+
+                        if (FbLED)
+                        {
+                            Array.Clear(buffer, 0, buffer.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", buffer) == 1)
+                                FcMeasureData.fLedVoltage = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
+                            Array.Clear(buffer, 0, buffer.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", buffer) == 1)
+                                FcMeasureData.fLedCurrent = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
+                            Array.Clear(buffer, 0, buffer.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", buffer) == 1)
+                                FcMeasureData.fLedCoer = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
+                        }
+                        else if (ReadMeasureValue("RES:VDR?", buffer, ref dValue))
+                            FcMeasureData.fCRLedVD = dValue;
+
+                        //输入状态
+                        Array.Clear(buffer, 0, buffer.Length);
+                        if (IteVirtualLayerClass.IteLoad_GetInputState(FiHardwareAddr, buffer) == 1)
+                            FcMeasureData.bOnOff = Encoding.Default.GetString(buffer, 0, 255).Trim('\0') == "1";
+
+                        //运行状态: 0x80 为运行中 (与 InitTranOrListRunStatue 相同)
+                        Array.Clear(buffer, 0, buffer.Length);
+                        if (IteVirtualLayerClass.IteLoad_GetStatQuesCond(FiHardwareAddr, buffer) == 1)
+                        {
+                            string sStatus = Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
+                            if (sStatus != "")
+                                FcMeasureData.iQuesStatus = Convert.ToUInt16(sStatus);
+                        }
+                        bRun = (FcMeasureData.iQuesStatus & 0x80) == 0x80;
+                        FcMeasureData.bTranOnOff = ReadMeasureText("TRAN?", buffer) == "1";
+                        bTran = bRun && FcMeasureData.bTranOnOff;
+                        bList = bRun && ReadMeasureText("FUNC:MODE?", buffer).ToLower() == "list";
+                        bRemoteSense = ReadMeasureText("REM:SENS?", buffer) == "1";
+                    }
+                    finally
+                    {
+                        GlobalVariable.LockSession.Set();
+                    }
+
+                    if (this.IsHandleCreated && !this.IsDisposed)
+                        this.BeginInvoke(new UpdateMeasureValue(updateMeasureValue),
+                            new object[] { (DateTime.Now - dtStart).TotalSeconds, bRun, bTran, bList, bRemoteSense });
+                }
+                catch (FormatException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form went away between the test and BeginInvoke.
+                    break;
+                }
+                Thread.Sleep(ReadMeasureInterval);
+            }
+        }
+
+        /// <summary>
+        /// 在界面线程上更新表头、状态灯与曲线
+        /// </summary>
+        private void updateMeasureValue(double dTime, bool bRun, bool bTran, bool bList, bool bRemoteSense)
+        {
+            if (!FbReadMeasureData)
+                return;
+            edtMeasureV.Value = FcMeasureData.fVoltage;
+            edtMeasureA.Value = FcMeasureData.fCurrent;
+            edtMeasureW.Value = FcMeasureData.fPower;
+            edtMeasureOhm.Value = FcMeasureData.fResistance;
+            edtMeasureCRVD.Value = FcMeasureData.fCRLedVD;
+            if (FbLED)
+            {
+                edtMeasureLV.Value = FcMeasureData.fLedVoltage;
+                edtMeasureLA.Value = FcMeasureData.fLedCurrent;
+                edtMeasureLC.Value = FcMeasureData.fLedCoer;
+            }
+
+            ledTRAN.Active = bTran;
+            ledLIST.Active = bList;
+            ledTrig.Active = bRun;
+            ledRRV.Active = bRemoteSense;
+            ledLRV.Active = !bRemoteSense;
+
+            (pltVoltage.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fVoltage);
+            (pltCurrent.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fCurrent);
+        }
+
+        #region 插件接口 (IT8912 类的 ExceuteAction 与 SetData 调用)
+        /// <summary>
+        /// 打开或关闭输入: 与用户拨动 Input 开关相同
+        /// </summary>
+        internal void SetInputState(bool bOn)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<bool>(SetInputState), bOn);
+                return;
+            }
+            switchInputOnOff.Active = bOn;
+            switchInputOnOff_OnChange(switchInputOnOff, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// 设定值: sCommand 为 VOLT、CURR 或 POW
+        /// </summary>
+        internal void SetParamterValue(string sCommand, object Value)
+        {
+            string s = Convert.ToDouble(Value).ToString().Replace(FsDecimalPoint, ".");
+            try
+            {
+                GlobalVariable.LockSession.WaitOne();
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, sCommand + " " + s);
+            }
+            finally
+            {
+                GlobalVariable.LockSession.Set();
+            }
+        }
+        #endregion
+    }
+}
