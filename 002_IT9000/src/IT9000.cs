@@ -2980,6 +2980,7 @@ namespace IT9000
             this.tabMainForm.Size = new System.Drawing.Size(1023, 814);
             this.tabMainForm.TabFont = new System.Drawing.Font("Calibri", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.tabMainForm.TabIndex = 20;
+            this.tabMainForm.SelectedTabChanged += new System.EventHandler<DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs>(this.tabMainForm_SelectedTabChanged);
             this.tabMainForm.TabItemClose += new System.EventHandler<DevComponents.DotNetBar.SuperTabStripTabItemCloseEventArgs>(this.tabMainForm_TabItemClose);
             // 
             // styleManager1
