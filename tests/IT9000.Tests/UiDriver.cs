@@ -35,7 +35,13 @@ namespace IT9000.Tests
             foreach (string sName in Installed)
             {
                 string sLink = Path.Combine(sStartup, sName);
-                if (File.Exists(sLink) || Directory.Exists(sLink)) continue;
+                Mono.Unix.UnixFileSystemInfo entry;
+                if (Mono.Unix.UnixFileSystemInfo.TryGetFileSystemEntry(sLink, out entry) && entry.Exists)
+                {
+                    // A link left by an earlier run that was stopped is pointed here again.
+                    if (!entry.IsSymbolicLink) continue;
+                    entry.Delete();
+                }
                 Mono.Unix.UnixFileSystemInfo.GetFileSystemEntry(Path.Combine(Folder, sName)).CreateSymbolicLink(sLink);
                 made.Add(sLink);
             }
