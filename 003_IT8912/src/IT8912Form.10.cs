@@ -200,7 +200,7 @@ namespace IT8912
                 s = s.Replace(FsDecimalPoint, ".");
 
                 //判断CV模式按钮是否按下
-                if (btnCV.ColorTable == eButtonColor.BlackAndWhite)
+                if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     IteVirtualLayerClass.IteLoad_SetVoltRange(FiHardwareAddr, s);
                     // The new range is stored before the re-read, so JudgeAndSetFormRangeValue and
@@ -214,7 +214,7 @@ namespace IT8912
                     //用设定的最大量程和最小值填充Grid控件中某一列的取值范围
                     SetGridColumnParamterRange(FcMaxMinValue.fVoltageRange, FcMaxMinValue.fMinVoltage);
                 }
-                else if (btnCC.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     IteVirtualLayerClass.IteLoad_SetCurrRange(FiHardwareAddr, s);
                     FcMaxMinValue.fCurrentRange = (float)edtSetRange.Value;
@@ -226,7 +226,7 @@ namespace IT8912
                     //用设定的最大量程和最小值填充Grid控件中某一列的取值范围
                     SetGridColumnParamterRange(FcMaxMinValue.fCurrentRange, FcMaxMinValue.fMinCurrent);
                 }
-                else if (btnCW.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     IteVirtualLayerClass.IteLoad_SetPowRange(FiHardwareAddr, s);
                     FcMaxMinValue.fPowerRange = (float)edtSetRange.Value;
@@ -239,7 +239,7 @@ namespace IT8912
                     SetGridColumnParamterRange(FcMaxMinValue.fPowerRange, FcMaxMinValue.fMinPower);
                 }
 
-                else if (btnCR.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 
                 {
                     IteVirtualLayerClass.IteLoad_SetResRange(FiHardwareAddr, s);
@@ -452,7 +452,7 @@ namespace IT8912
                 string s = string.Format("{0:F" + knobSetValue.TickLabelPrecision.ToString() + "}", knobSetValue.Position);
 
                 //判断CV模式按钮是否按下
-                if (btnCV.ColorTable == eButtonColor.BlackAndWhite)
+                if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // The cached setpoint is updated from the locally formatted text before the
                     // separator is swapped to '.'. Parsing after the swap would fail under a comma
@@ -461,19 +461,19 @@ namespace IT8912
                     s = s.Replace(FsDecimalPoint, ".");
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + s);
                 }
-                else if (btnCC.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     FcMaxMinValue.fSetCurrent = Convert.ToSingle(s);
                     s = s.Replace(FsDecimalPoint, ".");
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + s);
                 }
-                else if (btnCW.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     FcMaxMinValue.fSetPower = Convert.ToSingle(s);
                     s = s.Replace(FsDecimalPoint, ".");
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + s);
                 }
-                else if (btnCR.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // In CR mode, the radio buttons choose whether the knob sets the resistance
                     // itself or the VD value. If neither is checked, nothing is sent.
@@ -500,7 +500,7 @@ namespace IT8912
                         FbInitSet = false;
                     }
                 }
-                else if (btnLedVolt.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     FcMaxMinValue.fSetLedVolt = Convert.ToSingle(s);
                     s = s.Replace(FsDecimalPoint, ".");
@@ -512,7 +512,7 @@ namespace IT8912
                     ReadAndChangeLedCurrRange();
                     ReadAndChangeLedCoefRange();
                 }
-                else if (btnLedCurr.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     FcMaxMinValue.fSetLedCurr = Convert.ToSingle(s);
                     s = s.Replace(FsDecimalPoint, ".");
@@ -523,7 +523,7 @@ namespace IT8912
                     ReadAndChangeLedVoltRange();
                     ReadAndChangeLedCoefRange();
                 }
-                else if (btnLedCoef.ColorTable == eButtonColor.BlackAndWhite)
+                else if (btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     FcMaxMinValue.fSetLedCoef = Convert.ToSingle(s);
                     s = s.Replace(FsDecimalPoint, ".");

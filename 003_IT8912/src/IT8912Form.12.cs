@@ -520,22 +520,22 @@ namespace IT8912
         /// </summary>
         private void SaveHotkeyValue(int iPos, double fValue)
         {
-            if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+            if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 FcSetParamterData.fHotKeyV[iPos] = fValue;
             }
             else
-                if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     FcSetParamterData.fHotKeyA[iPos] = fValue;
                 }
                 else
-                    if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                    if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         FcSetParamterData.fHotKeyW[iPos] = fValue;
                     }
                     else
-                        if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                        if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             if (rdbCRValue.Checked)
                                 FcSetParamterData.fHotKeyR[iPos] = fValue;
@@ -543,17 +543,17 @@ namespace IT8912
                                 FcSetParamterData.fHotKeyRVD[iPos] = fValue;
                         }
                         else
-                            if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                            if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                             {
                                 FcSetParamterData.fHotKeyLedV[iPos] = fValue;
                             }
                             else
-                                if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                 {
                                     FcSetParamterData.fHotKeyLedA[iPos] = fValue;
                                 }
                                 else
-                                    if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                    if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                     {
                                         FcSetParamterData.fHotKeyLedCoef[iPos] = fValue;
                                     }
@@ -585,31 +585,31 @@ namespace IT8912
                 double fMaxValue = 0;
                 double fMinValue = 0;
                 Int32 iMode = 0;
-                // The active mode is whichever mode button shows the BlueWithBackground colour
+                // The active mode is whichever mode button shows the MagentaWithBackground colour
                 // table, checked in the fixed order CV, CC, CW, CR, LED voltage, LED current, LED
                 // coefficient. If none matches, iMode and both limits stay 0.
-                if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     iMode = 0;
                     fMaxValue = FcMaxMinValue.fVoltageRange;
                     fMinValue = FcMaxMinValue.fMinVoltage;
                 }
                 else
-                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         iMode = 1;
                         fMaxValue = FcMaxMinValue.fCurrentRange;
                         fMinValue = FcMaxMinValue.fMinCurrent;
                     }
                     else
-                        if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                        if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             iMode = 2;
                             fMaxValue = FcMaxMinValue.fPowerRange;
                             fMinValue = FcMaxMinValue.fMinPower;
                         }
                         else
-                            if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                            if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                             {
                                 if (rdbCRValue.Checked)
                                 {
@@ -627,21 +627,21 @@ namespace IT8912
                                 }
                             }
                             else
-                                if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                 {
                                     iMode = 4;
                                     fMaxValue = FcMaxMinValue.fMaxLedVolt;
                                     fMinValue = FcMaxMinValue.fMinLedVolt;
                                 }
                                 else
-                                    if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                    if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                     {
                                         iMode = 5;
                                         fMaxValue = FcMaxMinValue.fMaxLedCurr;
                                         fMinValue = FcMaxMinValue.fMinLedCurr;
                                     }
                                     else
-                                        if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                        if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                         {
                                             iMode = 6;
                                             fMaxValue = FcMaxMinValue.fMaxLedCoef;
@@ -685,7 +685,7 @@ namespace IT8912
                         // the current culture instead.
                         sVolt = sVolt.Replace(FsDecimalPoint, ".");
 
-                        if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                        if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             // The local set value and the knob change only when the write returns
                             // 1; on any other result the instrument and the UI keep their previous
@@ -703,7 +703,7 @@ namespace IT8912
                             }
                         }
                         else
-                            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                             {
                                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sVolt) == 1)
                                 {
@@ -714,7 +714,7 @@ namespace IT8912
                                 }
                             }
                             else
-                                if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                 {
                                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sVolt) == 1)
                                     {
@@ -725,7 +725,7 @@ namespace IT8912
                                     }
                                 }
                                 else
-                                    if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                    if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                     {
                                         if (rdbCRValue.Checked)
                                         {
@@ -754,7 +754,7 @@ namespace IT8912
                                         }
                                     }
                                     else
-                                        if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                        if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                         {
                                             if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:VOLT " + sVolt) == 1)
                                             {
@@ -770,7 +770,7 @@ namespace IT8912
                                             }
                                         }
                                         else
-                                            if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                            if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                             {
                                                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:CURR " + sVolt) == 1)
                                                 {
@@ -783,7 +783,7 @@ namespace IT8912
                                                 }
                                             }
                                             else
-                                                if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
+                                                if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                                 {
                                                     if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:COEF " + sVolt) == 1)
                                                     {

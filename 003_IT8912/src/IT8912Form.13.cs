@@ -8,14 +8,14 @@ namespace IT8912
     public partial class IT8912Form : Form
     {
         /// <summary>
-        /// Adds a transient row pre-filled for the selected mode, which is the button drawn orange.
+        /// Adds a transient row pre-filled for the selected mode, which is the button drawn magenta.
         /// Level A starts at the minimum and level B at the range maximum, and both widths start at
         /// the maximum width.
         /// </summary>
         private void btnTransitionAdd_Click(object sender, EventArgs e)
         {
             int index = grdTransition.Rows.Add();
-            if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdTransition.Rows[index].Cells[0].Value = FcMaxMinValue.fMinVoltage;
                 grdTransition.Rows[index].Cells[1].Value = FcMaxMinValue.fTranVoltageMaxWidth;
@@ -23,21 +23,21 @@ namespace IT8912
                 grdTransition.Rows[index].Cells[4].Value = FcMaxMinValue.fTranVoltageMaxWidth;
 
             }
-            else if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdTransition.Rows[index].Cells[0].Value = FcMaxMinValue.fMinCurrent;
                 grdTransition.Rows[index].Cells[1].Value = FcMaxMinValue.fTranCurrentMaxWidth;
                 grdTransition.Rows[index].Cells[3].Value = FcMaxMinValue.fCurrentRange;
                 grdTransition.Rows[index].Cells[4].Value = FcMaxMinValue.fTranCurrentMaxWidth;
             }
-            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdTransition.Rows[index].Cells[0].Value = FcMaxMinValue.fMinRes;
                 grdTransition.Rows[index].Cells[1].Value = FcMaxMinValue.fTranResMaxWidth;
                 grdTransition.Rows[index].Cells[3].Value = FcMaxMinValue.fResRange;
                 grdTransition.Rows[index].Cells[4].Value = FcMaxMinValue.fTranResMaxWidth;
             }
-            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdTransition.Rows[index].Cells[0].Value = FcMaxMinValue.fMinPower;
                 grdTransition.Rows[index].Cells[1].Value = FcMaxMinValue.fTranPowerMaxWidth;
@@ -98,7 +98,7 @@ namespace IT8912
             // acquisitions.
             if (rdbTransitionContinuous.Checked)
             {
-                if (btnTransTrig.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                if (btnTransTrig.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
                 {
                     CloseInput();
                 }
@@ -116,13 +116,13 @@ namespace IT8912
                 // mode and hides Trig so that Download becomes the only way to restart.
                 if (rdbTransitionContinuous.Checked)
                 {
-                    if (btnTransTrig.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnTransTrig.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
                     {
                         IteVirtualLayerClass.IteLoad_SetTranState(FiHardwareAddr, "0");
                         FsFuncMode = "FIX";
 
                         btnTransTrig.Text = FlanguageList["Trig"];
-                        btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+                        btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
                         btnTransTrig.Visible = false;
                         btnTransitionDownLoad.Visible = true;
 
@@ -131,12 +131,12 @@ namespace IT8912
                     else
                     {
                         btnTransTrig.Text = FlanguageList["Stop"];
-                        btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+                        btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
                         IteVirtualLayerClass.IteLoad_SetTrigger(FiHardwareAddr);
                         FsFuncMode = "TRAN";
 
                         btnTransitionDownLoad.Text = FlanguageList["DownLoad"];
-                        btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+                        btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
                         btnTransitionDownLoad.Visible = false;
                     }
                 }
@@ -204,7 +204,7 @@ namespace IT8912
                     switchShortOnOff.Active = false;
                     // Range controls are re-enabled here except in CR mode, which keeps them
                     // disabled.
-                    if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         btnSetRange.Enabled = true;
                         edtSetRange.Enabled = true;
@@ -221,14 +221,14 @@ namespace IT8912
             // Pulse and Toggle open it when starting and close it when stopping.
             if (rdbTransitionContinuous.Checked)
             {
-                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
                 {
                     CloseInput();
                 }
             }
             else
             {
-                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
                 {
                     CloseInput();
                 }
@@ -242,12 +242,12 @@ namespace IT8912
             {
                 GlobalVariable.LockSession.WaitOne();
 
-                // An orange Download button means a transient is active. This press stops it,
+                // A blue (BlueWithBackground) Download button means a transient is active. This press stops it,
                 // switches the transient state off, returns to FIX and hides Trig.
-                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                if (btnTransitionDownLoad.ColorTable == DevComponents.DotNetBar.eButtonColor.BlueWithBackground)
                 {
                     btnTransitionDownLoad.Text = FlanguageList["DownLoad"];
-                    btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+                    btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
                     btnTransTrig.Visible = false;
 
                     IteVirtualLayerClass.IteLoad_SetTranState(FiHardwareAddr, "0");
@@ -281,14 +281,14 @@ namespace IT8912
                     // parameter is written. Keep this order when adding commands.
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR:SLEW:STAT " + sSlewStatus);
 
-                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         // The level string is parsed with the current culture and sent through a
                         // "%f" format. It therefore has to be left in the locale's own notation.
                         IteVirtualLayerClass.VtSIWrite(FiHardwareAddr, "CURR:TRAN:ALEV %f", Convert.ToSingle(sLevelA));
                         IteVirtualLayerClass.VtSIWrite(FiHardwareAddr, "CURR:TRAN:BLEV %f", Convert.ToSingle(sLevelB));
                     }
-                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         IteVirtualLayerClass.VtSIWrite(FiHardwareAddr, "POW:TRAN:ALEV %f", Convert.ToSingle(sLevelA));
                         IteVirtualLayerClass.VtSIWrite(FiHardwareAddr, "POW:TRAN:BLEV %f", Convert.ToSingle(sLevelB));
@@ -310,7 +310,7 @@ namespace IT8912
 
                     // Rise and fall slew rates from cells 2 and 5 are written only in CC mode. In
                     // other modes those cells are ignored.
-                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         string sRiseRate = grdTransition.CurrentRow.Cells[2].Value.ToString();
                         string sFallRate = grdTransition.CurrentRow.Cells[5].Value.ToString();
@@ -321,14 +321,14 @@ namespace IT8912
                         IteVirtualLayerClass.IteLoad_SetCurrSlewNegative(FiHardwareAddr, sFallRate);
                     }
 
-                    btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+                    btnTransTrig.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
                     IteVirtualLayerClass.IteLoad_SetTranState(FiHardwareAddr, "1");
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "TRIG:SOUR BUS");
                     FsFuncMode = "TRAN";
 
                     btnTransTrig.Visible = true;
                     btnTransitionDownLoad.Text = FlanguageList["Stop"];
-                    btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+                    btnTransitionDownLoad.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
 
                     SetDyncRunFormStatue(true);
                 }
@@ -346,37 +346,37 @@ namespace IT8912
         private void btnScanAdd_Click(object sender, EventArgs e)
         {
             int index = grdScan.Rows.Add();
-            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinCurrent;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fCurrentRange;
             }
-            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinVoltage;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fVoltageRange;
             }
-            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinPower;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fPowerRange;
             }
-            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinRes;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fMaxRes;
             }
-            else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinLedVolt;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fMaxLedVolt;
             }
-            else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinLedCurr;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fMaxLedCurr;
             }
-            else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 grdScan.Rows[index].Cells[0].Value = FcMaxMinValue.fMinLedCoef;
                 grdScan.Rows[index].Cells[1].Value = FcMaxMinValue.fMaxLedCoef;
@@ -403,7 +403,7 @@ namespace IT8912
         }
 
         /// <summary>
-        /// The scan runs on a background thread. A second Run press while orange stops it. A new
+        /// The scan runs on a background thread. A second Run press while DarkBlue stops it. A new
         /// thread is created only when FScanThread is null, so a running scan is never duplicated.
         /// </summary>
         private void btnScanRun_Click(object sender, EventArgs e)
@@ -413,7 +413,7 @@ namespace IT8912
                 return;
             }
 
-            if (btnScanRun.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            if (btnScanRun.ColorTable == DevComponents.DotNetBar.eButtonColor.DarkBlue)
             {
                 CloseScanThread();
                 StopScanRun();
@@ -421,7 +421,7 @@ namespace IT8912
             else
             {
 
-                btnScanRun.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+                btnScanRun.ColorTable = DevComponents.DotNetBar.eButtonColor.DarkBlue;
                 btnScanRun.Text = FlanguageList["Stop"];
                 OpenInput();
                 SetScanRunFormStatue(true);
@@ -429,35 +429,35 @@ namespace IT8912
                 if (FScanThread == null)
                 {
                     // iMode encodes the mode as CC=0, CV=1, CW=2, CR=3, LED voltage=4, LED
-                    // current=5, LED coefficient=6. If no mode button is orange, the field keeps
+                    // current=5, LED coefficient=6. If no mode button is magenta, the field keeps
                     // whatever CScanThreadParmat sets by default.
                     CScanThreadParmat pScanThreadParam = new CScanThreadParmat();
 
-                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 0;
                     }
-                    else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 1;
                     }
-                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 2;
                     }
-                    else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 3;
                     }
-                    else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 4;
                     }
-                    else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 5;
                     }
-                    else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         pScanThreadParam.iMode = 6;
                     }
@@ -561,7 +561,7 @@ namespace IT8912
             {
                 if (grdProgram.Rows[i].Cells[1].Value.ToString() != "")
                 {
-                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fCurrentRange + 0.0001)
                         {
@@ -572,7 +572,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinCurrent.ToString();
                         }
                     }
-                    else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fVoltageRange + 0.0001)
                         {
@@ -583,7 +583,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinVoltage.ToString();
                         }
                     }
-                    else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxRes + 0.0001)
                         {
@@ -594,7 +594,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinRes.ToString();
                         }
                     }
-                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fPowerRange + 0.0001)
                         {
@@ -605,7 +605,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinPower.ToString();
                         }
                     }
-                    else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxLedVolt + 0.0001)
                         {
@@ -616,7 +616,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinLedVolt.ToString();
                         }
                     }
-                    else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxLedCurr + 0.0001)
                         {
@@ -627,7 +627,7 @@ namespace IT8912
                             grdProgram.Rows[i].Cells[1].Value = FcMaxMinValue.fMinLedCurr.ToString();
                         }
                     }
-                    else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    else if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         if (Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxLedCoef + 0.0001)
                         {
@@ -750,7 +750,7 @@ namespace IT8912
                 {
                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "INP:SHOR 0");
                     switchShortOnOff.Active = false;
-                    if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+                    if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                     {
                         btnSetRange.Enabled = true;
                         edtSetRange.Enabled = true;
@@ -792,7 +792,7 @@ namespace IT8912
                 SaveProgramData();
             }
 
-            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.OrangeWithBackground)
+            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 if (ckxRunSequencefromPC.Checked)
                 {

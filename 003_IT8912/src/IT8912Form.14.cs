@@ -173,7 +173,7 @@ namespace IT8912
             // the test; otherwise it starts the test.
             if (btnGONGRun.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
             {
-                btnGONGRun.ColorTable = DevComponents.DotNetBar.eButtonColor.Magenta;
+                btnGONGRun.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
                 btnGONGRun.Text = FlanguageList["Run"];
                 this.SetGoNGRunFormStatue(false);
                 this.CloseGoNGThread();
@@ -782,21 +782,21 @@ namespace IT8912
             int iRow = this.grdBattery.CurrentRow.Index;
             // The new row is inserted above the current one, so it takes the current row's index.
             this.grdBattery.Rows.Insert(iRow, 1);
-            // The new row takes the maximum for whichever mode button is in the Flat state; if
-            // none is Flat, column 1 stays empty. Column 2 defaults to 60.
-            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            // The new row takes the maximum for whichever mode button is MagentaWithBackground; if
+            // none is, column 1 stays empty. Column 2 defaults to 60.
+            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.grdBattery.Rows[iRow].Cells[1].Value = FcMaxMinValue.fMaxCurrent;
             }
-            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.grdBattery.Rows[iRow].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
             }
-            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.grdBattery.Rows[iRow].Cells[1].Value = FcMaxMinValue.fMaxRes;
             }
-            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.grdBattery.Rows[iRow].Cells[1].Value = FcMaxMinValue.fMaxPower;
             }

@@ -243,17 +243,17 @@ namespace IT8912
         // 設定電池放電資料
         private void BatteryAddRow()
         {
-            // A new row takes the full-scale value of the mode whose button is Flat (CC, CV, CR or
+            // A new row takes the full-scale value of the mode whose button is selected (magenta: CC, CV, CR or
             // CW) and a default delay of 60.
             int DIndex = grdBattery.Rows.Add();
 
-            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent;
-            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
-            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
-            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+            else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
             grdBattery.Rows[DIndex].Cells[2].Value = 60;
         }
@@ -281,7 +281,7 @@ namespace IT8912
             }
             // The range button stays as it is in CR mode, so a run does not change whether it is
             // enabled there.
-            if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.Flat)
+            if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 btnSetRange.Enabled = !bRun;
             knobSetValue.Enabled = !bRun;
             btnTransitionDownLoad.Enabled = !bRun;
@@ -386,7 +386,7 @@ namespace IT8912
         // 依量程硬體能力校正不合理之設定值
         private void AdjustmentBatteryValue()
         {
-            // Each value is clamped to the limits of the mode whose button is Flat; rows with an
+            // Each value is clamped to the limits of the mode whose button is magenta; rows with an
             // empty value or a missing delay are skipped, and a non-numeric cell ends the pass
             // silently.
             try
@@ -395,28 +395,28 @@ namespace IT8912
                 {
                     if (grdBattery.Rows[DIndex].Cells[1].Value != null && grdBattery.Rows[DIndex].Cells[2].Value != null && grdBattery.Rows[DIndex].Cells[1].Value.ToString() != "")
                     {
-                        if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                        if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxCurrent)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent.ToString();
                             else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinCurrent)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinCurrent.ToString();
                         }
-                        else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                        else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxVoltage)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
                             else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) <  FcMaxMinValue.fMinVoltage)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinVoltage;
                         }
-                        else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                        else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxRes)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
                             else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinRes)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinRes;
                         }
-                        else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                        else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxPower)
                                 grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
@@ -617,7 +617,7 @@ namespace IT8912
 
                 // Each mode keeps its own saved table, and only the table of the active mode is
                 // rebuilt from the grid.
-                if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     FcSetParamterData.lBatteryDataAList.Clear();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
@@ -628,7 +628,7 @@ namespace IT8912
                         FcSetParamterData.lBatteryDataAList.Add(BData);
                     }
                 }
-                else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     FcSetParamterData.lBatteryDataVList.Clear();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
@@ -639,7 +639,7 @@ namespace IT8912
                         FcSetParamterData.lBatteryDataVList.Add(BData);
                     }
                 }
-                else  if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                else  if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     FcSetParamterData.lBatteryDataWList.Clear();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
@@ -650,7 +650,7 @@ namespace IT8912
                         FcSetParamterData.lBatteryDataWList.Add(BData);
                     }
                 }
-                else  if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.Flat)
+                else  if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
                     FcSetParamterData.lBatteryDataRList.Clear();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
@@ -790,7 +790,7 @@ namespace IT8912
                 btnLedCoef.Enabled = !bRun;
                 switchLEDHighLowRange.Enabled = !bRun;
             }
-            if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.Flat)
+            if (btnCR.ColorTable != DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 btnSetRange.Enabled = !bRun;
             knobSetValue.Enabled = !bRun;
             btnTransitionDownLoad.Enabled = !bRun;
@@ -815,41 +815,41 @@ namespace IT8912
         // 更新操作模式與設定值
         private void UpdateOperationModeThread(string sMode, double fValue, bool bShort)
         {
-            // All mode buttons are cleared first so only the mode of this step ends up Flat.
+            // All mode buttons are cleared first so only the mode of this step ends up magenta.
             ClearOperationModeStatue();
             if (sMode == "CV")
             {
-                btnCV.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnCV.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetVoltage = (float)fValue;
             }
             else if (sMode == "CC")
             {
-                btnCC.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnCC.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetCurrent = (float)fValue;
             }
             else if (sMode == "CR")
             {
-                btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnCR.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetRes = (float)fValue;
             }
             else if (sMode == "CW")
             {
-                btnCW.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnCW.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetPower = (float)fValue;
             }
             else if (sMode == "LV")
             {
-                btnLedVolt.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnLedVolt.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetLedVolt = (float)fValue;
             }
             else if (sMode == "LA")
             {
-                btnLedCurr.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnLedCurr.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetLedCurr = (float)fValue;
             }
             else if (sMode == "LC")
             {
-                btnLedCoef.ColorTable = DevComponents.DotNetBar.eButtonColor.Flat;
+                btnLedCoef.ColorTable = DevComponents.DotNetBar.eButtonColor.MagentaWithBackground;
                 FcMaxMinValue.fSetLedCoef = (float)fValue;
             }
             // FbInitSet is raised around the switch change so the short handler does not act on

@@ -31,7 +31,7 @@ namespace IT8912
         }
 
         /// <summary>
-        /// The active mode is read from which mode button has the Yellow color table, so
+        /// The active mode is read from which mode button has the MagentaWithBackground color table, so
         /// ClearOperationModeStatue must reset all buttons before one is marked, or an earlier
         /// branch in this chain can win. Each branch sets knob precision, limits and position, the
         /// range field, the transition width limits, the table limits and the unit suffixes for
@@ -57,7 +57,7 @@ namespace IT8912
             this.panScanControl.Enabled = true;
             this.panProgramControl.Enabled = true;           
             
-            if (this.btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            if (this.btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 if(FbSingle)
                 {
@@ -108,7 +108,7 @@ namespace IT8912
                 grdTransition.Columns[3].HeaderText = FlanguageList["LevelB"] + "(A)";
                 grdTransition.Columns[5].HeaderText = FlanguageList["SlewB"] + "(A/uS)";
             }
-            else if (this.btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.tabBattery.Visible = false;
 
@@ -143,7 +143,7 @@ namespace IT8912
                 grdTransition.Columns[3].HeaderText = FlanguageList["LevelB"] + "(V)";
                 grdTransition.Columns[5].HeaderText = FlanguageList["SlewB"] + "(V/uS)";
             }
-            else if (this.btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 // CR can take either a resistance or a voltage value, depending on the radio
                 // button. If neither is checked, the knob and range field keep the limits of the
@@ -190,7 +190,7 @@ namespace IT8912
                 grdTransition.Columns[3].HeaderText = FlanguageList["LevelB"] + "(Ω)";
                 grdTransition.Columns[5].HeaderText = FlanguageList["SlewB"] + "(Ω/uS)";
             }
-            else if (this.btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 if (this.btnGONGRun.Text == FlanguageList["Run"])
                 {
@@ -223,7 +223,7 @@ namespace IT8912
                 grdTransition.Columns[3].HeaderText = FlanguageList["LevelB"] + "(W)";
                 grdTransition.Columns[5].HeaderText = FlanguageList["SlewB"] + "(W/uS)";
             }
-            else if (this.btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
                 this.tabBattery.Visible = false;
                 // In the LED modes the range field is disabled and simply shows the mode maximum.
@@ -248,7 +248,7 @@ namespace IT8912
 
             }
 
-            else if (this.btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
 
                 this.tabBattery.Visible = false;
@@ -269,7 +269,7 @@ namespace IT8912
                 this.panScanControl.Enabled = false;
                 this.panProgramControl.Enabled = false;
             }
-            else if (this.btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.Yellow)
+            else if (this.btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
             {
 
                 this.tabBattery.Visible = false;
@@ -549,7 +549,7 @@ namespace IT8912
         #region IT8912Form
         #region ModeOnOff
         /// <summary>
-        /// Sets every mode button back to the unselected color so that at most one can be Yellow,
+        /// Sets every mode button back to the unselected color so that at most one can be magenta,
         /// which is the state SetControlParamterRange reads the mode from.
         /// </summary>
         private void ClearOperationModeStatue()

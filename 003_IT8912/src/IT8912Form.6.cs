@@ -18,10 +18,10 @@ namespace IT8912
             try
             {
                 //恒流方式
-                if (btnCC.ColorTable == eButtonColor.OrangeWithBackground)
+                if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                 {
 
-                    // Exactly one mode branch runs, picked by which mode button shows the orange
+                    // Exactly one mode branch runs, picked by which mode button shows the magenta
                     // highlight, tested in the order CC, CV, CW, CR, LED voltage, LED current, LED
                     // coefficient. If two buttons were highlighted at once, the earlier one in
                     // this chain would win. If none is highlighted, nothing is saved.
@@ -87,7 +87,7 @@ namespace IT8912
                     }
                 }
                 //恒压
-                else if (btnCV.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // This is the same layout as the CC branch, stored into the CV fields.
                     FcSetParamterData.fHotKeyV[0] = Convert.ToDouble(btnHotKey1.Text);
@@ -141,7 +141,7 @@ namespace IT8912
                     }
                 }
                 //恒功率
-                else if (btnCW.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // This is the same layout as the CC branch, stored into the CW fields.
                     FcSetParamterData.fHotKeyW[0] = Convert.ToDouble(btnHotKey1.Text);
@@ -195,7 +195,7 @@ namespace IT8912
                     }
                 }
                 //恒电阻
-                else if (btnCR.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // In resistance mode the entered values are clamped rather than rejected. For
                     // example, with limits of 1 and 100, an entry of 150 is stored as 100, an
@@ -539,7 +539,7 @@ namespace IT8912
                         FcSetParamterData.lScanDataListR.Add(scanData);
                     }
                 }
-                else if (btnLedVolt.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // The LED modes save only the quick-set values and the scan table. The trigger
                     // mode and transition table are not stored for them.
@@ -568,7 +568,7 @@ namespace IT8912
                     }
                 }
                 //恒电流
-                else if (btnLedCurr.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // This is the same as the LED voltage branch, stored into the LED current
                     // fields.
@@ -595,7 +595,7 @@ namespace IT8912
                     }
                 }
                 //LED系数
-                else if (btnLedCoef.ColorTable == eButtonColor.OrangeWithBackground)
+                else if (btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
                 {
                     // This is the same as the LED voltage branch, stored into the LED coefficient
                     // fields.

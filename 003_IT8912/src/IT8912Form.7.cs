@@ -61,19 +61,19 @@ namespace IT8912
                         System.Array.Clear(tagBytes, 0, tagBytes.Length);
                         // The mode query follows whichever CC/CV/CR/CW button shows the selected
                         // colour. If none does, no query is sent and the mode string stays empty.
-                        if (btnCC.ColorTable == eButtonColor.BlueWithBackground)
+                        if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                         {
                             IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:TRAN:MODE?", tagBytes);
                         }
-                        else if (btnCV.ColorTable == eButtonColor.BlueWithBackground)
+                        else if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
                         {
                             IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:TRAN:MODE?", tagBytes);
                         }
-                        else if (btnCR.ColorTable == eButtonColor.BlueWithBackground)
+                        else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
                         {
                             IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:TRAN:MODE?", tagBytes);
                         }
-                        else if (btnCW.ColorTable == eButtonColor.BlueWithBackground)
+                        else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                         {
                             IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:TRAN:MODE?", tagBytes);
                         }
@@ -119,7 +119,7 @@ namespace IT8912
                                 btnTransTrig.Text = FlanguageList["Stop"];
                                 btnTransTrig.ColorTable = eButtonColor.BlueWithBackground;
                                 btnTransitionDownLoad.Text = FlanguageList["DownLoad"];
-                                btnTransitionDownLoad.ColorTable = eButtonColor.Blue;
+                                btnTransitionDownLoad.ColorTable = eButtonColor.OrangeWithBackground;
                                 btnTransitionDownLoad.Visible = false;
                             }
                             else if ((StransMode == "pulse") || (StransMode == "toggle"))
@@ -137,7 +137,7 @@ namespace IT8912
                         {
                             // When transient mode is set but not running, the form still enters
                             // the dynamic-run state, with the download button showing Stop.
-                            btnTransTrig.ColorTable = eButtonColor.Blue;
+                            btnTransTrig.ColorTable = eButtonColor.OrangeWithBackground;
                             btnTransTrig.Visible = true;
                             btnTransitionDownLoad.Text = FlanguageList["Stop"];
                             btnTransitionDownLoad.ColorTable = eButtonColor.BlueWithBackground;
@@ -171,7 +171,7 @@ namespace IT8912
                             // short switch is disabled. FsFuncMode becomes "LIST" only when the
                             // load is running.
                             ckxRunSequencefromPC.Checked = false;
-                            btnProgramRun.ColorTable = eButtonColor.BlueWithBackground;
+                            btnProgramRun.ColorTable = eButtonColor.Flat;
                             btnProgramRun.Text = FlanguageList["Stop"];
                             FsFuncMode = "LIST";
                             switchShortOnOff.Enabled = false;
@@ -193,7 +193,7 @@ namespace IT8912
                         btnTransitionDownLoad.Text = FlanguageList["DownLoad"];
                         btnTransTrig.Text = FlanguageList["Trig"];
                         btnTransTrig.Visible = false;
-                        btnTransitionDownLoad.ColorTable = eButtonColor.Blue;
+                        btnTransitionDownLoad.ColorTable = eButtonColor.OrangeWithBackground;
                         SetDyncRunFormStatue(false);
                     }
                 }

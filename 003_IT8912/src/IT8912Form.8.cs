@@ -93,17 +93,17 @@ namespace IT8912
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					if (val == "CURRENT")
 					{
-						// Only the button for the current mode is coloured. The others keep
+						// Only the current mode is marked selected, as btnCC_Click does. The others keep
 						// whatever colour they already had.
-						btnCC.ColorTable = eButtonColor.Orange;
+						btnCC.ColorTable = eButtonColor.MagentaWithBackground;
 					}
 					else if (val == "VOLTAGE")
 					{
-						btnCV.ColorTable = eButtonColor.Orange;
+						btnCV.ColorTable = eButtonColor.MagentaWithBackground;
 					}
 					else if (val == "RESISTANCE")
 					{
-						btnCR.ColorTable = eButtonColor.Orange;
+						btnCR.ColorTable = eButtonColor.MagentaWithBackground;
 						// The range setting is disabled in resistance mode as well as in LED mode
 						// and short state. It is never enabled here.
 						btnSetRange.Enabled = false;
@@ -118,11 +118,11 @@ namespace IT8912
 					}
 					else if (val == "POWER")
 					{
-						btnCW.ColorTable = eButtonColor.Orange;
+						btnCW.ColorTable = eButtonColor.MagentaWithBackground;
 					}
 					else if (val == "LED")
 					{
-						btnLedVolt.ColorTable = eButtonColor.Orange;
+						btnLedVolt.ColorTable = eButtonColor.MagentaWithBackground;
 						btnSetRange.Enabled = false;
 						((System.Windows.Forms.AxHost)edtSetRange).Enabled = false;
                     }

@@ -28,10 +28,10 @@ namespace IT8912
 			}
 			// btnSetRange is left untouched while resistance or an LED mode is active, so its
 			// state stays whatever that mode set.
-			if(btnCR.ColorTable != eButtonColor.Pink &&
-				btnLedVolt.ColorTable != eButtonColor.Pink && 
-				btnLedCurr.ColorTable != eButtonColor.Pink &&
-				btnLedCoef.ColorTable != eButtonColor.Pink)
+			if(btnCR.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedVolt.ColorTable != eButtonColor.MagentaWithBackground && 
+				btnLedCurr.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedCoef.ColorTable != eButtonColor.MagentaWithBackground)
 			{
 				btnSetRange.Enabled = !bRun;
 			}
@@ -62,10 +62,10 @@ namespace IT8912
 			btnCW.Enabled = !bRun;
 			panMainControl.Enabled = !bRun;
 			// Besides the resistance and LED modes, an active short also leaves btnSetRange alone.
-			if(btnCR.ColorTable != eButtonColor.Pink &&
-				btnLedVolt.ColorTable != eButtonColor.Pink && 
-				btnLedCurr.ColorTable != eButtonColor.Pink &&
-				btnLedCoef.ColorTable != eButtonColor.Pink &&
+			if(btnCR.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedVolt.ColorTable != eButtonColor.MagentaWithBackground && 
+				btnLedCurr.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedCoef.ColorTable != eButtonColor.MagentaWithBackground &&
 				!switchShortOnOff.Active)
 			{
 				btnSetRange.Enabled = !bRun;
@@ -98,36 +98,36 @@ namespace IT8912
 
 		/// <summary>
 		/// Called on the UI thread through Invoke. It stores the value in the set field of the mode
-		/// whose button is pink; pink marks the selected mode.
+		/// whose button is MagentaWithBackground, the selected-mode colour.
 		/// </summary>
 		private void updateSetValueThread(double fSetValue)
 		{
 			knobSetValue.Position = fSetValue;
-			if (btnCC.ColorTable == eButtonColor.Pink)
+			if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetCurrent = (float) fSetValue;
 			} 
-			else if (btnCV.ColorTable == eButtonColor.Pink)
+			else if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetVoltage = (float) fSetValue;
 			} 
-			else if  (btnCW.ColorTable == eButtonColor.Pink)
+			else if  (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetPower = (float) fSetValue;
 			} 
-			else if  (btnCR.ColorTable == eButtonColor.Pink)
+			else if  (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetRes = (float) fSetValue;
 			}
-			else if  (btnLedVolt.ColorTable == eButtonColor.Pink)
+			else if  (btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetLedVolt = (float) fSetValue;
 			} 
-			else if  (btnLedCurr.ColorTable == eButtonColor.Pink)
+			else if  (btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetLedCurr = (float) fSetValue;
 			} 
-			else if  (btnLedCoef.ColorTable == eButtonColor.Pink)
+			else if  (btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
 			{
 				FcMaxMinValue.fSetLedCoef = (float) fSetValue;
 			} 
@@ -138,7 +138,7 @@ namespace IT8912
 		/// </summary>
 		private void StopScanRun()
 		{
-			btnScanRun.ColorTable = eButtonColor.DarkBlue;
+			btnScanRun.ColorTable = eButtonColor.OrangeWithBackground;
 			btnScanRun.Text = FlanguageList["Run"];
 			SetScanRunFormStatue(false);
 			FScanThread = null;
@@ -379,10 +379,10 @@ namespace IT8912
 				btnLedCoef.Enabled = !bRun;
 				switchLEDHighLowRange.Enabled = !bRun;
 			}
-			if(btnCR.ColorTable != eButtonColor.Pink &&
-				btnLedVolt.ColorTable != eButtonColor.Pink && 
-				btnLedCurr.ColorTable != eButtonColor.Pink &&
-				btnLedCoef.ColorTable != eButtonColor.Pink &&
+			if(btnCR.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedVolt.ColorTable != eButtonColor.MagentaWithBackground && 
+				btnLedCurr.ColorTable != eButtonColor.MagentaWithBackground &&
+				btnLedCoef.ColorTable != eButtonColor.MagentaWithBackground &&
 				!switchShortOnOff.Active)
 			{
 				btnSetRange.Enabled = !bRun;
@@ -415,7 +415,7 @@ namespace IT8912
 				grpCurrentRiseFallTime.Enabled = !bRun;
 			}
 			// The list save area is handled only for current mode on a single unit.
-			if(btnCC.ColorTable == eButtonColor.Pink && FbSingle)
+			if(btnCC.ColorTable == eButtonColor.MagentaWithBackground && FbSingle)
 			{
 				grpListSaveArea.Enabled = !bRun;
 			}
@@ -425,17 +425,17 @@ namespace IT8912
 			{
 				if(FbLED)
 				{
-					if(btnLedVolt.ColorTable == eButtonColor.Pink)
+					if(btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
 					{
 						ReadAndChangeLedCurrRange();
 						ReadAndChangeLedCoefRange();
 					}
-					else if(btnLedCurr.ColorTable == eButtonColor.Pink)
+					else if(btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
 					{
 						ReadAndChangeLedCurrRange();
 						ReadAndChangeLedVoltRange();
 					}
-					else if(btnLedCoef.ColorTable == eButtonColor.Pink)
+					else if(btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
 					{
 						ReadAndChangeLedCurrRange();
 						ReadAndChangeLedVoltRange();
@@ -446,7 +446,7 @@ namespace IT8912
 
 		private void updateProgramStopThread()
 		{
-			btnProgramRun.ColorTable = eButtonColor.DarkBlue;
+			btnProgramRun.ColorTable = eButtonColor.OrangeWithBackground;
 			btnProgramRun.Text = FlanguageList["Run"];
 			SetProgramRunFormStatue(false);
 			FProgramThread = null;
@@ -605,7 +605,7 @@ namespace IT8912
 		{
 			try
 			{
-				if(btnCC.ColorTable == eButtonColor.Pink)
+				if(btnCC.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataA.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -637,7 +637,7 @@ namespace IT8912
 					}
 
 				}
-				else if(btnCV.ColorTable == eButtonColor.Pink)
+				else if(btnCV.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataV.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -665,7 +665,7 @@ namespace IT8912
 						FcSetParamterData.ProgramDataV.lProgramDataList.Add(temp);
 					}
 				}
-				else if(btnCW.ColorTable == eButtonColor.Pink)
+				else if(btnCW.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataW.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -693,7 +693,7 @@ namespace IT8912
 						FcSetParamterData.ProgramDataW.lProgramDataList.Add(temp);
 					}
 				}
-				else if(btnCR.ColorTable == eButtonColor.Pink)
+				else if(btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataR.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -732,7 +732,7 @@ namespace IT8912
 						FcSetParamterData.ProgramDataR.lProgramDataList.Add(temp);
 					}
 				}
-				else if(btnLedVolt.ColorTable == eButtonColor.Pink)
+				else if(btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataLedV.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -760,7 +760,7 @@ namespace IT8912
 						FcSetParamterData.ProgramDataLedV.lProgramDataList.Add(temp);
 					}
 				}
-				else if(btnLedCurr.ColorTable == eButtonColor.Pink)
+				else if(btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataLedA.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -788,7 +788,7 @@ namespace IT8912
 						FcSetParamterData.ProgramDataLedA.lProgramDataList.Add(temp);
 					}
 				}
-				else if(btnLedCoef.ColorTable == eButtonColor.Pink)
+				else if(btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					FcSetParamterData.ProgramDataLedCoef.lProgramDataList.Clear();
 					if(rdbRunTimesOnce.Checked)
@@ -824,16 +824,16 @@ namespace IT8912
 
 
 		/// <summary>
-		/// Toggles the program run. A pink Run button means a program is running, so this press
+		/// Toggles the program run. A Flat Run button means a program is running, so this press
 		/// stops it; otherwise it starts one using the saved list for the mode whose button is
-		/// pink.
+		/// MagentaWithBackground (selected).
 		/// </summary>
 		private void RunPCProgram()
 		{
 			CProgramThreadData	MyData;
-			if(btnProgramRun.ColorTable == eButtonColor.Pink)
+			if(btnProgramRun.ColorTable == eButtonColor.Flat)
 			{
-				btnProgramRun.ColorTable = eButtonColor.DarkBlue;
+				btnProgramRun.ColorTable = eButtonColor.OrangeWithBackground;
 				btnProgramRun.Text = FlanguageList["Run"];
 				SetProgramRunFormStatue(false);
 				CloseProgramThread();
@@ -846,42 +846,42 @@ namespace IT8912
 				{
 					return;
 				}
-				btnProgramRun.ColorTable = eButtonColor.Pink;
+				btnProgramRun.ColorTable = eButtonColor.Flat;
 				btnProgramRun.Text = FlanguageList["Stop"];
 				//锁定面板
 				OpenInput();
 				MyData = new CProgramThreadData();
-				if(btnCC.ColorTable == eButtonColor.Pink)
+				if(btnCC.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 0;
 					MyData.ProgramData = FcSetParamterData.ProgramDataA;
 				}
-				else if(btnCV.ColorTable == eButtonColor.Pink)
+				else if(btnCV.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 1;
 					MyData.ProgramData = FcSetParamterData.ProgramDataV;
 				}
-				else if(btnCR.ColorTable == eButtonColor.Pink)
+				else if(btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 2;
 					MyData.ProgramData = FcSetParamterData.ProgramDataR;
 				}
-				else if(btnCW.ColorTable == eButtonColor.Pink)
+				else if(btnCW.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 3;
 					MyData.ProgramData = FcSetParamterData.ProgramDataW;
 				}
-				else if(btnLedVolt.ColorTable == eButtonColor.Pink)
+				else if(btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 4;
 					MyData.ProgramData = FcSetParamterData.ProgramDataLedV;
 				}
-				else if(btnLedCurr.ColorTable == eButtonColor.Pink)
+				else if(btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 5;
 					MyData.ProgramData = FcSetParamterData.ProgramDataLedA;
 				}
-				else if(btnLedCoef.ColorTable == eButtonColor.Pink)
+				else if(btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
 				{
 					MyData.iOperationMode = 6;
 					MyData.ProgramData = FcSetParamterData.ProgramDataLedCoef;
