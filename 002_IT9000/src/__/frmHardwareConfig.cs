@@ -23,6 +23,9 @@ namespace IT9000.窗体
         public frmHardwareConfig(IT9000 frmMain)
         {
             InitializeComponent();
+            // Mono 的 DataGridView 在首次编辑下拉单元格时才创建 BindingContext, 随即重绑定并把当前单元格移回 (0,0),
+            // 编辑控件为 null; 这里先建好 BindingContext。
+            BindingContext = new BindingContext();
             FIT9000 = frmMain;
             CreateMachineModelPage();
             UpdateUILanguage();
@@ -57,6 +60,7 @@ namespace IT9000.窗体
                         DataGridView dgv = GetCurrentDataGridViewControl(page);
                         foreach (CDeviceBaseConfigInformation dbc in cm.lDeviceBaseInforamtionList)
                         {
+                            // 网格只有 8 列 (sMode 没有列; Mono 对多出的值抛异常)
                             dgv.Rows.Add((object)dbc.sAliasName
                                 , (object)dbc.sDeviceInterface
                                 , (object)dbc.sInterfaceParamter
@@ -65,7 +69,6 @@ namespace IT9000.窗体
                                 , (object)dbc.sParallelName
                                 , (object)dbc.sSynchronizationName
                                 , (object)dbc.sAddress
-                                , (object)dbc.sMode
                                 );
                         }
                     }
@@ -1312,9 +1315,8 @@ namespace IT9000.窗体
             try
             {
                 fs = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                // Read as ASCII while export writes Encoding.Default, so non-ASCII aliases do not
-                // survive a round trip unchanged.
-                sr = new System.IO.StreamReader(fs, Encoding.ASCII);
+                // 与 ExportCSV 相同的编码, 非 ASCII 别名才能原样读回
+                sr = new System.IO.StreamReader(fs, Encoding.Default);
             }
             catch (Exception ex)
             {
@@ -1336,7 +1338,9 @@ namespace IT9000.窗体
                 while ((strLine = sr.ReadLine()) != null)
                 {
                     iRow++;
-                    aryLine = strLine.Split(FIT9000.FsCSV);
+                    // 引号内的分隔符不拆分 (见 CsvValue)
+                    aryLine = System.Text.RegularExpressions.Regex.Split(strLine,
+                        System.Text.RegularExpressions.Regex.Escape(FIT9000.FsCSV.ToString()) + "(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                     if (aryLine.Length != 8)
                     {
                         MessageBox.Show(FIT9000.FlanguageList["ImportFail"] + "\r\n" + FIT9000.FlanguageList["IncorrectFileFormat"]);
@@ -1350,7 +1354,7 @@ namespace IT9000.窗体
                         iColumn = i;
                         // Assumes dv has 8 columns, to match the 8-field check; more columns would
                         // index past aryLine.
-                        dv.Rows[rIndex].Cells[i].Value = aryLine[j++];
+                        dv.Rows[rIndex].Cells[i].Value = aryLine[j++].Trim('"');
                     }
                 }
                 sr.Close();
@@ -1368,9 +1372,18 @@ namespace IT9000.窗体
         }
 
         /// <summary>
-        /// Writes the header row and then one line per row, joined by FIT9000.FsCSV. No quoting is
-        /// done, so a value that contains the separator cannot be read back by ImportConfigCSV. The
-        /// grid is expected to have 8 columns so that import accepts the file.
+        /// 含分隔符的值 (如 RS232 参数 "ASRL1::INSTR,9600,0,8,1") 加双引号, ImportConfigCSV 按引号拆分。
+        /// </summary>
+        private string CsvValue(object oValue)
+        {
+            string s = oValue.ToString();
+            return s.IndexOf(FIT9000.FsCSV) >= 0 ? "\"" + s + "\"" : s;
+        }
+
+        /// <summary>
+        /// Writes the header row and then one line per row, joined by FIT9000.FsCSV. Values that
+        /// contain the separator are quoted by CsvValue. The grid is expected to have 8 columns so
+        /// that import accepts the file.
         /// </summary>
         private void ExportCSV(DataGridView dv, string filename)
         {
@@ -1397,9 +1410,9 @@ namespace IT9000.窗体
                         for (int i = 0; i < dv.ColumnCount; i++)
                         {
                             if (i == dv.ColumnCount - 1)
-                                HeadLines.Append(dv.Rows[j].Cells[i].Value.ToString());
+                                HeadLines.Append(CsvValue(dv.Rows[j].Cells[i].Value));
                             else
-                                HeadLines.Append(dv.Rows[j].Cells[i].Value.ToString() + FIT9000.FsCSV);
+                                HeadLines.Append(CsvValue(dv.Rows[j].Cells[i].Value) + FIT9000.FsCSV);
                         }
                         sw.WriteLine(HeadLines.ToString());
                     }

@@ -611,10 +611,9 @@ namespace IT9000.窗体
                 if( !isExistsSyncList(sAliasName))
                 {
                     DeleteSeriseAlias(sAliasName);
-                    // treeView1.Nodes holds only roots, so Remove on a group node has no effect
-                    // there; the tree node stays while the configuration entry is gone.
-                    if (tn.Level == 1) treeView1.Nodes.Remove(tn);
-                    else if (tn.Level == 2) treeView1.Nodes.Remove(tn.Parent);
+                    // TreeNode.Remove: Mono 的 treeView1.Nodes.Remove 只找根节点, 组节点会留在树上
+                    if (tn.Level == 1) tn.Remove();
+                    else if (tn.Level == 2) tn.Parent.Remove();
                 }                
             }
             else if (bSPSType == (byte)SPSTYPE.PARALLEL)
@@ -622,8 +621,8 @@ namespace IT9000.窗体
                 if (!isExistsSyncList(sAliasName))
                 {
                     DeleteParallelAlias(sAliasName);
-                    if (tn.Level == 1) treeView1.Nodes.Remove(tn);
-                    else if (tn.Level == 2) treeView1.Nodes.Remove(tn.Parent);
+                    if (tn.Level == 1) tn.Remove();
+                    else if (tn.Level == 2) tn.Parent.Remove();
                 }  
             }
             else if (bSPSType == (byte)SPSTYPE.SYNCHRONIZATION)
@@ -633,8 +632,8 @@ namespace IT9000.窗体
                 if( !isExistsSOrPList(sAliasName))
                 {
                     DeleteSyncAlias(sAliasName);
-                    if (tn.Level == 1) treeView1.Nodes.Remove(tn);
-                    else if (tn.Level == 2) treeView1.Nodes.Remove(tn.Parent);
+                    if (tn.Level == 1) tn.Remove();
+                    else if (tn.Level == 2) tn.Parent.Remove();
                 }
             }            
         }
