@@ -146,6 +146,14 @@ namespace IT9000.Tests
                 Assert.Equal(1.0, panel.Control<AxiSevenSegmentAnalogX>("edtMeasureA").Value, 3);
                 Assert.InRange(dVoltage, 1.0, 80.0);
 
+                // The plots advance, and their menus zoom the view and resume auto-scaling.
+                AxiPlotLibrary.AxiPlotX plot = panel.Control<AxiPlotLibrary.AxiPlotX>("pltVoltage");
+                Assert.NotEmpty(UiDriver.Field<List<double>>(plot.get_Channel(0), "X"));
+                UiDriver.Click(panel.Form, "popZoomIn_Click");
+                Assert.False(UiDriver.Field<bool>(plot, "autoX"));
+                UiDriver.Click(panel.Form, "popResume_Click");
+                Assert.True(UiDriver.Field<bool>(plot, "autoX"));
+
                 object value = 0.0;
                 panel.Plugin.GetData("Voltage", ref value);
                 Assert.Equal(dVoltage, (double)value, 3);
