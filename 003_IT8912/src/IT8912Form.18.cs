@@ -6,7 +6,8 @@ namespace IT8912
 {
     /// <summary>
     /// 读取仪表数据的线程: 联机后周期读取负载的测量值与状态, 更新 FcMeasureData、
-    /// 表头、状态灯与两条曲线 (与主程序 frmMultiDevices 的 ReadMeterDataThread 相同的做法)。
+    /// 表头、状态灯与两条曲线 (与主程序 frmMultiDevices 的 ReadMeterDataThread 相同的做法);
+    /// 电池放电运行中还累计放电容量, 并在截止条件满足时结束放电。
     /// </summary>
     public partial class IT8912Form
     {
@@ -75,6 +76,8 @@ namespace IT8912
         {
             byte[] buffer = new byte[255];
             DateTime dtStart = DateTime.Now;
+            DateTime dtLast = dtStart;
+            bool bBattery = false;
 
             while (FbReadMeasureData)
             {
@@ -90,6 +93,12 @@ namespace IT8912
                             FcMeasureData.fVoltage = dValue;
                         if (ReadMeasureValue("MEAS:CURR?", buffer, ref dValue))
                             FcMeasureData.fCurrent = dValue;
+                        //电池放电: 运行中由测得的电流累计放电容量 (Ah), 从放电开始时刻算起
+                        DateTime dtNow = DateTime.Now;
+                        if (FbRunBattery)
+                            FcMeasureData.fCapability += FcMeasureData.fCurrent * (dtNow - (bBattery ? dtLast : FdtBatteryStartTime)).TotalHours;
+                        bBattery = FbRunBattery;
+                        dtLast = dtNow;
                         FcMeasureData.fPower = FcMeasureData.fVoltage * FcMeasureData.fCurrent;
                         FcMeasureData.fResistance = FcMeasureData.fCurrent != 0 ? FcMeasureData.fVoltage / FcMeasureData.fCurrent : 9999999;
 
@@ -175,6 +184,37 @@ namespace IT8912
 
             (pltVoltage.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fVoltage);
             (pltCurrent.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fCurrent);
+
+            //电池放电: 显示容量; 达到截止条件时结束放电, 与按 Stop 相同
+            if (FbRunBattery)
+            {
+                edtDischargeCapability.Value = FcMeasureData.fCapability;
+                if (BatteryStopConditionMet())
+                {
+                    timerBattery_Tick(timerBattery, EventArgs.Empty);
+                    StopBattery();
+                    CloseBatteryThread();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 截止条件 (SaveBatteryData 在放电开始时记下): 0 电压降到截止电压, 1 容量达到截止容量,
+        /// 2 放电时间达到截止时间
+        /// </summary>
+        private bool BatteryStopConditionMet()
+        {
+            switch (FcSetParamterData.iStopCondition)
+            {
+                case 0:
+                    return FcMeasureData.fVoltage <= FcSetParamterData.fStopVoltage;
+                case 1:
+                    return FcMeasureData.fCapability >= FcSetParamterData.fStopCapt;
+                case 2:
+                    return (DateTime.Now - FdtBatteryStartTime).TotalSeconds >=
+                        FcSetParamterData.iStopTimeH * 3600 + FcSetParamterData.iStopTimeM * 60 + FcSetParamterData.iStopTimeS;
+            }
+            return false;
         }
 
         #region 插件接口 (IT8912 类的 ExceuteAction 与 SetData 调用)
