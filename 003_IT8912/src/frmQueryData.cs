@@ -123,7 +123,8 @@ namespace IT8912
             {
                 using (StreamWriter writer = new StreamWriter(filename, false, Encoding.Default))
                 {
-                    string sSeparator = FIT8912Form.FsCSV.ToString();
+                    char cSeparator = FIT8912Form.FsCSV;
+                    string sSeparator = cSeparator.ToString();
                     List<string> fields = new List<string>();
                     foreach (DataGridViewColumn col in dataGridView1.Columns)
                         fields.Add(col.HeaderText);
