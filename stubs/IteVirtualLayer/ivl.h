@@ -17,7 +17,7 @@ typedef struct {
 
 typedef struct {
     char name[128];   /* DEVICENAME of its [DeviceN] section: alias@channel */
-    char model[16];   /* "IT8912", or "IT8912E" (LED variant) when DRIVERTYPE asks for it */
+    char model[16];   /* "IT8912", or "IT8912E" (LED variant) when DRIVERTYPE or the resource asks for it */
     char serial[40];
     ivl_kv *kv;       /* every setting; absent keys take their default */
     int nkv, capkv;

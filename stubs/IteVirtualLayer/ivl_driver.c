@@ -164,7 +164,8 @@ static void board_identity(ivl_load *b, const ini_dev *d)
     const char *p = d->source;
     unsigned h = 2166136261u;
     int field;
-    snprintf(b->model, sizeof b->model, "%s", strstr(d->driver, "8912E") || strstr(d->driver, "8912e") ? "IT8912E" : "IT8912");
+    /* the LED variant: asked for by DRIVERTYPE, or the simulated IT8912E instrument's resource */
+    snprintf(b->model, sizeof b->model, "%s", strcasestr(d->driver, "8912E") || strcasestr(d->source, "8912E") ? "IT8912E" : "IT8912");
     /* serial: the 4th field of a USB resource (USB0::vid::pid::SERIAL::INSTR), else from the name */
     if (strncasecmp(p, "USB", 3) == 0) {
         for (field = 0; field < 3 && (p = strstr(p, "::")) != NULL; field++)
@@ -483,7 +484,8 @@ int IteDC_GetSeries(char *buf, int *count)
 
 /* USB: the USB resources configured in BaseConfig.ini, then SIM_FREE more simulated instruments
    with serial numbers SIM8912nnnnn counted up from 1, skipping those already listed - so there is
-   always something new to pick, also before anything is configured. */
+   always something new to pick, also before anything is configured - and one LED variant
+   (SIM8912Ennnnn). */
 int IteDC_GetUsb(char *buf, int *count)
 {
     res_list l = { (char (*)[SLOT])buf, 0 };
@@ -495,6 +497,11 @@ int IteDC_GetUsb(char *buf, int *count)
     for (k = 1; added < SIM_FREE && k < 100000; k++) {
         snprintf(res, sizeof res, "USB0::0xFFFF::0x8912::SIM8912%05d::INSTR", k);
         if (!res_has(&l, res)) { res_add(&l, res); added++; }
+    }
+    /* and one simulated LED variant (IT8912E) that is not configured yet */
+    for (k = 1; k < 100000; k++) {
+        snprintf(res, sizeof res, "USB0::0xFFFF::0x8912::SIM8912E%05d::INSTR", k);
+        if (!res_has(&l, res)) { res_add(&l, res); break; }
     }
     r = finish(&l, count);
     leave(old);

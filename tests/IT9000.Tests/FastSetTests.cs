@@ -97,6 +97,28 @@ namespace IT9000.Tests
         }
 
         [Fact]
+        public void LedModelSwitchesRangeAndSetsLedValues()
+        {
+            using (Panel panel = new Panel(Panel.LedResource))
+            using (new Kept(panel, "FUNC", "LED:RANG", "LED:VOLT"))
+            {
+                panel.Online();
+                Assert.True(UiDriver.Field<bool>(panel.Form, "FbLED"));
+                AxiSwitchToggleX sw = panel.Control<AxiSwitchToggleX>("switchLEDHighLowRange");
+                Assert.True(sw.Enabled);
+                string sBefore = panel.Query("LED:RANG?");
+                panel.Toggle("switchLEDHighLowRange");
+                Assert.NotEqual(sBefore, panel.Query("LED:RANG?"));
+
+                Mode(panel, "btnLedVolt");
+                Assert.Equal("LED", panel.Query("FUNC?"));
+                Knob(panel, 12);
+                Assert.Equal(12, Number(panel.Query("LED:VOLT?")), 3);
+                Assert.Empty(panel.Messages);
+            }
+        }
+
+        [Fact]
         public void SetValueFollowsCrRadiosVdBoxKnobAndRange()
         {
             using (Panel panel = new Panel())

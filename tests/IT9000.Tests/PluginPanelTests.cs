@@ -16,9 +16,11 @@ namespace IT9000.Tests
     public sealed class Panel : IDisposable
     {
         public const string Alias = "LOAD1@1";
+        /// <summary>The simulated LED variant (IT8912E) among the driver's USB resources.</summary>
+        public const string LedResource = "USB0::0xFFFF::0x8912::SIM8912E00001::INSTR";
         private const string HardwareConfig =
             "<?xml version=\"1.0\" encoding=\"utf-8\"?><Root><MachineModel Model=\" PV8900\" DeviceType=\"Load\"><DeviceList>" +
-            "<DeviceInfo AliasName=\"LOAD1\" DeviceInterface=\"USB\" InterfaceParamter=\"USB0::0xFFFF::0x8912::SIM891200001::INSTR\" ChannelNumber=\"1\" " +
+            "<DeviceInfo AliasName=\"LOAD1\" DeviceInterface=\"USB\" InterfaceParamter=\"{0}\" ChannelNumber=\"1\" " +
             "SeriesName=\"\" SeriesType=\"0\" ParallelName=\"\" ParallelType=\"0\" SynchronizationName=\"\" SynchronizationType=\"0\" Address=\"0\" />" +
             "</DeviceList><SeriesList /><ParallelList /><SyncList /></MachineModel></Root>";
 
@@ -27,9 +29,11 @@ namespace IT9000.Tests
         public SuperTabItem Tab;
         public Form Form;
 
-        public Panel()
+        public Panel() : this("USB0::0xFFFF::0x8912::SIM891200001::INSTR") { }
+
+        public Panel(string sResource)
         {
-            File.WriteAllText(UiDriver.PathOf(@"Config\HardwareConfig.xml"), HardwareConfig);
+            File.WriteAllText(UiDriver.PathOf(@"Config\HardwareConfig.xml"), string.Format(HardwareConfig, sResource));
             Main = HostStartTests.StartMainWindow(Messages);
             TreeView tree = UiDriver.Field<TreeView>(Main, "treeviewDeviceList");
             tree.SelectedNode = FindNode(tree.Nodes, Alias);
