@@ -268,6 +268,7 @@ namespace IT9000.窗体
             this.edtIPPort.Name = "edtIPPort";
             this.edtIPPort.Size = new System.Drawing.Size(157, 21);
             this.edtIPPort.TabIndex = 57;
+            this.edtIPPort.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.edtIPPort_KeyPress);
             this.edtIPPort.Value = new decimal(new int[] {
             30000,
             0,
