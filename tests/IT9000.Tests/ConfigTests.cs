@@ -36,31 +36,18 @@ namespace IT9000.Tests
                 }
                 File.WriteAllText(UiDriver.PathOf(@"Config\HardwareConfig.xml"),
                     "<Root><MachineModel Model=\" PV8900\" DeviceType=\"Load\"><DeviceList/><SeriesList/><ParallelList/><SyncList/></MachineModel></Root>");
-                ClearHostLists();
+                UiDriver.ResetHost();
             }
 
             public void Dispose()
             {
-                ClearHostLists();
+                UiDriver.ResetHost();
                 foreach (KeyValuePair<string, byte[]> kv in FSaved)
                 {
                     if (kv.Value == null) File.Delete(kv.Key);
                     else File.WriteAllBytes(kv.Key, kv.Value);
                 }
             }
-        }
-
-        /// <summary>
-        /// The lists that the main window's start (plugins, HardwareConfig.xml) and scan fill.
-        /// </summary>
-        private static void ClearHostLists()
-        {
-            GlobalVariable.g_lIT9000PluginList.Clear();
-            GlobalVariable.g_MachineModelConfigInformationList.Clear();
-            GlobalVariable.g_lVirtualDeviceList.Clear();
-            GlobalVariable.g_lSingleVirtualDeviceList.Clear();
-            GlobalVariable.g_lHardwareList.Clear();
-            GlobalVariable.g_lRelationConfig.Clear();
         }
 
         /// <summary>
@@ -374,7 +361,7 @@ namespace IT9000.Tests
                 Assert.Equal("PAR1", model.Element("ParallelList").Element("ParallelInfo").Attribute("AliasName").Value);
                 File.Delete(UiDriver.PathOf(@"Config\BaseConfig.ini"));
 
-                ClearHostLists();
+                UiDriver.ResetHost();
                 main = HostStartTests.StartMainWindow(shown);
                 try
                 {
