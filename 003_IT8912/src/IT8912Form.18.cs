@@ -49,32 +49,33 @@ namespace IT8912
         }
 
         /// <summary>
-        /// 读一个数值; 读取失败或回复为空时返回 false
+        /// 一次读取的回复 (去掉结尾的 NUL); 读取失败时为 ""
         /// </summary>
-        private bool ReadMeasureValue(string sCommand, byte[] buffer, ref double dValue)
+        private static string Reply(Func<byte[], int> read)
         {
-            Array.Clear(buffer, 0, buffer.Length);
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, buffer) != 1)
-                return false;
-            string strData = Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
+            byte[] buffer = new byte[255];
+            return read(buffer) == 1 ? Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim() : "";
+        }
+
+        private string ReadMeasureText(string sCommand)
+        {
+            return Reply(b => IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, b));
+        }
+
+        /// <summary>
+        /// 回复转为数值; 回复为空时返回 false, 原值不变
+        /// </summary>
+        private bool ToMeasureValue(string strData, ref double dValue)
+        {
             if (strData == "")
                 return false;
             dValue = Convert.ToDouble(strData.Replace(".", FsDecimalPoint));
             return true;
         }
 
-        private string ReadMeasureText(string sCommand, byte[] buffer)
-        {
-            Array.Clear(buffer, 0, buffer.Length);
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, sCommand, buffer) != 1)
-                return "";
-            return Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
-        }
-
         //读取仪表数据的线程
         private void ReadMeasureDataThread(object fm)
         {
-            byte[] buffer = new byte[255];
             DateTime dtStart = DateTime.Now;
             DateTime dtLast = dtStart;
             bool bBattery = false;
@@ -89,9 +90,9 @@ namespace IT8912
                     {
                         double dValue = 0;
                         //表頭V, A; 功率与电阻由两者算出 (与 GoNG 相同)
-                        if (ReadMeasureValue("MEAS:VOLT?", buffer, ref dValue))
+                        if (ToMeasureValue(ReadMeasureText("MEAS:VOLT?"), ref dValue))
                             FcMeasureData.fVoltage = dValue;
-                        if (ReadMeasureValue("MEAS:CURR?", buffer, ref dValue))
+                        if (ToMeasureValue(ReadMeasureText("MEAS:CURR?"), ref dValue))
                             FcMeasureData.fCurrent = dValue;
                         //电池放电: 运行中由测得的电流累计放电容量 (Ah), 从放电开始时刻算起
                         DateTime dtNow = DateTime.Now;
@@ -104,37 +105,28 @@ namespace IT8912
 
                         if (FbLED)
                         {
-                            Array.Clear(buffer, 0, buffer.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", buffer) == 1)
-                                FcMeasureData.fLedVoltage = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
-                            Array.Clear(buffer, 0, buffer.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", buffer) == 1)
-                                FcMeasureData.fLedCurrent = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
-                            Array.Clear(buffer, 0, buffer.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", buffer) == 1)
-                                FcMeasureData.fLedCoer = Convert.ToDouble(Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Replace(".", FsDecimalPoint));
+                            if (ToMeasureValue(Reply(b => IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", b)), ref dValue))
+                                FcMeasureData.fLedVoltage = dValue;
+                            if (ToMeasureValue(Reply(b => IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", b)), ref dValue))
+                                FcMeasureData.fLedCurrent = dValue;
+                            if (ToMeasureValue(Reply(b => IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", b)), ref dValue))
+                                FcMeasureData.fLedCoer = dValue;
                         }
-                        else if (ReadMeasureValue("RES:VDR?", buffer, ref dValue))
+                        else if (ToMeasureValue(ReadMeasureText("RES:VDR?"), ref dValue))
                             FcMeasureData.fCRLedVD = dValue;
 
                         //输入状态
-                        Array.Clear(buffer, 0, buffer.Length);
-                        if (IteVirtualLayerClass.IteLoad_GetInputState(FiHardwareAddr, buffer) == 1)
-                            FcMeasureData.bOnOff = Encoding.Default.GetString(buffer, 0, 255).Trim('\0') == "1";
+                        FcMeasureData.bOnOff = Reply(b => IteVirtualLayerClass.IteLoad_GetInputState(FiHardwareAddr, b)) == "1";
 
                         //运行状态: 0x80 为运行中 (与 InitTranOrListRunStatue 相同)
-                        Array.Clear(buffer, 0, buffer.Length);
-                        if (IteVirtualLayerClass.IteLoad_GetStatQuesCond(FiHardwareAddr, buffer) == 1)
-                        {
-                            string sStatus = Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim();
-                            if (sStatus != "")
-                                FcMeasureData.iQuesStatus = Convert.ToUInt16(sStatus);
-                        }
+                        string sStatus = Reply(b => IteVirtualLayerClass.IteLoad_GetStatQuesCond(FiHardwareAddr, b));
+                        if (sStatus != "")
+                            FcMeasureData.iQuesStatus = Convert.ToUInt16(sStatus);
                         bRun = (FcMeasureData.iQuesStatus & 0x80) == 0x80;
-                        FcMeasureData.bTranOnOff = ReadMeasureText("TRAN?", buffer) == "1";
+                        FcMeasureData.bTranOnOff = ReadMeasureText("TRAN?") == "1";
                         bTran = bRun && FcMeasureData.bTranOnOff;
-                        bList = bRun && ReadMeasureText("FUNC:MODE?", buffer).ToLower() == "list";
-                        bRemoteSense = ReadMeasureText("REM:SENS?", buffer) == "1";
+                        bList = bRun && ReadMeasureText("FUNC:MODE?").ToLower() == "list";
+                        bRemoteSense = ReadMeasureText("REM:SENS?") == "1";
                     }
                     finally
                     {
