@@ -22,11 +22,11 @@ namespace IT9000.Tests
     {
         public readonly Panel Panel = new Panel();
         public readonly List<string> Tables = new List<string>(), Files = new List<string>();
-        private readonly string[] load;
+        private readonly Kept load;
 
         public Battery()
         {
-            load = new[] { Panel.Query("FUNC?"), Panel.Query("CURR?"), Panel.Query("INP?") };
+            load = new Kept(Panel, "FUNC", "CURR", "INP");
             Panel.Write("INP 0");
             Panel.Write("FUNC CURRENT");
             Panel.Online();
@@ -102,9 +102,7 @@ namespace IT9000.Tests
             finally
             {
                 Panel.Write("INP 0");
-                Panel.Write("FUNC " + load[0]);
-                Panel.Write("CURR " + load[1]);
-                Panel.Write("INP " + load[2]);
+                load.Dispose();
                 Panel.Dispose();
             }
         }

@@ -21,13 +21,13 @@ namespace IT9000.Tests
     {
         public readonly Panel Panel = new Panel();
         public List<string> Aliases, Offered, Listed;
-        private readonly string[] load;
+        private readonly Kept load;
         private readonly int interval = GlobalVariable.g_iSaveDataIntervalTime;
         private readonly List<string> tables = new List<string>();
 
         public Recording()
         {
-            load = new[] { Panel.Query("FUNC?"), Panel.Query("CURR?"), Panel.Query("INP?") };
+            load = new Kept(Panel, "FUNC", "CURR", "INP");
             Panel.Write("INP 0");
             Panel.Write("FUNC CURRENT");
             Panel.Write("CURR 1");
@@ -118,9 +118,7 @@ namespace IT9000.Tests
             foreach (string sTable in tables)
                 if (Exists(sTable)) GlobalVariable.DetelteTableName(GlobalVariable.g_cnDatabaseLink, sTable);
             GlobalVariable.g_iSaveDataIntervalTime = interval;
-            Panel.Write("FUNC " + load[0]);
-            Panel.Write("CURR " + load[1]);
-            Panel.Write("INP " + load[2]);
+            load.Dispose();
             Panel.Dispose();
         }
     }

@@ -17,28 +17,6 @@ namespace IT9000.Tests
     {
         private static double Number(string s) { return double.Parse(s, CultureInfo.InvariantCulture); }
 
-        /// <summary>
-        /// Reads the load settings a test changes and writes them back, in the order given, when
-        /// disposed (ranges before the values they bound).
-        /// </summary>
-        private sealed class Kept : IDisposable
-        {
-            private readonly Panel panel;
-            private readonly string[] headers, values;
-
-            public Kept(Panel p, params string[] settings)
-            {
-                panel = p;
-                headers = settings;
-                values = Array.ConvertAll(settings, h => p.Query(h + "?"));
-            }
-
-            public void Dispose()
-            {
-                for (int i = 0; i < headers.Length; i++) panel.Write(headers[i] + " " + values[i]);
-            }
-        }
-
         private static void Click(Panel panel, string sHandler, object sender = null)
         {
             panel.Messages.AddRange(UiDriver.WithDialogs(() => UiDriver.Call(panel.Form, sHandler, sender ?? panel.Form, EventArgs.Empty)));

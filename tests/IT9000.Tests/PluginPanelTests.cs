@@ -91,6 +91,28 @@ namespace IT9000.Tests
         }
     }
 
+    /// <summary>
+    /// Reads the load settings a test changes and writes them back, in the order given, when
+    /// disposed (ranges before the values they bound).
+    /// </summary>
+    public sealed class Kept : IDisposable
+    {
+        private readonly Panel panel;
+        private readonly string[] headers, values;
+
+        public Kept(Panel p, params string[] settings)
+        {
+            panel = p;
+            headers = settings;
+            values = Array.ConvertAll(settings, h => p.Query(h + "?"));
+        }
+
+        public void Dispose()
+        {
+            for (int i = 0; i < headers.Length; i++) panel.Write(headers[i] + " " + values[i]);
+        }
+    }
+
     public class PluginPanelTests
     {
         [Fact]

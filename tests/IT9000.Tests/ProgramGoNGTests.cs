@@ -17,12 +17,12 @@ namespace IT9000.Tests
     public sealed class ProgramPanel : IDisposable
     {
         public readonly Panel Panel = new Panel();
-        private readonly string[] load;
+        private readonly Kept load;
         private readonly List<string> list, file2;
 
         public ProgramPanel()
         {
-            load = new[] { Panel.Query("FUNC?"), Panel.Query("CURR?"), Panel.Query("INP?") };
+            load = new Kept(Panel, "FUNC", "CURR", "INP");
             list = ListState();
             Panel.Write("LIST:RCL 2");
             file2 = ListState();
@@ -96,9 +96,7 @@ namespace IT9000.Tests
             list.ForEach(Panel.Write);
             Panel.Write("INP 0");
             Panel.Write("FUNC:MODE FIX");
-            Panel.Write("FUNC " + load[0]);
-            Panel.Write("CURR " + load[1]);
-            Panel.Write("INP " + load[2]);
+            load.Dispose();
             Panel.Dispose();
         }
     }
