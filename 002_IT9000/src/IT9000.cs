@@ -2992,7 +2992,6 @@ namespace IT9000
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(1259, 855);
             this.Controls.Add(this.tabMainForm);
             this.Controls.Add(this.expandableSplitter2);

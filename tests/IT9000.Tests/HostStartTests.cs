@@ -48,6 +48,22 @@ namespace IT9000.Tests
         }
 
         [Fact]
+        public void TabAreaFollowsTheWindowSize()
+        {
+            List<string> messages = new List<string>();
+            IT9000 main = StartMainWindow(messages);
+            try
+            {
+                main.Size = new System.Drawing.Size(1800, 1000);
+                UiDriver.Pump(200);
+                SuperTabControl tabMainForm = UiDriver.Field<SuperTabControl>(main, "tabMainForm");
+                Assert.Equal(main.ClientSize.Width, tabMainForm.Right);
+                Assert.Equal(main.ClientSize.Height, tabMainForm.Bottom);
+            }
+            finally { main.Close(); }
+        }
+
+        [Fact]
         public void LanguageSwitchRelabelsAndIsRememberedAtNextStart()
         {
             List<string> messages = new List<string>();
