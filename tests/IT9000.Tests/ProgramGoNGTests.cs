@@ -213,6 +213,22 @@ namespace IT9000.Tests
         }
 
         [Fact]
+        public void DecimalTypedIntoAnAddedRowIsCommitted()
+        {
+            using (ProgramPanel p = new ProgramPanel())
+            {
+                DataGridView grid = p.Grid("grdProgram");
+                p.Click("btnProgramAdd_Click");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "2.5";
+                Assert.True(grid.EndEdit());
+                Assert.Equal(2.5, grid.Rows[0].Cells[1].Value);
+                Assert.Equal(2.5.ToString("N3"), grid.Rows[0].Cells[1].FormattedValue);
+            }
+        }
+
+        [Fact]
         public void GoNGRefusesAnEmptyOrOutOfRangeSetting()
         {
             using (ProgramPanel p = new ProgramPanel())
