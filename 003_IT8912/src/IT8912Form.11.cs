@@ -1019,8 +1019,10 @@ namespace IT8912
                 strTemp = ((XmlElement)cBatterry).GetAttribute("StopCondition");
                 FcSetParamterData.iStopCondition = Convert.ToInt32(strTemp);
 
-                // Only 0, 1 and 2 select a radio button. Any other value is stored in
-                // iStopCondition, but the radio buttons keep their previous state.
+                // The three stop conditions are check boxes: all are cleared, then 0, 1 or 2
+                // ticks the file's one. Any other value is stored in iStopCondition and leaves
+                // none ticked.
+                rdbStopVoltage.Checked = rdbStopCapability.Checked = rdbStopTime.Checked = false;
                 if (FcSetParamterData.iStopCondition == 0)
                 {
                     rdbStopVoltage.Checked = true;

@@ -170,6 +170,7 @@ namespace IT8912
 			// untouched.
 			if (!this.CreateBatteryTable())
 			{
+				this.btnBatteryRun.Enabled = true;
 				return;
 			}
 			this.SaveBatteryData();

@@ -225,10 +225,15 @@ namespace IT8912
         }
 
         /// <summary>
-        /// 设定值: sCommand 为 VOLT、CURR 或 POW
+        /// 设定值: sCommand 为 VOLT、CURR 或 POW; 该值也成为面板上此模式的设定值 (与表盘相同)
         /// </summary>
         internal void SetParamterValue(string sCommand, object Value)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string, object>(SetParamterValue), sCommand, Value);
+                return;
+            }
             string s = Convert.ToDouble(Value).ToString().Replace(FsDecimalPoint, ".");
             try
             {
@@ -239,6 +244,13 @@ namespace IT8912
             {
                 GlobalVariable.LockSession.Set();
             }
+            float fValue = (float)Convert.ToDouble(Value);
+            DevComponents.DotNetBar.ButtonX btnMode = btnCW;
+            if (sCommand == "VOLT") { FcMaxMinValue.fSetVoltage = fValue; btnMode = btnCV; }
+            else if (sCommand == "CURR") { FcMaxMinValue.fSetCurrent = fValue; btnMode = btnCC; }
+            else FcMaxMinValue.fSetPower = fValue;
+            if (btnMode.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
+                knobSetValue.Position = fValue;
         }
         #endregion
     }

@@ -180,6 +180,45 @@ namespace IT9000.Tests
         }
 
         [Fact]
+        public void CancelledTableNameLeavesRunEnabledForTheNextRun()
+        {
+            using (Battery b = new Battery())
+            {
+                b.AddRow(1.0, 1);
+                Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Click(b.Form, "btnBatteryRun_Click"), f => f.DialogResult = DialogResult.Cancel));
+                Assert.False(b.Running);
+                Assert.True(b.Run.Enabled);
+                Assert.Empty(b.Start("BatteryTests_AfterCancel"));
+                Assert.True(b.Running);
+            }
+        }
+
+        [Fact]
+        public void LoadedStopConditionIsTheOnlyOneTickedAndEndsTheRun()
+        {
+            using (Battery b = new Battery())
+            {
+                string sFile = b.TempFile("BatteryTests_Stop.IT8900");
+                b.Panel.Write("CURR 10");
+                b.AddRow(10.0, 60);
+                string[] checks = { "rdbStopVoltage", "rdbStopCapability", "rdbStopTime" };
+                foreach (string sCheck in checks) b.Control<CheckBox>(sCheck).Checked = sCheck == "rdbStopCapability";
+                b.Control<AxiAnalogOutputX>("edtStopCapability").Value = 0.005;
+                Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Click(b.Form, "btnSaveParamter_Click"), f => Battery.ChooseFile(f, sFile)));
+
+                b.Control<CheckBox>("rdbStopVoltage").Checked = true;
+                Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Click(b.Form, "btnLoadParamter_Click"), f => Battery.ChooseFile(f, sFile)));
+                Assert.Equal(new[] { false, true, false }, checks.Select(s => b.Control<CheckBox>(s).Checked));
+
+                Assert.Empty(b.Start("BatteryTests_Capability"));
+                Stopwatch watch = Stopwatch.StartNew();
+                while (b.Running && watch.Elapsed.TotalSeconds < 6) UiDriver.Pump(50);
+                Assert.False(b.Running);
+                Assert.InRange(b.Control<AxiSevenSegmentAnalogX>("edtDischargeCapability").Value, 0.005, 0.006);
+            }
+        }
+
+        [Fact]
         public void TimeStopConditionEndsTheRunWithCapabilityOfCurrentTimesTime()
         {
             using (Battery b = new Battery())

@@ -194,5 +194,24 @@ namespace IT9000.Tests
                 Assert.Equal("2.5", panel.Query("CURR?"));
             }
         }
+
+        [Fact]
+        public void SetDataBecomesThePanelsSetValueForItsMode()
+        {
+            using (Panel panel = new Panel())
+            using (new Kept(panel, "FUNC", "CURR", "VOLT"))
+            {
+                panel.Write("FUNC CURRENT");
+                panel.Online();
+                AxiKnobX knob = panel.Control<AxiKnobX>("knobSetValue");
+                panel.Plugin.SetData("Current", 2.5);
+                Assert.Equal(2.5, knob.Position, 3);
+                panel.Plugin.SetData("Voltage", 11.5);
+                Assert.Equal(2.5, knob.Position, 3);
+                Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Call(panel.Form, "btnCC_Click", panel.Control<ButtonX>("btnCV"), EventArgs.Empty)));
+                Assert.Equal(11.5, knob.Position, 3);
+                Assert.Equal("11.5", panel.Query("VOLT?"));
+            }
+        }
     }
 }
