@@ -234,7 +234,8 @@ namespace IT8912
                 this.Invoke(new Action<string, object>(SetParamterValue), sCommand, Value);
                 return;
             }
-            string s = Convert.ToDouble(Value).ToString().Replace(FsDecimalPoint, ".");
+            double dValue = Convert.ToDouble(Value);
+            string s = dValue.ToString().Replace(FsDecimalPoint, ".");
             try
             {
                 GlobalVariable.LockSession.WaitOne();
@@ -244,7 +245,7 @@ namespace IT8912
             {
                 GlobalVariable.LockSession.Set();
             }
-            float fValue = (float)Convert.ToDouble(Value);
+            float fValue = (float)dValue;
             DevComponents.DotNetBar.ButtonX btnMode = btnCW;
             if (sCommand == "VOLT") { FcMaxMinValue.fSetVoltage = fValue; btnMode = btnCV; }
             else if (sCommand == "CURR") { FcMaxMinValue.fSetCurrent = fValue; btnMode = btnCC; }
