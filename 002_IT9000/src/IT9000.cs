@@ -178,8 +178,9 @@ namespace IT9000
             try
             {
                 // Disposing the timer stops further callbacks. The field keeps the disposed
-                // instance, and bStartSave is not reset here.
+                // instance, and bStartSave is reset so the next run reads the clock again.
                 FSaveDataThread.Dispose();
+                bStartSave = false;
                 btnSaveData.Tag = "0";
 
                 if (FlanguageList != null)

@@ -125,7 +125,8 @@ namespace IT9000.Tests
 
     public class DataRecordTests
     {
-        private const string Recorded = "DataRecordTests_Recorded", Queried = "DataRecordTests_Queried", Deleted = "DataRecordTests_Deleted";
+        private const string Recorded = "DataRecordTests_Recorded", Queried = "DataRecordTests_Queried", Deleted = "DataRecordTests_Deleted",
+            Ended = "DataRecordTests_Ended", Restarted = "DataRecordTests_Restarted";
 
         /// <summary>Answers a message box (the name marks it for UiDriver) and keeps its text and caption.</summary>
         private static Action<Form> AnswerMessage(DialogResult answer, List<string> asked)
@@ -265,13 +266,30 @@ namespace IT9000.Tests
                 Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Click(r.Panel.Main, "btnSaveData_Click"), f => f.DialogResult = DialogResult.Cancel));
                 Assert.Equal("0", r.Button("btnSaveData").Tag);
 
-                // Selecting a panel's tab sets Data Setting and Save Data from its data fields.
+                // A run whose panel is closed finds no field and ends itself.
+                Assert.Empty(r.Start(Ended));
+                UiDriver.Pump(600);
                 UiDriver.Call(UiDriver.Field<SuperTabControl>(r.Panel.Main, "tabMainForm"), "CloseTab", r.Panel.Tab);
+                UiDriver.Pump(2500);
+                Assert.Equal("0", r.Button("btnSaveData").Tag);
+
+                // Selecting a panel's tab sets Data Setting and Save Data from its data fields.
                 r.Button("btnDataFieldSetting").Enabled = r.Button("btnSaveData").Enabled = false;
                 TreeView tree = UiDriver.Field<TreeView>(r.Panel.Main, "treeviewDeviceList");
                 Assert.Empty(UiDriver.WithDialogs(() => UiDriver.Call(r.Panel.Main, "treeviewDeviceList_DoubleClick", tree, EventArgs.Empty)));
                 Assert.True(r.Button("btnDataFieldSetting").Enabled);
                 Assert.True(r.Button("btnSaveData").Enabled);
+
+                // The next run's rows are timed from the clock again, not from the ended run.
+                Assert.Empty(r.ChooseFields(500, "Voltage"));
+                // SaveTime is kept to the second.
+                DateTime start = DateTime.Now;
+                start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
+                Assert.Empty(r.Start(Restarted));
+                UiDriver.Pump(300);
+                r.Stop();
+                Assert.InRange(DateTime.ParseExact((string)r.Rows(Restarted).Rows[0]["SaveTime"], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture),
+                    start, DateTime.Now);
             }
         }
     }
