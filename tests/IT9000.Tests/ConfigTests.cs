@@ -271,6 +271,14 @@ namespace IT9000.Tests
                         pressOk("duplicate");
                         dgv[0, 0].Value = "LoadA";
                         pressOk("clash");
+                        // 粘贴进来的地址 (按键过滤不到, 离开时的检查也放过): 接口对话框的 OK 提示地址无效
+                        Step(shown, () => EditCell(dgv, 1, 1, "Ethernet"));
+                        Dialog(shown, () => UiDriver.Call(f, "advDeviceInformation_CellDoubleClick", dgv, new DataGridViewCellEventArgs(2, 1)), dlg =>
+                        {
+                            UiDriver.Field<TextBox>(dlg, "edtIPAddress").Text = "::ffff:192.168.0.1";
+                            refusals["address"] = string.Join("|", UiDriver.WithDialogs(() => UiDriver.Click(dlg, "btnOK_Click")));
+                            dlg.DialogResult = DialogResult.Cancel;
+                        });
                         UiDriver.Field<Button>(f, "btnExit").PerformClick();
                     });
 
@@ -279,6 +287,7 @@ namespace IT9000.Tests
                     Assert.Contains(main.FlanguageList["DeviceAlias"] + " " + main.FlanguageList["CannotEmpty"], refusals["empty"]);
                     Assert.Contains(main.FlanguageList["ChannelNumber"] + " " + main.FlanguageList["MustUniqueness"] + "----" + main.FlanguageList["Row"] + "[1][2]", refusals["duplicate"]);
                     Assert.Contains(main.FlanguageList["DeviceParamter"] + " " + main.FlanguageList["MustUniqueness"] + "----" + main.FlanguageList["Row"] + "[1][2]", refusals["clash"]);
+                    Assert.Equal(main.FlanguageList["InvalidIPaddress"], refusals["address"]);
                     Assert.False(File.Exists(UiDriver.PathOf(@"Config\BaseConfig.ini")));
                 }
                 finally { main.Close(); }

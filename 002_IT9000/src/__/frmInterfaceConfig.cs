@@ -50,7 +50,9 @@ namespace IT9000.窗体
                 string[] ss = ip.Split('.');
                 if (ss.Length == 4 || ss.Length == 6)
                 {
-                    if ((int.Parse(ss[0]) < 256) && int.Parse(ss[1]) < 256 & int.Parse(ss[2]) < 256 & int.Parse(ss[3]) < 256)
+                    int n0, n1, n2, n3;
+                    if (int.TryParse(ss[0], out n0) && int.TryParse(ss[1], out n1) && int.TryParse(ss[2], out n2) && int.TryParse(ss[3], out n3)
+                        && (n0 < 256) && n1 < 256 && n2 < 256 && n3 < 256)
                         return true;
                     else
                         return false;
