@@ -159,6 +159,8 @@ namespace IT9000.窗体
                 for (int i = 0; i < GlobalVariable.g_lDisplayMultiVirtualDeviceList.Count; i++)
                 {
                     CVirtualDevice virtualDevice = GlobalVariable.g_lDisplayMultiVirtualDeviceList[i];
+                    dVoltage = 0;
+                    dCurrent = 0;
 
                     try
                     {
@@ -517,6 +519,8 @@ namespace IT9000.窗体
 
         private void frmMultiDevices_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (btnSaveData.Tag != null && btnSaveData.Tag.ToString() == "1")
+                StopDataSave();
             CloseForm();
         }
 
@@ -526,6 +530,9 @@ namespace IT9000.窗体
             // Applies one on/off state to every device: INP for iType 0 and OUTP for iType 1.
             // PV6400 channels use the same '@' suffix as in polling.
             if (FbInit) return;
+            GlobalVariable.LockSession.WaitOne();
+            try
+            {
             foreach (CVirtualDevice virtualDevice in GlobalVariable.g_lDisplayMultiVirtualDeviceList)
             {
                 if (virtualDevice.iType == 0)
@@ -563,6 +570,11 @@ namespace IT9000.窗体
                             GlobalVariable.IteDC_WriteCmd(virtualDevice.iHardwareAddr, "OUTP 0");
                     }
                 }
+            }
+            }
+            finally
+            {
+                GlobalVariable.LockSession.Set();
             }
         }
 
