@@ -266,7 +266,10 @@ namespace IT9000.窗体
             }
             // The finish message is reached only when writing succeeds; errors return from the
             // catch first.
-            MessageBox.Show(FIT9000.FlanguageList["ExportFinished"]);
+            if (FIT9000.FlanguageList != null)
+                MessageBox.Show(FIT9000.FlanguageList["ExportFinished"]);
+            else
+                MessageBox.Show("Export Finished!");
         }
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
