@@ -741,11 +741,10 @@ namespace IT8912
                                         {
                                             if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sVolt) == 1)
                                             {
-                                                // Unlike the other modes, this parses the
-                                                // "."-normalised string, and it also copies the
+                                                // Unlike the other modes, this also copies the
                                                 // value into edtVDValue, whose ValueMax and ValueMin
                                                 // set the limits when this key is edited in VD mode.
-                                                FcMaxMinValue.fSetCRVD = Convert.ToSingle(sVolt);
+                                                FcMaxMinValue.fSetCRVD = Convert.ToSingle(xButton.Text);
                                                 FbInitSet = true;
                                                 knobSetValue.Position = FcMaxMinValue.fSetCRVD;
                                                 edtVDValue.Value = FcMaxMinValue.fSetCRVD;
