@@ -465,7 +465,7 @@ namespace IT8912
                             dValue = Convert.ToDouble(sValue);
                             if (dValue > FcMaxMinValue.fMaxRes)
                             {
-                                grdGONG.Rows[iRow].Cells[3].Value = FcMaxMinValue.fResRange;
+                                grdGONG.Rows[iRow].Cells[3].Value = FcMaxMinValue.fMaxRes;
                             }
                             else if (dValue < FcMaxMinValue.fMinRes)
                             {
