@@ -698,7 +698,7 @@ namespace IT8912
         {
             try
             {
-                FcSetParamterData.lGoNGDataList.Clear();
+                System.Collections.Generic.List<CGONGData> lNewList = new System.Collections.Generic.List<CGONGData>();
                 for (int iIndex = 0; iIndex < grdGONG.RowCount; iIndex++)
                 {
                     CGONGData GData = new CGONGData();
@@ -770,11 +770,15 @@ namespace IT8912
                     GData.fMax = Convert.ToDouble(grdGONG.Rows[iIndex].Cells[6].Value.ToString());
                     GData.fMin = Convert.ToDouble(grdGONG.Rows[iIndex].Cells[7].Value.ToString());
                     GData.fDelay = Convert.ToDouble(grdGONG.Rows[iIndex].Cells[8].Value.ToString());
-                    FcSetParamterData.lGoNGDataList.Add(GData);
+                    lNewList.Add(GData);
                 }
+                FcSetParamterData.lGoNGDataList.Clear();
+                foreach (CGONGData GItem in lNewList)
+                    FcSetParamterData.lGoNGDataList.Add(GItem);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         private void SetGoNGRunFormStatue(bool bRun)
