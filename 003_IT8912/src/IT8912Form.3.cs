@@ -24,7 +24,7 @@ namespace IT8912
         private void GoNGThread(object obj)
         {
             // Every step of the sequence runs inside this one try, so an exception in any step
-            // ends the whole run quietly and the final stop update is never posted.
+            // ends the whole run and the stop update is then posted from the catch.
             try
             {
                 // The argument must be a List<CGONGData>; any other type throws here and the
@@ -254,9 +254,23 @@ namespace IT8912
                     this.Invoke(umv);
                 }
             }
-            catch
+            catch (ThreadAbortException)
             {
 
+            }
+            catch
+            {
+                try
+                {
+                    if (this.InvokeRequired)
+                    {
+                        UpdateMeterValue umv = new UpdateMeterValue(updateGongStopThread);
+                        this.Invoke(umv);
+                    }
+                }
+                catch
+                {
+                }
             }
         }
 
