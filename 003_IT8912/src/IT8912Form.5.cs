@@ -335,8 +335,8 @@ namespace IT8912
                    strSplit = strCSV.Split(FsCSV);
                    if (strSplit.Length == 9)
                    {
-                       // The row is added before validation, so a line that fails a check still
-                       // leaves a partly filled row. The break ends filling that row but keeps
+                       // The row is added before validation, and a line that fails a check has its
+                       // partly filled row removed again. The break ends filling that row but keeps
                        // reading the file.
                        int n = dv.Rows.Add();
                        int strSplitIndexOffset = 0;
@@ -374,6 +374,8 @@ namespace IT8912
                            dv.Rows[n].Cells[i].Value = str.ToUpper();
                            strSplitIndexOffset++;
                        }
+                       if (strSplitIndexOffset < dv.ColumnCount - columnOffset)
+                           dv.Rows.RemoveAt(n);
                    }
                }
            }

@@ -199,6 +199,9 @@ namespace IT9000.Tests
                         // The importer keeps the file's text upper-cased: True comes back as TRUE.
                         List<string> rows = ProgramPanel.Rows(grid.Item1).Select(s => s.ToUpperInvariant()).ToList();
                         Assert.Equal(new[] { p.Text("ExportFinished") }, p.Click("btn" + grid.Item2 + "Export_Click", ProgramPanel.FileName(grid.Item3)));
+                        // A GoNG line with an unknown mode is skipped whole, leaving no half-filled row.
+                        if (grid.Item1 == gong)
+                            File.AppendAllLines(grid.Item3, new[] { File.ReadLines(grid.Item3).Last().Replace("CV", "XX") });
                         grid.Item1.Rows.Clear();
                         Assert.Equal(new[] { p.Text("ImportFinished") }, p.Click("btn" + grid.Item2 + "Import_Click", ProgramPanel.FileName(grid.Item3)));
                         Assert.Equal(rows, ProgramPanel.Rows(grid.Item1).Select(s => s.ToUpperInvariant()));
