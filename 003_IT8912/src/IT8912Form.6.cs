@@ -703,8 +703,9 @@ namespace IT8912
             }
             catch (Exception err)
             {
-                // Any exception is reported to the user and then falls through to return true.
+                // Any exception is reported to the user and the connection is treated as failed.
                 MessageBox.Show(err.Message);
+                return false;
             }
             return true;
         }
