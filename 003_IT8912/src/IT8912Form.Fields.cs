@@ -8,9 +8,9 @@ using System.Threading;
 namespace IT8912
 {
     /// <summary>
-    /// IT8912Form 的字段声明: 设计器控件 (IT8912Form.16.cs 的 InitializeComponent 所建),
+    /// IT8912Form 的字段声明: 设计器控件 (IT8912Form.Designer.cs 的 InitializeComponent 所建),
     /// 运行状态字段, 以及各分部文件调用的 kernel32 函数.
-    /// Field declarations of the form: the designer controls built in IT8912Form.16.cs, the
+    /// Field declarations of the form: the designer controls built in IT8912Form.Designer.cs, the
     /// run-time state the partial files share, and the kernel32 imports they call.
     /// </summary>
     public partial class IT8912Form : System.Windows.Forms.Form

@@ -53,7 +53,7 @@ namespace AxisAnalogLibrary
             set { unitsText = value ?? ""; Shared.Redraw(this); }
         }
 
-        // The program disables this control through a cast to AxHost (IT8912Form.8.cs); the
+        // The program disables this control through a cast to AxHost (IT8912Form.DeviceInit.cs); the
         // AxHost it gets passes Enabled through to this control.
         public static explicit operator AxHost(AxiAnalogOutputX control)
         {
