@@ -644,7 +644,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fMaxLedVolt = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fMaxLedVolt = System.Convert.ToSingle(val);
 							for (int i = 0; i < 8; i++)
 							{
 								// LED hot keys start 0.01 below the maximum. For example, a 100 V
@@ -663,7 +663,7 @@ namespace IT8912
 						{
 							// The stored minimum is raised by 0.01. A reported 0 becomes 0.01, so
 							// the usable LED range is narrowed at both ends by the same step.
-							FcMaxMinValue.fMinLedVolt = (float)System.Convert.ToSingle(val) + 0.01f;
+							FcMaxMinValue.fMinLedVolt = System.Convert.ToSingle(val) + 0.01f;
 						}
 					}
 
@@ -674,7 +674,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fSetLedVolt = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fSetLedVolt = System.Convert.ToSingle(val);
 						}
 					}
 
@@ -686,7 +686,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fMaxLedCurr = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fMaxLedCurr = System.Convert.ToSingle(val);
 							for (int i = 0; i < 8; i++)
 							{
 								// As with LED voltage, a 2 A maximum seeds each slot with 1.99.
@@ -704,7 +704,7 @@ namespace IT8912
 						{
 							// This adds 0.01f in single precision, so a reported 0.5 is stored as
 							// about 0.51, not exactly.
-							FcMaxMinValue.fMinLedCurr = (float)System.Convert.ToSingle(val) + 0.01f;
+							FcMaxMinValue.fMinLedCurr = System.Convert.ToSingle(val) + 0.01f;
 						}
 					}
 
@@ -715,7 +715,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fSetLedCurr = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fSetLedCurr = System.Convert.ToSingle(val);
 						}
 					}
 
@@ -727,7 +727,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fMaxLedCoef = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fMaxLedCoef = System.Convert.ToSingle(val);
 							for (int i = 0; i < 8; i++)
 							{
 								// The same 0.01 offset applies to the coefficient. A maximum of 1
@@ -744,7 +744,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fMinLedCoef = (float)System.Convert.ToSingle(val) + 0.01f;
+							FcMaxMinValue.fMinLedCoef = System.Convert.ToSingle(val) + 0.01f;
 						}
 					}
 
@@ -755,7 +755,7 @@ namespace IT8912
 						val = val.Replace(".", FsDecimalPoint);
 						if (val != "")
 						{
-							FcMaxMinValue.fSetLedCoef = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fSetLedCoef = System.Convert.ToSingle(val);
 						}
 					}
 				}
@@ -786,7 +786,7 @@ namespace IT8912
 						{
 							// This stores the VD setting for CR mode separately from the
 							// edtVDValue control set earlier.
-							FcMaxMinValue.fSetCRVD = (float)System.Convert.ToSingle(val);
+							FcMaxMinValue.fSetCRVD = System.Convert.ToSingle(val);
 						}
 					}
 				}
@@ -799,7 +799,7 @@ namespace IT8912
 					val = val.Replace(".", FsDecimalPoint);
 					if (val != "")
 					{
-						FcMaxMinValue.fMaxCurrSlewPos = (float)System.Convert.ToSingle(val);
+						FcMaxMinValue.fMaxCurrSlewPos = System.Convert.ToSingle(val);
 					}
 				}
 
@@ -811,7 +811,7 @@ namespace IT8912
 					val = val.Replace(".", FsDecimalPoint);
 					if (val != "")
 					{
-						FcMaxMinValue.fMinCurrSlewPos = (float)System.Convert.ToSingle(val);
+						FcMaxMinValue.fMinCurrSlewPos = System.Convert.ToSingle(val);
 					}
 				}
 
@@ -825,7 +825,7 @@ namespace IT8912
 					val = val.Replace(".", FsDecimalPoint);
 					if (val != "")
 					{
-					FcMaxMinValue.fDefaultSlewPos = (float)System.Convert.ToSingle(val);
+					FcMaxMinValue.fDefaultSlewPos = System.Convert.ToSingle(val);
 					}
 					}
 
@@ -847,7 +847,7 @@ namespace IT8912
 					val = val.Replace(".", FsDecimalPoint);
 					if (val != "")
 					{
-						FcMaxMinValue.fMaxCurrSlewNeg = (float)System.Convert.ToSingle(val);
+						FcMaxMinValue.fMaxCurrSlewNeg = System.Convert.ToSingle(val);
 					}
 				}
 
@@ -859,7 +859,7 @@ namespace IT8912
 					val = val.Replace(".", FsDecimalPoint);
 					if (val != "")
 					{
-						FcMaxMinValue.fMinCurrSlewNeg = (float)System.Convert.ToSingle(val);
+						FcMaxMinValue.fMinCurrSlewNeg = System.Convert.ToSingle(val);
 					}
 				}
 			}
