@@ -285,14 +285,14 @@ namespace IT8912
 			{
 				// iRPric sets the decimals for both the knob and the hot-key labels. With 2
 				// decimals, 10.5 shows as "10.50". fHotKeyR must hold at least eight values.
-				this.knobSetValue.PositionDisplayPrecision = (int)this.FcMaxMinValue.iRPric;
-				this.knobSetValue.TickLabelPrecision = (int)this.FcMaxMinValue.iRPric;
-				this.knobSetValue.PositionMax = (double)this.FcMaxMinValue.fMaxRes;
-				this.knobSetValue.PositionMin = (double)this.FcMaxMinValue.fMinRes;
-				this.knobSetValue.Position = (double)this.FcMaxMinValue.fSetRes;
-				this.edtSetRange.ValueMax = (double)this.FcMaxMinValue.fResRangeMax;
-				this.edtSetRange.ValueMin = (double)this.FcMaxMinValue.fResRangeMin;
-				this.edtSetRange.Value = (double)this.FcMaxMinValue.fResRange;
+				this.knobSetValue.PositionDisplayPrecision = this.FcMaxMinValue.iRPric;
+				this.knobSetValue.TickLabelPrecision = this.FcMaxMinValue.iRPric;
+				this.knobSetValue.PositionMax = this.FcMaxMinValue.fMaxRes;
+				this.knobSetValue.PositionMin = this.FcMaxMinValue.fMinRes;
+				this.knobSetValue.Position = this.FcMaxMinValue.fSetRes;
+				this.edtSetRange.ValueMax = this.FcMaxMinValue.fResRangeMax;
+				this.edtSetRange.ValueMin = this.FcMaxMinValue.fResRangeMin;
+				this.edtSetRange.Value = this.FcMaxMinValue.fResRange;
 				this.edtVDValue.Visible = false;
 				this.btnHotKey1.Text = string.Format("{0:F" + this.FcMaxMinValue.iRPric.ToString() + "}", this.FcSetParamterData.fHotKeyR[0]);
 				this.btnHotKey2.Text = string.Format("{0:F" + this.FcMaxMinValue.iRPric.ToString() + "}", this.FcSetParamterData.fHotKeyR[1]);
@@ -312,14 +312,14 @@ namespace IT8912
 		{
 			try
 			{
-				this.knobSetValue.PositionDisplayPrecision = (int)this.FcMaxMinValue.iVPric;
-				this.knobSetValue.TickLabelPrecision = (int)this.FcMaxMinValue.iVPric;
-				this.knobSetValue.PositionMax = (double)this.FcMaxMinValue.fMaxVoltage;
-				this.knobSetValue.PositionMin = (double)this.FcMaxMinValue.fMinVoltage;
-				this.knobSetValue.Position = (double)this.FcMaxMinValue.fSetCRVD;
-				this.edtSetRange.ValueMax = (double)this.FcMaxMinValue.fVoltRangeMax;
-				this.edtSetRange.ValueMin = (double)this.FcMaxMinValue.fVoltRangeMin;
-				this.edtSetRange.Value = (double)this.FcMaxMinValue.fVoltageRange;
+				this.knobSetValue.PositionDisplayPrecision = this.FcMaxMinValue.iVPric;
+				this.knobSetValue.TickLabelPrecision = this.FcMaxMinValue.iVPric;
+				this.knobSetValue.PositionMax = this.FcMaxMinValue.fMaxVoltage;
+				this.knobSetValue.PositionMin = this.FcMaxMinValue.fMinVoltage;
+				this.knobSetValue.Position = this.FcMaxMinValue.fSetCRVD;
+				this.edtSetRange.ValueMax = this.FcMaxMinValue.fVoltRangeMax;
+				this.edtSetRange.ValueMin = this.FcMaxMinValue.fVoltRangeMin;
+				this.edtSetRange.Value = this.FcMaxMinValue.fVoltageRange;
 				// The voltage-drop editor is visible only while CR-VD is selected.
 				this.edtVDValue.Visible = true;
 				this.btnHotKey1.Text = string.Format("{0:F" + this.FcMaxMinValue.iVPric.ToString() + "}", this.FcSetParamterData.fHotKeyRVD[0]);
@@ -540,14 +540,14 @@ namespace IT8912
 			{
 				if (this.btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground && this.rdbCRValue.Checked)
 				{
-					this.knobSetValue.PositionDisplayPrecision = (int)this.FcMaxMinValue.iRPric;
-					this.knobSetValue.TickLabelPrecision = (int)this.FcMaxMinValue.iRPric;
-					this.knobSetValue.PositionMax = (double)this.FcMaxMinValue.fMaxRes;
-					this.knobSetValue.PositionMin = (double)this.FcMaxMinValue.fMinRes;
-					this.knobSetValue.Position = (double)this.FcMaxMinValue.fSetRes;
-					this.edtSetRange.ValueMax = (double)this.FcMaxMinValue.fResRangeMax;
-					this.edtSetRange.ValueMin = (double)this.FcMaxMinValue.fResRangeMin;
-					this.edtSetRange.Value = (double)this.FcMaxMinValue.fResRange;
+					this.knobSetValue.PositionDisplayPrecision = this.FcMaxMinValue.iRPric;
+					this.knobSetValue.TickLabelPrecision = this.FcMaxMinValue.iRPric;
+					this.knobSetValue.PositionMax = this.FcMaxMinValue.fMaxRes;
+					this.knobSetValue.PositionMin = this.FcMaxMinValue.fMinRes;
+					this.knobSetValue.Position = this.FcMaxMinValue.fSetRes;
+					this.edtSetRange.ValueMax = this.FcMaxMinValue.fResRangeMax;
+					this.edtSetRange.ValueMin = this.FcMaxMinValue.fResRangeMin;
+					this.edtSetRange.Value = this.FcMaxMinValue.fResRange;
 					this.SetGridColumnParamterRange(this.FcMaxMinValue.fMaxRes, this.FcMaxMinValue.fMinRes);
 					this.SetInterfaceParamter(2);
 				}

@@ -155,7 +155,7 @@ namespace IT8912
 						// preset holds a value the instrument accepts.
 						for (int i = 0; i < 8; i++)
 						{
-							FcSetParamterData.fHotKeyV[i] = (double)FcMaxMinValue.fMinVoltage;
+							FcSetParamterData.fHotKeyV[i] = FcMaxMinValue.fMinVoltage;
 						}
 					}
 				}
@@ -257,7 +257,7 @@ namespace IT8912
 						for (int i = 0; i < 8; i++)
 						{
 							// The 8 hot-key current slots are seeded with the minimum current.
-							FcSetParamterData.fHotKeyA[i] = (double)FcMaxMinValue.fMinCurrent;
+							FcSetParamterData.fHotKeyA[i] = FcMaxMinValue.fMinCurrent;
                         }
 					}
 				}
@@ -350,7 +350,7 @@ namespace IT8912
 						for (int i = 0; i < 8; i++)
 						{
 							// The 8 hot-key power slots are seeded with the minimum power.
-							FcSetParamterData.fHotKeyW[i] = (double)FcMaxMinValue.fMinPower;
+							FcSetParamterData.fHotKeyW[i] = FcMaxMinValue.fMinPower;
 						}
 					}
 				}
@@ -433,7 +433,7 @@ namespace IT8912
 						{
 							// Resistance hot keys use the maximum, not the minimum like the other
 							// modes. This seeds all 8 slots with the largest resistance.
-							FcSetParamterData.fHotKeyR[i] = (double)FcMaxMinValue.fMaxRes;
+							FcSetParamterData.fHotKeyR[i] = FcMaxMinValue.fMaxRes;
 						}
 					}
 				}
@@ -649,7 +649,7 @@ namespace IT8912
 							{
 								// LED hot keys start 0.01 below the maximum. For example, a 100 V
 								// maximum gives 99.99 in each of the 8 slots.
-								FcSetParamterData.fHotKeyLedV[i] = (double)FcMaxMinValue.fMaxLedVolt - 0.01;
+								FcSetParamterData.fHotKeyLedV[i] = FcMaxMinValue.fMaxLedVolt - 0.01;
 							}
 						}
 					}
@@ -690,7 +690,7 @@ namespace IT8912
 							for (int i = 0; i < 8; i++)
 							{
 								// As with LED voltage, a 2 A maximum seeds each slot with 1.99.
-								FcSetParamterData.fHotKeyLedA[i] = (double)FcMaxMinValue.fMaxLedCurr - 0.01;
+								FcSetParamterData.fHotKeyLedA[i] = FcMaxMinValue.fMaxLedCurr - 0.01;
 							}
 						}
 					}
@@ -732,7 +732,7 @@ namespace IT8912
 							{
 								// The same 0.01 offset applies to the coefficient. A maximum of 1
 								// gives 0.99 per slot.
-								FcSetParamterData.fHotKeyLedCoef[i] = (double)FcMaxMinValue.fMaxLedCoef - 0.01;
+								FcSetParamterData.fHotKeyLedCoef[i] = FcMaxMinValue.fMaxLedCoef - 0.01;
 							}
 						}
 					}

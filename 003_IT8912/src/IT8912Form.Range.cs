@@ -258,7 +258,7 @@ namespace IT8912
                 // The knob's upper limit always becomes the range just entered, whichever mode
                 // branch ran and even if no mode button is pressed. This overrides any maximum
                 // that SetControlParamterRange set during the re-read above.
-                knobSetValue.PositionMax = (double)edtSetRange.Value;//无论如何改变，表盘的范围必须为量程值
+                knobSetValue.PositionMax = edtSetRange.Value;//无论如何改变，表盘的范围必须为量程值
             }
             finally
             {
@@ -495,7 +495,7 @@ namespace IT8912
                         // would be ignored.
                         FbInitSet = true;  // 此行和下行只是指定新增量程和表盘的值相同，并无其他任何含义
                         
-                        edtVDValue.Value = (double)FcMaxMinValue.fSetCRVD;
+                        edtVDValue.Value = FcMaxMinValue.fSetCRVD;
                         
                         FbInitSet = false;
                     }
