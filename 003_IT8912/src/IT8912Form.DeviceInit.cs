@@ -59,7 +59,7 @@ namespace IT8912
 						// In short state the range setting is disabled. Nothing in this method
 						// enables it again, so a later mode read cannot undo this.
 						btnSetRange.Enabled = false;
-						((System.Windows.Forms.AxHost)edtSetRange).Enabled = false;
+						edtSetRange.Enabled = false;
 					}
 					else
 					{
@@ -107,7 +107,7 @@ namespace IT8912
 						// The range setting is disabled in resistance mode as well as in LED mode
 						// and short state. It is never enabled here.
 						btnSetRange.Enabled = false;
-						((System.Windows.Forms.AxHost)edtSetRange).Enabled = false;
+						edtSetRange.Enabled = false;
 
 						if (!FbLED)
 						{
@@ -124,7 +124,7 @@ namespace IT8912
 					{
 						btnLedVolt.ColorTable = eButtonColor.MagentaWithBackground;
 						btnSetRange.Enabled = false;
-						((System.Windows.Forms.AxHost)edtSetRange).Enabled = false;
+						edtSetRange.Enabled = false;
                     }
 				}
 

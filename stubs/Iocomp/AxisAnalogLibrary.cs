@@ -53,20 +53,6 @@ namespace AxisAnalogLibrary
             set { unitsText = value ?? ""; Shared.Redraw(this); }
         }
 
-        // The program disables this control through a cast to AxHost (IT8912Form.DeviceInit.cs); the
-        // AxHost it gets passes Enabled through to this control.
-        public static explicit operator AxHost(AxiAnalogOutputX control)
-        {
-            return new EnabledLink(control);
-        }
-
-        sealed class EnabledLink : AxHost
-        {
-            readonly Control target;
-            internal EnabledLink(Control target) : base("00000000-0000-0000-0000-000000000000") { this.target = target; }
-            public override bool Enabled { get { return target.Enabled; } set { target.Enabled = value; } }
-        }
-
         void Take(string text)
         {
             double v;
