@@ -174,8 +174,8 @@ namespace IT8912
             ledRRV.Active = bRemoteSense;
             ledLRV.Active = !bRemoteSense;
 
-            (pltVoltage.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fVoltage);
-            (pltCurrent.get_Channel(0) as iPlotLibrary.IiPlotChannelX).AddXY(dTime, FcMeasureData.fCurrent);
+            pltVoltage.get_Channel(0).AddXY(dTime, FcMeasureData.fVoltage);
+            pltCurrent.get_Channel(0).AddXY(dTime, FcMeasureData.fCurrent);
 
             //电池放电: 显示容量; 达到截止条件时结束放电, 与按 Stop 相同
             if (FbRunBattery)

@@ -254,8 +254,8 @@ namespace IT8912
             }
 
             //设置曲线的RingBuffer个数
-            (pltVoltage.get_Channel(0) as iPlotLibrary.IiPlotChannelX).RingBufferSize = 10000;
-            (pltCurrent.get_Channel(0) as iPlotLibrary.IiPlotChannelX).RingBufferSize = 10000;
+            pltVoltage.get_Channel(0).RingBufferSize = 10000;
+            pltCurrent.get_Channel(0).RingBufferSize = 10000;
             
             //获取系统小数点分隔符的方法
             FsDecimalPoint = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
