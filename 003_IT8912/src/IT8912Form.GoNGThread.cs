@@ -343,7 +343,7 @@ namespace IT8912
                                     XElement xSubElementName = (XElement)xSubLabelNode;
                                     // A repeated label Name makes Add throw, and the catch then
                                     // turns the whole result into null.
-                                    UILangDictionary.Add(xSubElementName.Attribute("Name").Value.ToString(), xSubElementName.Attribute("Title").Value.ToString());
+                                    UILangDictionary.Add(xSubElementName.Attribute("Name").Value, xSubElementName.Attribute("Title").Value);
                                 }
                             }
                             return UILangDictionary;

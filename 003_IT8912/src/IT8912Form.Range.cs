@@ -21,7 +21,7 @@ namespace IT8912
             {
                 // The whole buffer is decoded and the trailing '\0' bytes are trimmed off. A reply
                 // of 255 bytes or more is cut at the buffer size.
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 // The instrument always answers with '.' as the decimal mark. Swapping it for the
                 // local separator lets Convert.ToSingle, which uses the current culture, parse it.
                 // For example, "1.5" becomes "1,5" where the comma is the decimal mark.
@@ -39,7 +39,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -56,7 +56,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT?", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -85,7 +85,7 @@ namespace IT8912
             //获取电流量程最大值
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MAX", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -98,7 +98,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -111,7 +111,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR?", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -139,7 +139,7 @@ namespace IT8912
             //获取功率量程最大值
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MAX", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -151,7 +151,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -163,7 +163,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW?", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -281,7 +281,7 @@ namespace IT8912
 
             if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MAX", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -293,7 +293,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -306,7 +306,7 @@ namespace IT8912
             // An empty argument asks for the current LED voltage setting rather than a limit.
             if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -334,7 +334,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major  
             if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MAX", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -347,7 +347,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -360,7 +360,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -388,7 +388,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MAX", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -401,7 +401,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MIN", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
@@ -414,7 +414,7 @@ namespace IT8912
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", ReadBuf) == 1)
             {
-                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0').ToString();
+                sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
