@@ -47,7 +47,7 @@ namespace IT8912
                     // value the screen offers sits just above the instrument's own minimum. For
                     // example, a reply of 0 stores 0.01 and a reply of 1.5 stores 1.51, with float
                     // rounding.
-                    FcMaxMinValue.fMinVoltage = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinVoltage = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
@@ -102,7 +102,7 @@ namespace IT8912
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
-                    FcMaxMinValue.fMinCurrent = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinCurrent = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
@@ -155,7 +155,7 @@ namespace IT8912
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
-                    FcMaxMinValue.fMinPower = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinPower = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
@@ -297,7 +297,7 @@ namespace IT8912
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
-                    FcMaxMinValue.fMinLedVolt = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinLedVolt = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
@@ -351,7 +351,7 @@ namespace IT8912
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
-                    FcMaxMinValue.fMinLedCurr = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinLedCurr = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
@@ -405,7 +405,7 @@ namespace IT8912
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
                 if (sTemp != "")
                 {
-                    FcMaxMinValue.fMinLedCoef = Convert.ToSingle(sTemp) + Convert.ToSingle(0.01);
+                    FcMaxMinValue.fMinLedCoef = Convert.ToSingle(sTemp) + 0.01f;
                 }
             }
 
