@@ -416,18 +416,18 @@ namespace IT8912
 				byte[] array = new byte[255];
 				Array.Clear(array, 0, array.Length);
 				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:UP?", array);
-				string text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim(new char[1]);
+				string text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 				text = text.Trim();
 				text = text.Replace(".", this.FsDecimalPoint);
 				this.edtCurrUpTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
 				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:DOWN?", array);
-				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim(new char[1]);
+				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 				text = text.Trim();
 				text = text.Replace(".", this.FsDecimalPoint);
 				this.edtCurrDownTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
 				Array.Clear(array, 0, array.Length);
 				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:CURR:POS:PULS?", array);
-				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim(new char[1]);
+				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 				text = text.Trim();
 				text = text.Replace(".", this.FsDecimalPoint);
 				this.edtCurrPulseTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
@@ -503,7 +503,7 @@ namespace IT8912
 				// A return value of 1 means a reply was read. Otherwise the old limit is kept.
 				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MAX", array) == 1)
 				{
-					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim(new char[1]);
+					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 					text = text.Replace(".", this.FsDecimalPoint);
 					if (text != "")
 					{
@@ -518,7 +518,7 @@ namespace IT8912
 				Array.Clear(array, 0, array.Length);
 				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MIN", array) == 1)
 				{
-					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim(new char[1]);
+					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 					text = text.Replace(".", this.FsDecimalPoint);
 					if (text != "")
 					{
