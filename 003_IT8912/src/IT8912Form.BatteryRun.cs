@@ -501,7 +501,7 @@ namespace IT8912
 				string text = "";
 				Array.Clear(array, 0, array.Length);
 				// A return value of 1 means a reply was read. Otherwise the old limit is kept.
-				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MAX", array) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MAX", array) == (int)Error.Success)
 				{
 					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 					text = text.Replace(".", this.FsDecimalPoint);
@@ -516,7 +516,7 @@ namespace IT8912
 					}
 				}
 				Array.Clear(array, 0, array.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MIN", array) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MIN", array) == (int)Error.Success)
 				{
 					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
 					text = text.Replace(".", this.FsDecimalPoint);

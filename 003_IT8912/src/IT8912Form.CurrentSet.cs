@@ -647,7 +647,7 @@ namespace IT8912
                  // that length.
                  byte[] bTemp = new byte[255];
                  //远程控制
-                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SYST:REM") == 0)
+                 if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "SYST:REM") == (int)Error.Fail)
                  {
                      return false;
                  }
@@ -656,7 +656,7 @@ namespace IT8912
                  // The identification query runs only after remote control was accepted. If the
                  // read does not return 1, the LED feature states and the limit-type list stay as
                  // they were.
-                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "*idn?", bTemp) == 1)
+                 if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "*idn?", bTemp) == (int)Error.Success)
                  {
                      // Trailing NUL bytes are trimmed before splitting on commas. Field 1 of the
                      // reply is taken as the model name, for example "MAKER,IT8912E,SN,VER" gives

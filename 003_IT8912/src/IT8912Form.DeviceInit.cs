@@ -28,7 +28,7 @@ namespace IT8912
 			{
 				//input status
 				byte[] bufferInput = new byte[255];
-				if (IteVirtualLayerClass.IteLoad_GetInputState(FiHardwareAddr, bufferInput) == 1)
+				if (IteVirtualLayerClass.IteLoad_GetInputState(FiHardwareAddr, bufferInput) == (int)Error.Success)
 				{
 					// The buffer is zero-filled and the reply is null-terminated. Trimming '\0'
 					// leaves just the text, and a reply with no text becomes "".
@@ -50,7 +50,7 @@ namespace IT8912
 				// The buffer is cleared before each command so a shorter reply does not keep the
 				// tail of the previous one. For example, "1" written over "VOLTAGE" would read
 				// "1OLTAGE" and never match.
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "INP:SHORT?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "INP:SHORT?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					if (val == "1")
@@ -69,7 +69,7 @@ namespace IT8912
 
 				//remote status
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "REM:SENS?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "REM:SENS?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					if (val == "1")
@@ -88,7 +88,7 @@ namespace IT8912
 
 				//work mode
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "FUNC?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "FUNC?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					if (val == "CURRENT")
@@ -130,7 +130,7 @@ namespace IT8912
 
 				//voltage value
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -144,7 +144,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -161,7 +161,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -172,7 +172,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -183,7 +183,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:RANG?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -194,7 +194,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -205,7 +205,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:TRAN:AWID? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:TRAN:AWID? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -216,7 +216,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:TRAN:AWID? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT:TRAN:AWID? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -227,7 +227,7 @@ namespace IT8912
 				}
                 //setup current condition
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -242,7 +242,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -263,7 +263,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -274,7 +274,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -285,7 +285,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:RANG?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -296,7 +296,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -307,7 +307,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:TRAN:AWID? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:TRAN:AWID? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -318,7 +318,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:TRAN:AWID? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:TRAN:AWID? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -329,7 +329,7 @@ namespace IT8912
 				}
                 //setup power condition
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -340,7 +340,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -356,7 +356,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -367,7 +367,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -378,7 +378,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:RANG?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -389,7 +389,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -400,7 +400,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:TRAN:AWID? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:TRAN:AWID? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -411,7 +411,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:TRAN:AWID? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW:TRAN:AWID? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -422,7 +422,7 @@ namespace IT8912
 				}
                 //SetupResistor
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -439,7 +439,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -450,7 +450,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:RANG?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:RANG?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -467,7 +467,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES?", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES?", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -478,7 +478,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:TRAN:AWID? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:TRAN:AWID? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -489,7 +489,7 @@ namespace IT8912
 				}
 
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:TRAN:AWID? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:TRAN:AWID? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -502,7 +502,7 @@ namespace IT8912
 				if (!FbLED)
 				{
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1? MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1? MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -516,7 +516,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1? MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1? MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -527,7 +527,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1?", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT1?", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -540,7 +540,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2? MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2? MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -551,7 +551,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2? MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2? MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -562,7 +562,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2?", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "SENSE:TIME:CURRENT2?", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -573,7 +573,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR? MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR? MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -586,7 +586,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR? MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR? MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -604,7 +604,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -623,7 +623,7 @@ namespace IT8912
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
 					// An empty argument asks for the present setting, where "MAX" and "MIN" ask
 					// for the limits.
-					if (IteVirtualLayerClass.IteLoad_GetLedRange(FiHardwareAddr, "", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedRange(FiHardwareAddr, "", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						if (val == "1")
@@ -638,7 +638,7 @@ namespace IT8912
 
 					//led voltage
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -655,7 +655,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -668,7 +668,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -680,7 +680,7 @@ namespace IT8912
 
 					//led current
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -696,7 +696,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -709,7 +709,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -721,7 +721,7 @@ namespace IT8912
 
 					//led coefficient
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MAX", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MAX", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -738,7 +738,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MIN", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MIN", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -749,7 +749,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -764,7 +764,7 @@ namespace IT8912
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
 					// This runs only when FbLED is false. LED models take their state from the LED
 					// calls above, and this switch is left unchanged.
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:LED?", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:LED?", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						if (val == "1")
@@ -778,7 +778,7 @@ namespace IT8912
 					}
 
 					System.Array.Clear(bufferInput, 0, bufferInput.Length);
-					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", bufferInput) == 1)
+					if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", bufferInput) == (int)Error.Success)
 					{
 						val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 						val = val.Replace(".", FsDecimalPoint);
@@ -793,7 +793,7 @@ namespace IT8912
 
 				//Curr Maximun
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -805,7 +805,7 @@ namespace IT8912
 
 				//Curr Minimun
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -819,7 +819,7 @@ namespace IT8912
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
 				// The default slew rate is read only for the rising direction. No default is read
 				// for the falling slope here.
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? DEF", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:POS? DEF", bufferInput) == (int)Error.Success)
 					{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -841,7 +841,7 @@ namespace IT8912
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
 				// Falling-slope limits are read after the columns are set, so the columns are
 				// bounded by the rising-slope range alone.
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:NEG? MAX", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:NEG? MAX", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);
@@ -853,7 +853,7 @@ namespace IT8912
 
 				//Curr Minimun
 				System.Array.Clear(bufferInput, 0, bufferInput.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:NEG? MIN", bufferInput) == 1)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:NEG? MIN", bufferInput) == (int)Error.Success)
 				{
 					val = System.Text.Encoding.Default.GetString(bufferInput, 0, 255).Trim('\0');
 					val = val.Replace(".", FsDecimalPoint);

@@ -124,7 +124,7 @@ namespace IT8912
                         // Replies are read into a fixed 255-byte buffer; trailing '\0' bytes are
                         // trimmed before parsing.
                         byte[] sResult = new byte[255];
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:VOLT?", sResult) == 1)
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:VOLT?", sResult) == (int)Error.Success)
                         {
                             string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                             strData = strData.Replace(".", FsDecimalPoint);
@@ -139,7 +139,7 @@ namespace IT8912
 
                         //表頭A
                         Array.Clear(sResult, 0, sResult.Length);
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:CURR?", sResult) == 1)
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:CURR?", sResult) == (int)Error.Success)
                         {
                             string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                             strData = strData.Replace(".", FsDecimalPoint);
@@ -169,7 +169,7 @@ namespace IT8912
                         {
                             //表頭LedV
                             Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", sResult) == 1)
+                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", sResult) == (int)Error.Success)
                             {
                                 string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
@@ -182,7 +182,7 @@ namespace IT8912
 
                             //表頭LedA
                             Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", sResult) == 1)
+                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", sResult) == (int)Error.Success)
                             {
                                 string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
@@ -195,7 +195,7 @@ namespace IT8912
 
                             //表頭LedCoer
                             Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", sResult) == 1)
+                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", sResult) == (int)Error.Success)
                             {
                                 string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
@@ -210,7 +210,7 @@ namespace IT8912
                         {
                             //表頭Vr
                             Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", sResult) == 1)
+                            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", sResult) == (int)Error.Success)
                             {
                                 string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);

@@ -67,7 +67,7 @@ namespace IT8912
             try
             {
                 GlobalVariable.LockSession.WaitOne();
-                if (IteVirtualLayerClass.IteLoad_GetCurrRange(FiHardwareAddr, "", Buffer) == 1)
+                if (IteVirtualLayerClass.IteLoad_GetCurrRange(FiHardwareAddr, "", Buffer) == (int)Error.Success)
                 {
                     // Trimming '\0' removes the unused part of the fixed 255-byte buffer before
                     // the reply is used as a command argument.

@@ -54,7 +54,7 @@ namespace IT8912
         private static string Reply(Func<byte[], int> read)
         {
             byte[] buffer = new byte[255];
-            return read(buffer) == 1 ? Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim() : "";
+            return read(buffer) == (int)Error.Success ? Encoding.Default.GetString(buffer, 0, 255).Trim('\0').Trim() : "";
         }
 
         private string ReadMeasureText(string sCommand)

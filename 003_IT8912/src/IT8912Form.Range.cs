@@ -17,7 +17,7 @@ namespace IT8912
             string sTemp = "";
 
             //获取电压量程最大值
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MAX", ReadBuf) == (int)Error.Success)
             {
                 // The whole buffer is decoded and the trailing '\0' bytes are trimmed off. A reply
                 // of 255 bytes or more is cut at the buffer size.
@@ -37,7 +37,7 @@ namespace IT8912
 
             //获取电压量程最小值    2013-5-23修改最小值为十进制显示是多加0.01V
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT? MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -54,7 +54,7 @@ namespace IT8912
 
             //获取当前电压设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT?", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "VOLT?", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -83,7 +83,7 @@ namespace IT8912
 
 
             //获取电流量程最大值
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MAX", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -96,7 +96,7 @@ namespace IT8912
 
             //获取电流量程最小值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR? MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -109,7 +109,7 @@ namespace IT8912
 
             //获取当前电流设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR?", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR?", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -137,7 +137,7 @@ namespace IT8912
             string sTemp = "";
 
             //获取功率量程最大值
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MAX", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -149,7 +149,7 @@ namespace IT8912
 
             //获取功率量程最小值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW? MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -161,7 +161,7 @@ namespace IT8912
 
             //获取当前功率设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW?", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "POW?", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -279,7 +279,7 @@ namespace IT8912
             //获取LED电压量程最大值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major  
 
-            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MAX", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -291,7 +291,7 @@ namespace IT8912
 
             //获取LED电压量程最小值    2013-5-23修改最小值为十进制显示是多加0.01V
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -304,7 +304,7 @@ namespace IT8912
             //获取LED电压当前设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
             // An empty argument asks for the current LED voltage setting rather than a limit.
-            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -332,7 +332,7 @@ namespace IT8912
 
             //获取LED电流量程最大值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major  
-            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MAX", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -345,7 +345,7 @@ namespace IT8912
 
             //获取LED电流量程最小值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -358,7 +358,7 @@ namespace IT8912
 
             //获取LED电流当前设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -386,7 +386,7 @@ namespace IT8912
 
             //获取LED系数量程最大值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MAX", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MAX", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -399,7 +399,7 @@ namespace IT8912
 
             //获取LED系数量程最小值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MIN", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "MIN", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);
@@ -412,7 +412,7 @@ namespace IT8912
 
             //获取LED系数当前设置值
             Array.Clear(ReadBuf, 0, ReadBuf.Length); //清楚数组array的前x个major 
-            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", ReadBuf) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", ReadBuf) == (int)Error.Success)
             {
                 sTemp = Encoding.Default.GetString(ReadBuf, 0, 255).Trim('\0');
                 sTemp = sTemp.Replace(".", FsDecimalPoint);

@@ -25,7 +25,7 @@ namespace IT8912
             // The reply is read over all 255 bytes, so the buffer is zeroed first; Trim('\0') then
             // removes the unused tail.
             System.Array.Clear(tagBytes, 0, tagBytes.Length);
-            if (IteVirtualLayerClass.IteLoad_GetStatQuesCond(FiHardwareAddr, tagBytes) == 1)
+            if (IteVirtualLayerClass.IteLoad_GetStatQuesCond(FiHardwareAddr, tagBytes) == (int)Error.Success)
             {
                 sResult = System.Text.Encoding.Default.GetString(tagBytes, 0, 255).Trim('\0');
                 sResult = sResult.Trim();
@@ -40,7 +40,7 @@ namespace IT8912
                     bool bIsRunDyncMode = false;
                     bool bIsRunListMode = false;
                     System.Array.Clear(tagBytes, 0, tagBytes.Length);
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "TRAN?", tagBytes) == 1)
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "TRAN?", tagBytes) == (int)Error.Success)
                     {
                         sResult = System.Text.Encoding.Default.GetString(tagBytes, 0, 255).Trim('\0');
                         sResult = sResult.Trim();
@@ -48,7 +48,7 @@ namespace IT8912
                     }
                     // The buffer is not cleared before this read, so a reply shorter than the
                     // TRAN? reply can keep its trailing bytes and fail the "list" comparison.
-                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "FUNC:MODE?", tagBytes) == 1)
+                    if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "FUNC:MODE?", tagBytes) == (int)Error.Success)
                     {
                         sResult = System.Text.Encoding.Default.GetString(tagBytes, 0, 255).Trim('\0').Trim().ToLower();
                         sResult = sResult.Trim();
@@ -97,7 +97,7 @@ namespace IT8912
                         // The slew state is always read with the CURR prefix, whatever the
                         // operating mode. A "1" reply selects low rate and anything else selects
                         // high rate.
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:STAT?", tagBytes) == 1)
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "CURR:SLEW:STAT?", tagBytes) == (int)Error.Success)
                         {
                             if (System.Text.Encoding.Default.GetString(tagBytes, 0, 255).Trim('\0').Trim() == "1") // Low
                             {
@@ -147,7 +147,7 @@ namespace IT8912
                     else if (bIsRunListMode)
                     {
                         System.Array.Clear(tagBytes, 0, tagBytes.Length);
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:SLOW?", tagBytes) == 1)
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "LIST:SLOW?", tagBytes) == (int)Error.Success)
                         {
                             // A "0" reply selects high rate and any other reply selects low rate,
                             // the reverse of the transient slew mapping above.
