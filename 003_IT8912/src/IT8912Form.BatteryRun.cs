@@ -59,7 +59,7 @@ namespace IT8912
 				this.FsBatteryTableName = frmInputBox.edtTableName.Text;
 				try
 				{
-					string fsDataFormat = "Id AUTOINCREMENT PRIMARY KEY,Voltage float,CurrentA float,Capability float,TestTime varchar(20),SaveTime varchar(30)";
+					string sColumns = "Id AUTOINCREMENT PRIMARY KEY,Voltage float,CurrentA float,Capability float,TestTime varchar(20),SaveTime varchar(30)";
 					// On No, neither branch runs and the method returns true. The existing table
 					// is kept, and new rows are appended to it.
 					if (this.isTableExists(this.FsBatteryTableName))
@@ -67,12 +67,12 @@ namespace IT8912
 						if (MessageBox.Show(this.FlanguageList["tablealreadyexists"], this.FlanguageList["Overwritten"], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
 							this.DetelteTableName(this.FsBatteryTableName);
-							return this.CreateTable(this.FsBatteryTableName, fsDataFormat);
+							return this.CreateTable(this.FsBatteryTableName, sColumns);
 						}
 					}
 					else
 					{
-						return this.CreateTable(this.FsBatteryTableName, fsDataFormat);
+						return this.CreateTable(this.FsBatteryTableName, sColumns);
 					}
 				}
 				catch (Exception ex)
@@ -131,8 +131,8 @@ namespace IT8912
 				// The interval is entered in seconds and becomes the timer period in milliseconds:
 				// 1.5 s gives 1500 ms. The cast drops any fraction of a millisecond. The due time
 				// of 0 writes the first row at once.
-				int dueTime = (int)(this.edtSaveIntervalTime.Value * 1000m);
-				this.FSaveDataThread = new System.Threading.Timer(callback, null, 0, dueTime);
+				int iPeriod = (int)(this.edtSaveIntervalTime.Value * 1000m);
+				this.FSaveDataThread = new System.Threading.Timer(callback, null, 0, iPeriod);
 			}
 		}
 		private void StopDataSave()
@@ -223,9 +223,9 @@ namespace IT8912
 					// Every instrument exchange is bracketed by WaitOne and a Set in finally, so
 					// the session is released even when a command throws.
 					GlobalVariable.LockSession.WaitOne();
-					byte[] array = new byte[255];
-					Array.Clear(array, 0, array.Length);
-					IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "MEAS:CAP?", array);
+					byte[] bufferReply = new byte[255];
+					Array.Clear(bufferReply, 0, bufferReply.Length);
+					IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "MEAS:CAP?", bufferReply);
 					if (this.switchShortOnOff.Active)
 					{
 						IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "INP:SHOR 0");
@@ -254,14 +254,14 @@ namespace IT8912
 		}
 		private void timerBattery_Tick(object sender, System.EventArgs e)
 		{
-			TimeSpan timeSpan = new TimeSpan(this.FdtBatteryStartTime.Ticks);
-			TimeSpan timeSpan2 = new TimeSpan(DateTime.Now.Ticks);
+			TimeSpan tsStart = new TimeSpan(this.FdtBatteryStartTime.Ticks);
+			TimeSpan tsNow = new TimeSpan(DateTime.Now.Ticks);
 			// Duration keeps the span non-negative. Only Hours, Minutes and Seconds are shown, so
 			// after 24 h the display wraps: 25 h 3 min shows 01:03:00.
-			TimeSpan timeSpan3 = timeSpan2.Subtract(timeSpan).Duration();
-			this.edtDischargeTime.Hours = timeSpan3.Hours;
-			this.edtDischargeTime.Minutes = timeSpan3.Minutes;
-			this.edtDischargeTime.Seconds = timeSpan3.Seconds;
+			TimeSpan tsElapsed = tsNow.Subtract(tsStart).Duration();
+			this.edtDischargeTime.Hours = tsElapsed.Hours;
+			this.edtDischargeTime.Minutes = tsElapsed.Minutes;
+			this.edtDischargeTime.Seconds = tsElapsed.Seconds;
 		}
 		private void rdbListHighRate_Click(object sender, System.EventArgs e)
 		{
@@ -389,15 +389,15 @@ namespace IT8912
 			try
 			{
 				GlobalVariable.LockSession.WaitOne();
-				string uiMessage = this.edtCurrRiseFall1.Value.ToString();
+				string sValue = this.edtCurrRiseFall1.Value.ToString();
 				// ToString uses the current culture, so the local decimal separator is swapped for
 				// the "." the instrument expects: "0,5" becomes "0.5".
-				uiMessage = uiMessage.Replace(this.FsDecimalPoint, ".");
-				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SENSE:TIME:CURRENT1 " + uiMessage);
+				sValue = sValue.Replace(this.FsDecimalPoint, ".");
+				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SENSE:TIME:CURRENT1 " + sValue);
 				System.Threading.Thread.Sleep(100);
-				uiMessage = this.edtCurrRiseFall2.Value.ToString();
-				uiMessage = uiMessage.Replace(this.FsDecimalPoint, ".");
-				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SENSE:TIME:CURRENT2 " + uiMessage);
+				sValue = this.edtCurrRiseFall2.Value.ToString();
+				sValue = sValue.Replace(this.FsDecimalPoint, ".");
+				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "SENSE:TIME:CURRENT2 " + sValue);
 			}
 			finally
 			{
@@ -413,24 +413,24 @@ namespace IT8912
 			try
 			{
 				GlobalVariable.LockSession.WaitOne();
-				byte[] array = new byte[255];
-				Array.Clear(array, 0, array.Length);
-				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:UP?", array);
-				string text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
-				text = text.Trim();
-				text = text.Replace(".", this.FsDecimalPoint);
-				this.edtCurrUpTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
-				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:DOWN?", array);
-				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
-				text = text.Trim();
-				text = text.Replace(".", this.FsDecimalPoint);
-				this.edtCurrDownTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
-				Array.Clear(array, 0, array.Length);
-				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:CURR:POS:PULS?", array);
-				text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
-				text = text.Trim();
-				text = text.Replace(".", this.FsDecimalPoint);
-				this.edtCurrPulseTime.Text = (System.Convert.ToDouble(text) * 1000.0).ToString() + "mS";
+				byte[] bufferReply = new byte[255];
+				Array.Clear(bufferReply, 0, bufferReply.Length);
+				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:UP?", bufferReply);
+				string sReply = System.Text.Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
+				sReply = sReply.Trim();
+				sReply = sReply.Replace(".", this.FsDecimalPoint);
+				this.edtCurrUpTime.Text = (System.Convert.ToDouble(sReply) * 1000.0).ToString() + "mS";
+				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:TIME:CURR:DOWN?", bufferReply);
+				sReply = System.Text.Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
+				sReply = sReply.Trim();
+				sReply = sReply.Replace(".", this.FsDecimalPoint);
+				this.edtCurrDownTime.Text = (System.Convert.ToDouble(sReply) * 1000.0).ToString() + "mS";
+				Array.Clear(bufferReply, 0, bufferReply.Length);
+				IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "SENS:CURR:POS:PULS?", bufferReply);
+				sReply = System.Text.Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
+				sReply = sReply.Trim();
+				sReply = sReply.Replace(".", this.FsDecimalPoint);
+				this.edtCurrPulseTime.Text = (System.Convert.ToDouble(sReply) * 1000.0).ToString() + "mS";
 			}
 			finally
 			{
@@ -465,9 +465,9 @@ namespace IT8912
 			try
 			{
 				GlobalVariable.LockSession.WaitOne();
-				string uiMessage = this.edtVDValue.Value.ToString();
-				uiMessage = uiMessage.Replace(this.FsDecimalPoint, ".");
-				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "RES:VDR " + uiMessage);
+				string sValue = this.edtVDValue.Value.ToString();
+				sValue = sValue.Replace(this.FsDecimalPoint, ".");
+				IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "RES:VDR " + sValue);
 				// FbInitSet is raised so the knob move made here does not echo back as a new set
 				// command.
 				this.FbInitSet = true;
@@ -497,17 +497,17 @@ namespace IT8912
 				{
 					IteVirtualLayerClass.IteDC_WriteCmd(this.FiHardwareAddr, "RES:RANG 0");
 				}
-				byte[] array = new byte[255];
-				string text = "";
-				Array.Clear(array, 0, array.Length);
+				byte[] bufferReply = new byte[255];
+				string sReply = "";
+				Array.Clear(bufferReply, 0, bufferReply.Length);
 				// A return value of 1 means a reply was read. Otherwise the old limit is kept.
-				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MAX", array) == (int)Error.Success)
+				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MAX", bufferReply) == (int)Error.Success)
 				{
-					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
-					text = text.Replace(".", this.FsDecimalPoint);
-					if (text != "")
+					sReply = System.Text.Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
+					sReply = sReply.Replace(".", this.FsDecimalPoint);
+					if (sReply != "")
 					{
-						this.FcMaxMinValue.fMaxRes = (float)System.Convert.ToDouble(text);
+						this.FcMaxMinValue.fMaxRes = (float)System.Convert.ToDouble(sReply);
 						// A range change resets all eight resistance hot keys to the new maximum.
 						for (int i = 0; i < 8; i++)
 						{
@@ -515,14 +515,14 @@ namespace IT8912
 						}
 					}
 				}
-				Array.Clear(array, 0, array.Length);
-				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MIN", array) == (int)Error.Success)
+				Array.Clear(bufferReply, 0, bufferReply.Length);
+				if (IteVirtualLayerClass.IteDC_ReadCmd(this.FiHardwareAddr, "RES? MIN", bufferReply) == (int)Error.Success)
 				{
-					text = System.Text.Encoding.Default.GetString(array, 0, 255).Trim('\0');
-					text = text.Replace(".", this.FsDecimalPoint);
-					if (text != "")
+					sReply = System.Text.Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
+					sReply = sReply.Replace(".", this.FsDecimalPoint);
+					if (sReply != "")
 					{
-						this.FcMaxMinValue.fMinRes = (float)System.Convert.ToDouble(text);
+						this.FcMaxMinValue.fMinRes = (float)System.Convert.ToDouble(sReply);
 					}
 				}
 			}
