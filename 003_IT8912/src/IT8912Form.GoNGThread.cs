@@ -123,10 +123,10 @@ namespace IT8912
                         GlobalVariable.LockSession.WaitOne();
                         // Replies are read into a fixed 255-byte buffer; trailing '\0' bytes are
                         // trimmed before parsing.
-                        byte[] sResult = new byte[255];
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:VOLT?", sResult) == (int)Error.Success)
+                        byte[] bufferReply = new byte[255];
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:VOLT?", bufferReply) == (int)Error.Success)
                         {
-                            string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                            string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                             strData = strData.Replace(".", FsDecimalPoint);
 
                             // An empty reply keeps the previous value in FcMeasureData rather than
@@ -138,10 +138,10 @@ namespace IT8912
                         }
 
                         //表頭A
-                        Array.Clear(sResult, 0, sResult.Length);
-                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:CURR?", sResult) == (int)Error.Success)
+                        Array.Clear(bufferReply, 0, bufferReply.Length);
+                        if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "MEAS:CURR?", bufferReply) == (int)Error.Success)
                         {
-                            string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                            string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                             strData = strData.Replace(".", FsDecimalPoint);
 
                             if (strData != "")
@@ -168,10 +168,10 @@ namespace IT8912
                         if (FbLED)
                         {
                             //表頭LedV
-                            Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", sResult) == (int)Error.Success)
+                            Array.Clear(bufferReply, 0, bufferReply.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedVolt(FiHardwareAddr, "", bufferReply) == (int)Error.Success)
                             {
-                                string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                                string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
 
                                 if (strData != "")
@@ -181,10 +181,10 @@ namespace IT8912
                             }
 
                             //表頭LedA
-                            Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", sResult) == (int)Error.Success)
+                            Array.Clear(bufferReply, 0, bufferReply.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedCurr(FiHardwareAddr, "", bufferReply) == (int)Error.Success)
                             {
-                                string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                                string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
 
                                 if (strData != "")
@@ -194,10 +194,10 @@ namespace IT8912
                             }
 
                             //表頭LedCoer
-                            Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", sResult) == (int)Error.Success)
+                            Array.Clear(bufferReply, 0, bufferReply.Length);
+                            if (IteVirtualLayerClass.IteLoad_GetLedCoef(FiHardwareAddr, "", bufferReply) == (int)Error.Success)
                             {
-                                string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                                string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
 
                                 if (strData != "")
@@ -209,10 +209,10 @@ namespace IT8912
                         else
                         {
                             //表頭Vr
-                            Array.Clear(sResult, 0, sResult.Length);
-                            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", sResult) == (int)Error.Success)
+                            Array.Clear(bufferReply, 0, bufferReply.Length);
+                            if (IteVirtualLayerClass.IteDC_ReadCmd(FiHardwareAddr, "RES:VDR?", bufferReply) == (int)Error.Success)
                             {
-                                string strData = Encoding.Default.GetString(sResult, 0, 255).Trim('\0');
+                                string strData = Encoding.Default.GetString(bufferReply, 0, 255).Trim('\0');
                                 strData = strData.Replace(".", FsDecimalPoint);
 
                                 if (strData != "")
@@ -295,9 +295,9 @@ namespace IT8912
         {
             // GetTickCount is unsigned, so the subtraction still gives the right elapsed time when
             // the tick count wraps around.
-            uint tmp = GetTickCount();
+            uint iStartTick = GetTickCount();
 
-            while (GetTickCount() - tmp < ms)
+            while (GetTickCount() - iStartTick < ms)
             {
                 // DoEvents keeps the window responsive during the wait; it must be called on the
                 // UI thread.
