@@ -194,15 +194,15 @@ namespace IT8912
                 GlobalVariable.LockSession.WaitOne();
 
                 //设置量程
-                string s = edtSetRange.Value.ToString();
+                string sRange = edtSetRange.Value.ToString();
                 // This is the reverse of the read side: the local separator is turned back into
                 // '.' before the value is sent, since the command text must use '.'.
-                s = s.Replace(FsDecimalPoint, ".");
+                sRange = sRange.Replace(FsDecimalPoint, ".");
 
                 //判断CV模式按钮是否按下
                 if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    IteVirtualLayerClass.IteLoad_SetVoltRange(FiHardwareAddr, s);
+                    IteVirtualLayerClass.IteLoad_SetVoltRange(FiHardwareAddr, sRange);
                     // The new range is stored before the re-read, so JudgeAndSetFormRangeValue and
                     // the grid column both see the value just sent.
                     FcMaxMinValue.fVoltageRange = (float)edtSetRange.Value;
@@ -216,7 +216,7 @@ namespace IT8912
                 }
                 else if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    IteVirtualLayerClass.IteLoad_SetCurrRange(FiHardwareAddr, s);
+                    IteVirtualLayerClass.IteLoad_SetCurrRange(FiHardwareAddr, sRange);
                     FcMaxMinValue.fCurrentRange = (float)edtSetRange.Value;
                     ReadAndChangeCurrRange();
 
@@ -228,7 +228,7 @@ namespace IT8912
                 }
                 else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    IteVirtualLayerClass.IteLoad_SetPowRange(FiHardwareAddr, s);
+                    IteVirtualLayerClass.IteLoad_SetPowRange(FiHardwareAddr, sRange);
                     FcMaxMinValue.fPowerRange = (float)edtSetRange.Value;
                     ReadAndChangePowerRange();
 
@@ -242,7 +242,7 @@ namespace IT8912
                 else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 
                 {
-                    IteVirtualLayerClass.IteLoad_SetResRange(FiHardwareAddr, s);
+                    IteVirtualLayerClass.IteLoad_SetResRange(FiHardwareAddr, sRange);
                     FcMaxMinValue.fResRange = (float)edtSetRange.Value;
                     // CR uses fResRange and fMinRes exactly as the other modes use their range and
                     // minimum.
@@ -449,7 +449,7 @@ namespace IT8912
                 GlobalVariable.LockSession.WaitOne();
 
                 //设置相应模式下的输出值
-                string s = string.Format("{0:F" + knobSetValue.TickLabelPrecision.ToString() + "}", knobSetValue.Position);
+                string sSetValue = string.Format("{0:F" + knobSetValue.TickLabelPrecision.ToString() + "}", knobSetValue.Position);
 
                 //判断CV模式按钮是否按下
                 if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
@@ -457,21 +457,21 @@ namespace IT8912
                     // The cached setpoint is updated from the locally formatted text before the
                     // separator is swapped to '.'. Parsing after the swap would fail under a comma
                     // culture.
-                    FcMaxMinValue.fSetVoltage = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + s);
+                    FcMaxMinValue.fSetVoltage = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + sSetValue);
                 }
                 else if (btnCC.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    FcMaxMinValue.fSetCurrent = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + s);
+                    FcMaxMinValue.fSetCurrent = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sSetValue);
                 }
                 else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    FcMaxMinValue.fSetPower = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + s);
+                    FcMaxMinValue.fSetPower = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sSetValue);
                 }
                 else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
                 {
@@ -479,15 +479,15 @@ namespace IT8912
                     // itself or the VD value. If neither is checked, nothing is sent.
                     if (rdbCRValue.Checked)
                     {
-                        FcMaxMinValue.fSetRes = Convert.ToSingle(s);
-                        s = s.Replace(FsDecimalPoint, ".");
-                        IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + s);
+                        FcMaxMinValue.fSetRes = Convert.ToSingle(sSetValue);
+                        sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                        IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + sSetValue);
                     }
                     else if (rdbCRVD.Checked)
                     {
-                        FcMaxMinValue.fSetCRVD = Convert.ToSingle(s);
-                        s = s.Replace(FsDecimalPoint, ".");
-                        IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + s);
+                        FcMaxMinValue.fSetCRVD = Convert.ToSingle(sSetValue);
+                        sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                        IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sSetValue);
 
                         // FbInitSet is raised so that handlers checking it skip the change made to
                         // edtVDValue; this knob handler, for example, returns at once while it is
@@ -502,9 +502,9 @@ namespace IT8912
                 }
                 else if (btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    FcMaxMinValue.fSetLedVolt = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteLoad_SetLedVolt(FiHardwareAddr, s);
+                    FcMaxMinValue.fSetLedVolt = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteLoad_SetLedVolt(FiHardwareAddr, sSetValue);
 
                     // Setting the LED voltage can shift the limits and setpoints of the other two
                     // LED parameters on the instrument. So both are read back before the lock is
@@ -514,9 +514,9 @@ namespace IT8912
                 }
                 else if (btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    FcMaxMinValue.fSetLedCurr = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteLoad_SetLedCurr(FiHardwareAddr, s);
+                    FcMaxMinValue.fSetLedCurr = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteLoad_SetLedCurr(FiHardwareAddr, sSetValue);
 
                     // Same rule as for LED voltage: after writing the LED current, the voltage and
                     // coefficient limits are refreshed from the instrument.
@@ -525,9 +525,9 @@ namespace IT8912
                 }
                 else if (btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
                 {
-                    FcMaxMinValue.fSetLedCoef = Convert.ToSingle(s);
-                    s = s.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteLoad_SetLedCoef(FiHardwareAddr, s);
+                    FcMaxMinValue.fSetLedCoef = Convert.ToSingle(sSetValue);
+                    sSetValue = sSetValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteLoad_SetLedCoef(FiHardwareAddr, sSetValue);
 
                     // After writing the LED coefficient, the voltage and current limits are
                     // refreshed from the instrument.
