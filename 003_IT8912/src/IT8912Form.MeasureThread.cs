@@ -235,11 +235,11 @@ namespace IT8912
                 return;
             }
             double dValue = Convert.ToDouble(Value);
-            string s = dValue.ToString().Replace(FsDecimalPoint, ".");
+            string sValue = dValue.ToString().Replace(FsDecimalPoint, ".");
             try
             {
                 GlobalVariable.LockSession.WaitOne();
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, sCommand + " " + s);
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, sCommand + " " + sValue);
             }
             finally
             {
