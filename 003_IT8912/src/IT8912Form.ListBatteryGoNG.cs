@@ -16,14 +16,14 @@ namespace IT8912
         {
             // The repeat count sent to the instrument: 1 for a single run, 65535 for the repeat
             // option, otherwise the value typed in.
-            int CaseValue =1;
+            int iLoopCount =1;
 
             if (rdbRunTimesOnce.Checked == true)
-                CaseValue = 1;
+                iLoopCount = 1;
             else if (rdbRunTimesRepeat.Checked == true)
-                CaseValue = 65535;
+                iLoopCount = 65535;
             else
-                CaseValue = edtRunTimes.Value;
+                iLoopCount = edtRunTimes.Value;
 
             try
             {
@@ -31,7 +31,7 @@ namespace IT8912
                 // finally releases it even if the write throws, so other threads are not left
                 // blocked.
                 GlobalVariable.LockSession.WaitOne();
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:COUN " + CaseValue.ToString());
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:COUN " + iLoopCount.ToString());
             }
             finally
             {
@@ -43,12 +43,12 @@ namespace IT8912
         {
             // The step count is the number of grid rows, so it has to be sent for the same grid
             // that SetListData downloads.
-            int CaseValue = grdProgram.Rows.Count;
+            int iStepCount = grdProgram.Rows.Count;
 
             try
             {
                 GlobalVariable.LockSession.WaitOne();
-                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:STEP " + CaseValue.ToString());
+                IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:STEP " + iStepCount.ToString());
             }
             catch
             {
@@ -103,21 +103,21 @@ namespace IT8912
                     // use the instrument between steps instead of waiting for the whole download.
                     GlobalVariable.LockSession.WaitOne();
                     // 電壓
-                    String DValue = grdProgram.Rows[iIndex - 1].Cells[1].Value.ToString();
+                    String sValue = grdProgram.Rows[iIndex - 1].Cells[1].Value.ToString();
                     // The value is shown with the user's decimal separator, but the instrument
                     // expects a period, so it is swapped before sending; "1,5" becomes "1.5".
-                    DValue = DValue.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteLoad_SetListVolt(FiHardwareAddr, iIndex.ToString(), DValue);
+                    sValue = sValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteLoad_SetListVolt(FiHardwareAddr, iIndex.ToString(), sValue);
                     // The 20 ms pause after each write paces the commands sent to the instrument;
                     // three writes per step add about 60 ms per row to the download.
                     System.Threading.Thread.Sleep(20);
                     // 時間
-                    DValue = grdProgram.Rows[iIndex - 1].Cells[2].Value.ToString();
+                    sValue = grdProgram.Rows[iIndex - 1].Cells[2].Value.ToString();
                     String sTimeUnit = grdProgram.Rows[iIndex - 1].Cells[3].Value.ToString();
                     // The time is converted to seconds before it is clamped: 2 with unit "M"
                     // becomes 120, 1 with unit "H" becomes 3600; any other unit is taken as
                     // seconds.
-                    dTimeTemp = Convert.ToDouble(DValue);
+                    dTimeTemp = Convert.ToDouble(sValue);
                     if (sTimeUnit == "H")
                         dTimeTemp *= 3600;
                     else  if (sTimeUnit == "M")
@@ -131,14 +131,14 @@ namespace IT8912
                         dTimeTemp = FcMaxMinValue.fTranCurrentMaxWidth;
                     // The number is formatted again after clamping, so the separator has to be
                     // replaced a second time.
-                    DValue = dTimeTemp.ToString();
-                    DValue = DValue.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteLoad_SetListWidth(FiHardwareAddr, iIndex.ToString(), DValue);
+                    sValue = dTimeTemp.ToString();
+                    sValue = sValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteLoad_SetListWidth(FiHardwareAddr, iIndex.ToString(), sValue);
                     System.Threading.Thread.Sleep(20);
                     // slew
-                    DValue = grdProgram.Rows[iIndex - 1].Cells[4].Value.ToString();
-                    DValue = DValue.Replace(FsDecimalPoint, ".");
-                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SLEW " + iIndex + "," + DValue);
+                    sValue = grdProgram.Rows[iIndex - 1].Cells[4].Value.ToString();
+                    sValue = sValue.Replace(FsDecimalPoint, ".");
+                    IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LIST:SLEW " + iIndex + "," + sValue);
                     System.Threading.Thread.Sleep(20);
                     // The progress bar maximum is the row count, so a value of iIndex shows iIndex
                     // of RowCount steps done.
@@ -245,17 +245,17 @@ namespace IT8912
         {
             // A new row takes the full-scale value of the mode whose button is selected (magenta: CC, CV, CR or
             // CW) and a default delay of 60.
-            int DIndex = grdBattery.Rows.Add();
+            int iIndex = grdBattery.Rows.Add();
 
             if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
-                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent;
+                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent;
             else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
-                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
+                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
             else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
-                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
+                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
             else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
-                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
-            grdBattery.Rows[DIndex].Cells[2].Value = 60;
+                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
+            grdBattery.Rows[iIndex].Cells[2].Value = 60;
         }
 
         // 將Battery數值排序
@@ -263,8 +263,8 @@ namespace IT8912
         {
             // Column 0 holds a 1-based step number that has to be renumbered after rows are added,
             // inserted or deleted.
-            for (int DIndex = 1; DIndex <= grdBattery.Rows.Count; DIndex++)
-                grdBattery.Rows[DIndex-1].Cells[0].Value = DIndex.ToString();
+            for (int iIndex = 1; iIndex <= grdBattery.Rows.Count; iIndex++)
+                grdBattery.Rows[iIndex-1].Cells[0].Value = iIndex.ToString();
         }
         private void SetBatteryRunFormStatue(bool bRun)
         {
@@ -356,17 +356,17 @@ namespace IT8912
                     // -- 新增一筆空的
                     int iRowIndex = dv.Rows.Add();
                     // -- 儲存值
-                    int iDatal = 0;
+                    int iField = 0;
                     iColumn = 0;
                     for (int DColumnIndex = iStartColumn; DColumnIndex <= iEndColumn; DColumnIndex++)
                     {
                         iColumn = DColumnIndex;
-                        string retValue = aryLineData[iDatal++];
+                        string sField = aryLineData[iField++];
                         // The result is thrown away; the call only checks that the field is a
                         // number, and a bad field throws into the catch below, which reports the
                         // line and column.
-                        Convert.ToDouble(retValue);
-                        dv.Rows[iRowIndex].Cells[DColumnIndex].Value = retValue;
+                        Convert.ToDouble(sField);
+                        dv.Rows[iRowIndex].Cells[DColumnIndex].Value = sField;
                     }
                 }
                 if (sr != null)
@@ -391,37 +391,37 @@ namespace IT8912
             // silently.
             try
             {
-                for (int DIndex = 0; DIndex < grdBattery.Rows.Count; DIndex++)
+                for (int iIndex = 0; iIndex < grdBattery.Rows.Count; iIndex++)
                 {
-                    if (grdBattery.Rows[DIndex].Cells[1].Value != null && grdBattery.Rows[DIndex].Cells[2].Value != null && grdBattery.Rows[DIndex].Cells[1].Value.ToString() != "")
+                    if (grdBattery.Rows[iIndex].Cells[1].Value != null && grdBattery.Rows[iIndex].Cells[2].Value != null && grdBattery.Rows[iIndex].Cells[1].Value.ToString() != "")
                     {
                         if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
-                            if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxCurrent)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent.ToString();
-                            else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinCurrent)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinCurrent.ToString();
+                            if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxCurrent)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxCurrent.ToString();
+                            else if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinCurrent)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMinCurrent.ToString();
                         }
                         else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
-                            if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxVoltage)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
-                            else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) <  FcMaxMinValue.fMinVoltage)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinVoltage;
+                            if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxVoltage)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxVoltage;
+                            else if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) <  FcMaxMinValue.fMinVoltage)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMinVoltage;
                         }
                         else if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
-                            if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxRes)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
-                            else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinRes)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMinRes;
+                            if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxRes)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxRes;
+                            else if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinRes)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMinRes;
                         }
                         else if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
-                            if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxPower)
-                                grdBattery.Rows[DIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
-                            else if (Convert.ToDouble(grdBattery.Rows[DIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinPower )
-                                grdBattery.Rows[DIndex].Cells[1].Value =FcMaxMinValue.fMinPower;
+                            if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) > FcMaxMinValue.fMaxPower)
+                                grdBattery.Rows[iIndex].Cells[1].Value = FcMaxMinValue.fMaxPower;
+                            else if (Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString()) < FcMaxMinValue.fMinPower )
+                                grdBattery.Rows[iIndex].Cells[1].Value =FcMaxMinValue.fMinPower;
                         }
                    }
                 }
@@ -471,26 +471,26 @@ namespace IT8912
             {
                 // The run data is passed in as a snapshot, so edits to the grid after start do not
                 // reach the running thread.
-                CBatteryThreadData FcBatteryThreadData = (CBatteryThreadData)obj;
+                CBatteryThreadData cThreadData = (CBatteryThreadData)obj;
 
-                if (FcBatteryThreadData.bLoop == true)
+                if (cThreadData.bLoop == true)
                 {
                     // In loop mode the table is replayed forever; the thread only ends through
                     // CloseBatteryThread aborting it.
                     while (true)
                     {
                         int iCountor = 1;
-                        foreach (CBatteryData FcBatteryData in FcBatteryThreadData.lBatteryDataList)
+                        foreach (CBatteryData cBatteryData in cThreadData.lBatteryDataList)
                         {
                             try
                             {
                                 GlobalVariable.LockSession.WaitOne();
-                                string ssetValue = FcBatteryData.fValue.ToString();
+                                string ssetValue = cBatteryData.fValue.ToString();
                                 ssetValue = ssetValue.Replace(FsDecimalPoint, ".");
                                 // The operation mode picks the command: 0 current, 1 voltage, 2
                                 // resistance, 3 power; any other value sends nothing for that
                                 // step.
-                                switch (FcBatteryThreadData.iOperationMode)
+                                switch (cThreadData.iOperationMode)
                                 {
                                     case 0:
                                         IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + ssetValue);
@@ -517,7 +517,7 @@ namespace IT8912
                             if (this.InvokeRequired)
                             {
                                 UpdateSetValue setvalue = new UpdateSetValue(this.updateSetValueThread);
-                                this.Invoke(setvalue, new object[] { FcBatteryData.fValue });
+                                this.Invoke(setvalue, new object[] { cBatteryData.fValue });
                             }
                             if (this.InvokeRequired)
                             {
@@ -527,7 +527,7 @@ namespace IT8912
                             iCountor++;
                             // fDelay is in seconds: a delay of 60 holds the step for 60000 ms;
                             // fractions below one millisecond are cut off.
-                            Thread.Sleep((int)(FcBatteryData.fDelay * 1000));
+                            Thread.Sleep((int)(cBatteryData.fDelay * 1000));
 
                         }
                     }
@@ -535,14 +535,14 @@ namespace IT8912
                 else
                 {
                     int iCountor = 1;
-                    foreach (CBatteryData FcBatteryData in FcBatteryThreadData.lBatteryDataList)
+                    foreach (CBatteryData cBatteryData in cThreadData.lBatteryDataList)
                     {
                         try
                         {
                             GlobalVariable.LockSession.WaitOne();
-                            string ssetValue = FcBatteryData.fValue.ToString();
+                            string ssetValue = cBatteryData.fValue.ToString();
                             ssetValue = ssetValue.Replace(FsDecimalPoint, ".");
-                            switch (FcBatteryThreadData.iOperationMode)
+                            switch (cThreadData.iOperationMode)
                             {
                                 case 0:
                                     IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + ssetValue);
@@ -567,7 +567,7 @@ namespace IT8912
                         if (this.InvokeRequired)
                         {
                             UpdateSetValue setvalue = new UpdateSetValue(this.updateSetValueThread);
-                            this.Invoke(setvalue, new object[] { FcBatteryData.fValue });
+                            this.Invoke(setvalue, new object[] { cBatteryData.fValue });
                         }
                         if (this.InvokeRequired)
                         {
@@ -575,7 +575,7 @@ namespace IT8912
                             this.Invoke(setRow, new object[] { iCountor });
                         }
                         iCountor++;
-                        Thread.Sleep((int)(FcBatteryData.fDelay * 1000));
+                        Thread.Sleep((int)(cBatteryData.fDelay * 1000));
                     }
                 }
             }
@@ -675,22 +675,22 @@ namespace IT8912
         {
             // A new test row defaults to CV with setting 1, a check on voltage between min 1 and
             // max 10, delay 1, no short and an empty result.
-            int DIndex = grdGONG.Rows.Add();
-            grdGONG.Rows[DIndex].Cells[1].Value = false;
-            grdGONG.Rows[DIndex].Cells[2].Value = "CV";
-            grdGONG.Rows[DIndex].Cells[3].Value = 1;
-            grdGONG.Rows[DIndex].Cells[4].Value = 0;
-            grdGONG.Rows[DIndex].Cells[5].Value = "V";
-            grdGONG.Rows[DIndex].Cells[6].Value = 10;
-            grdGONG.Rows[DIndex].Cells[7].Value = 1;
-            grdGONG.Rows[DIndex].Cells[8].Value = 1;
-            grdGONG.Rows[DIndex].Cells[9].Value = "";
+            int iIndex = grdGONG.Rows.Add();
+            grdGONG.Rows[iIndex].Cells[1].Value = false;
+            grdGONG.Rows[iIndex].Cells[2].Value = "CV";
+            grdGONG.Rows[iIndex].Cells[3].Value = 1;
+            grdGONG.Rows[iIndex].Cells[4].Value = 0;
+            grdGONG.Rows[iIndex].Cells[5].Value = "V";
+            grdGONG.Rows[iIndex].Cells[6].Value = 10;
+            grdGONG.Rows[iIndex].Cells[7].Value = 1;
+            grdGONG.Rows[iIndex].Cells[8].Value = 1;
+            grdGONG.Rows[iIndex].Cells[9].Value = "";
         }
         // 排序GoNG資料
         private void SortGoNG()
         {
-            for (int DIndex = 1; DIndex <= grdGONG.Rows.Count; DIndex++)
-                grdGONG.Rows[DIndex-1].Cells[0].Value = DIndex.ToString();
+            for (int iIndex = 1; iIndex <= grdGONG.Rows.Count; iIndex++)
+                grdGONG.Rows[iIndex-1].Cells[0].Value = iIndex.ToString();
         }
 
         // 儲存GoNG資料
