@@ -45,7 +45,7 @@ namespace IT8912
 
                 #region HotKey
                 /**********************************HotKey***************************************/
-                XmlElement xscanedit1 = dom.CreateElement("HotKey");
+                XmlElement xHotKey = dom.CreateElement("HotKey");
                 XmlElement NodeV = dom.CreateElement("V");
                 // Each hot key group always writes exactly 8 Value elements, one for each preset
                 // button, so each fHotKey array must hold at least 8 entries.
@@ -55,7 +55,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyV[i].ToString());
                     NodeV.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeV);
+                xHotKey.AppendChild(NodeV);
 
                 XmlElement NodeA = dom.CreateElement("A");
                 for (int i = 0; i < 8; i++)
@@ -64,7 +64,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyA[i].ToString());
                     NodeA.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeA);
+                xHotKey.AppendChild(NodeA);
 
                 XmlElement NodeR = dom.CreateElement("R");
                 for (int i = 0; i < 8; i++)
@@ -73,7 +73,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyR[i].ToString());
                     NodeR.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeR);
+                xHotKey.AppendChild(NodeR);
 
                 XmlElement NodeRVD = dom.CreateElement("RVD");
                 for (int i = 0; i < 8; i++)
@@ -82,7 +82,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyRVD[i].ToString());
                     NodeRVD.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeRVD);
+                xHotKey.AppendChild(NodeRVD);
 
                 XmlElement NodeW = dom.CreateElement("W");
                 for (int i = 0; i < 8; i++)
@@ -91,7 +91,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyW[i].ToString());
                     NodeW.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeW);
+                xHotKey.AppendChild(NodeW);
 
                 XmlElement NodeLedV = dom.CreateElement("LedV");
                 for (int i = 0; i < 8; i++)
@@ -100,7 +100,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyLedV[i].ToString());
                     NodeLedV.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeLedV);
+                xHotKey.AppendChild(NodeLedV);
 
                 XmlElement NodeLedA = dom.CreateElement("LedA");
                 for (int i = 0; i < 8; i++)
@@ -109,7 +109,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyLedA[i].ToString());
                     NodeLedA.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeLedA);
+                xHotKey.AppendChild(NodeLedA);
 
                 XmlElement NodeLedCoef = dom.CreateElement("LedCoef");
                 for (int i = 0; i < 8; i++)
@@ -118,13 +118,13 @@ namespace IT8912
                     xNodeValue.SetAttribute("Value", FcSetParamterData.fHotKeyLedCoef[i].ToString());
                     NodeLedCoef.AppendChild(xNodeValue);
                 }
-                xscanedit1.AppendChild(NodeLedCoef);
-                rootNode.AppendChild(xscanedit1);
+                xHotKey.AppendChild(NodeLedCoef);
+                rootNode.AppendChild(xHotKey);
                 #endregion
 
                 #region Transition
                 /**********************************Transition***************************************/
-                XmlElement xtransitionedit2 = dom.CreateElement("Transition");
+                XmlElement xTransition = dom.CreateElement("Transition");
 
                 // Each transition mode stores its trigger mode as an attribute of its node,
                 // followed by one Value child per list entry, written in list order.
@@ -141,7 +141,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("SlewB", xdata.fSlewB.ToString());
                     xTNodeV.AppendChild(xNodeValue);
                 }
-                xtransitionedit2.AppendChild(xTNodeV);
+                xTransition.AppendChild(xTNodeV);
 
                 XmlElement xTNodeA = dom.CreateElement("A");
                 xTNodeA.SetAttribute("Mode", FcSetParamterData.iTriggerModeA.ToString());
@@ -156,7 +156,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("SlewB", xdata.fSlewB.ToString());
                     xTNodeA.AppendChild(xNodeValue);
                 }
-                xtransitionedit2.AppendChild(xTNodeA);
+                xTransition.AppendChild(xTNodeA);
 
                 XmlElement xTNodeW = dom.CreateElement("W");
                 xTNodeW.SetAttribute("Mode", FcSetParamterData.iTriggerModeW.ToString());
@@ -171,7 +171,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("SlewB", xdata.fSlewB.ToString());
                     xTNodeW.AppendChild(xNodeValue);
                 }
-                xtransitionedit2.AppendChild(xTNodeW);
+                xTransition.AppendChild(xTNodeW);
 
                 XmlElement xTNodeR = dom.CreateElement("R");
                 xTNodeR.SetAttribute("Mode", FcSetParamterData.iTriggerModeR.ToString());
@@ -186,14 +186,14 @@ namespace IT8912
                     xNodeValue.SetAttribute("SlewB", xdata.fSlewB.ToString());
                     xTNodeR.AppendChild(xNodeValue);
                 }
-                xtransitionedit2.AppendChild(xTNodeR);
+                xTransition.AppendChild(xTNodeR);
 
-                rootNode.AppendChild(xtransitionedit2);
+                rootNode.AppendChild(xTransition);
                 #endregion
 
                 #region Scan
                 /**********************************Scan***************************************/
-                XmlElement xscanedit = dom.CreateElement("Scan");
+                XmlElement xScan = dom.CreateElement("Scan");
 
                 // The scan lists may be empty, in which case an empty mode element is still
                 // written.
@@ -209,7 +209,7 @@ namespace IT8912
                     xSNodeV.AppendChild(xNodeValue);
                 }
 
-                xscanedit.AppendChild(xSNodeV);
+                xScan.AppendChild(xSNodeV);
 
                 XmlElement xSNodeA = dom.CreateElement("A");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListA)
@@ -222,7 +222,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Loop", xData.iLoop.ToString());
                     xSNodeA.AppendChild(xNodeValue);
                 }
-                xscanedit.AppendChild(xSNodeA);
+                xScan.AppendChild(xSNodeA);
 
                 XmlElement xSNodeR = dom.CreateElement("R");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListR)
@@ -235,7 +235,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Loop", xData.iLoop.ToString());
                     xSNodeR.AppendChild(xNodeValue);
                 }
-                xscanedit.AppendChild(xSNodeR);
+                xScan.AppendChild(xSNodeR);
 
                 XmlElement xSNodeW = dom.CreateElement("W");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListW)
@@ -249,7 +249,7 @@ namespace IT8912
                     xSNodeW.AppendChild(xNodeValue);
                 }
 
-                xscanedit.AppendChild(xSNodeW);
+                xScan.AppendChild(xSNodeW);
 
                 XmlElement xSNodeLedV = dom.CreateElement("LedV");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListLedV)
@@ -262,7 +262,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Loop", xData.iLoop.ToString());
                     xSNodeLedV.AppendChild(xNodeValue);
                 }
-                xscanedit.AppendChild(xSNodeLedV);
+                xScan.AppendChild(xSNodeLedV);
 
                 XmlElement xSNodeLedA = dom.CreateElement("LedA");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListLedA)
@@ -275,7 +275,7 @@ namespace IT8912
                     xNodeValue.SetAttribute("Loop", xData.iLoop.ToString());
                     xSNodeLedA.AppendChild(xNodeValue);
                 }
-                xscanedit.AppendChild(xSNodeLedA);
+                xScan.AppendChild(xSNodeLedA);
 
                 XmlElement xSNodeLedCoef = dom.CreateElement("LedCoef");
                 foreach (CScanData xData in FcSetParamterData.lScanDataListLedCoef)
@@ -288,14 +288,14 @@ namespace IT8912
                     xNodeValue.SetAttribute("Loop", xData.iLoop.ToString());
                     xSNodeLedCoef.AppendChild(xNodeValue);
                 }
-                xscanedit.AppendChild(xSNodeLedCoef);
+                xScan.AppendChild(xSNodeLedCoef);
 
-                rootNode.AppendChild(xscanedit);
+                rootNode.AppendChild(xScan);
                 #endregion
 
                 #region Program
                 /**********************************Program***************************************/
-                XmlElement xprogramedit = dom.CreateElement("Program");
+                XmlElement xProgram = dom.CreateElement("Program");
                 // Each program node carries Mode and LoopCount, and its entries keep their own
                 // Unit string, which is written as is.
                 XmlElement xPNodeV = dom.CreateElement("V");
@@ -311,7 +311,7 @@ namespace IT8912
                     xPNodeV.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeV);
+                xProgram.AppendChild(xPNodeV);
 
                 XmlElement xPNodeA = dom.CreateElement("A");
                 xPNodeA.SetAttribute("Mode", FcSetParamterData.ProgramDataA.iMode.ToString());
@@ -326,7 +326,7 @@ namespace IT8912
                     xPNodeA.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeA);
+                xProgram.AppendChild(xPNodeA);
 
                 XmlElement xPNodeR = dom.CreateElement("R");
                 xPNodeR.SetAttribute("Mode", FcSetParamterData.ProgramDataR.iMode.ToString());
@@ -341,7 +341,7 @@ namespace IT8912
                     xPNodeR.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeR);
+                xProgram.AppendChild(xPNodeR);
 
                 XmlElement xPNodeW = dom.CreateElement("W");
                 xPNodeW.SetAttribute("Mode", FcSetParamterData.ProgramDataW.iMode.ToString());
@@ -356,7 +356,7 @@ namespace IT8912
                     xPNodeW.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeW);
+                xProgram.AppendChild(xPNodeW);
 
                 XmlElement xPNodeLedV = dom.CreateElement("LedV");
                 xPNodeLedV.SetAttribute("Mode", FcSetParamterData.ProgramDataLedV.iMode.ToString());
@@ -371,7 +371,7 @@ namespace IT8912
                     xPNodeLedV.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeLedV);
+                xProgram.AppendChild(xPNodeLedV);
 
                 XmlElement xPNodeLedA = dom.CreateElement("LedA");
                 xPNodeLedA.SetAttribute("Mode", FcSetParamterData.ProgramDataLedA.iMode.ToString());
@@ -386,7 +386,7 @@ namespace IT8912
                     xPNodeLedA.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeLedA);
+                xProgram.AppendChild(xPNodeLedA);
 
                 XmlElement xPNodeLedCoef = dom.CreateElement("LedCoef");
                 xPNodeLedCoef.SetAttribute("Mode", FcSetParamterData.ProgramDataLedCoef.iMode.ToString());
@@ -401,23 +401,23 @@ namespace IT8912
                     xPNodeLedCoef.AppendChild(xNodeValue);
                 }
 
-                xprogramedit.AppendChild(xPNodeLedCoef);
+                xProgram.AppendChild(xPNodeLedCoef);
 
-                rootNode.AppendChild(xprogramedit);
+                rootNode.AppendChild(xProgram);
                 #endregion
 
                 #region Battery
                 /**********************************Battery***************************************/
-                XmlElement xBatteryedit = dom.CreateElement("Battery");
+                XmlElement xBattery = dom.CreateElement("Battery");
                 // The battery stop conditions are attributes of the Battery element itself, and
                 // the per-mode V, A, R and W lists are its children. Only these four modes are
                 // written here, with no LED lists.
-                xBatteryedit.SetAttribute("StopCondition", FcSetParamterData.iStopCondition.ToString());
-                xBatteryedit.SetAttribute("StopVoltage", FcSetParamterData.fStopVoltage.ToString());
-                xBatteryedit.SetAttribute("StopCapability", FcSetParamterData.fStopCapt.ToString());
-                xBatteryedit.SetAttribute("StopTimeH", FcSetParamterData.iStopTimeH.ToString());
-                xBatteryedit.SetAttribute("StopTimeM", FcSetParamterData.iStopTimeM.ToString());
-                xBatteryedit.SetAttribute("StopTimeS", FcSetParamterData.iStopTimeS.ToString());
+                xBattery.SetAttribute("StopCondition", FcSetParamterData.iStopCondition.ToString());
+                xBattery.SetAttribute("StopVoltage", FcSetParamterData.fStopVoltage.ToString());
+                xBattery.SetAttribute("StopCapability", FcSetParamterData.fStopCapt.ToString());
+                xBattery.SetAttribute("StopTimeH", FcSetParamterData.iStopTimeH.ToString());
+                xBattery.SetAttribute("StopTimeM", FcSetParamterData.iStopTimeM.ToString());
+                xBattery.SetAttribute("StopTimeS", FcSetParamterData.iStopTimeS.ToString());
 
                 XmlElement xBNodeV = dom.CreateElement("V");
                 foreach (CBatteryData xData in FcSetParamterData.lBatteryDataVList)
@@ -428,7 +428,7 @@ namespace IT8912
                     xBNodeV.AppendChild(xNodeValue);
                 }
 
-                xBatteryedit.AppendChild(xBNodeV);
+                xBattery.AppendChild(xBNodeV);
 
                 XmlElement xBNodeA = dom.CreateElement("A");
                 foreach (CBatteryData xData in FcSetParamterData.lBatteryDataAList)
@@ -439,7 +439,7 @@ namespace IT8912
                     xBNodeA.AppendChild(xNodeValue);
                 }
 
-                xBatteryedit.AppendChild(xBNodeA);
+                xBattery.AppendChild(xBNodeA);
 
                 XmlElement xBNodeR = dom.CreateElement("R");
                 foreach (CBatteryData xData in FcSetParamterData.lBatteryDataRList)
@@ -450,7 +450,7 @@ namespace IT8912
                     xBNodeR.AppendChild(xNodeValue);
                 }
 
-                xBatteryedit.AppendChild(xBNodeR);
+                xBattery.AppendChild(xBNodeR);
 
                 XmlElement xBNodeW = dom.CreateElement("W");
                 foreach (CBatteryData xData in FcSetParamterData.lBatteryDataWList)
@@ -461,13 +461,13 @@ namespace IT8912
                     xBNodeW.AppendChild(xNodeValue);
                 }
 
-                xBatteryedit.AppendChild(xBNodeW);
-                rootNode.AppendChild(xBatteryedit);
+                xBattery.AppendChild(xBNodeW);
+                rootNode.AppendChild(xBattery);
                 #endregion
 
                 #region GoNG
                 /**********************************GoNG***************************************/
-                XmlElement xGoNGedit = dom.CreateElement("GONG");
+                XmlElement xGoNG = dom.CreateElement("GONG");
                 foreach (CGONGData xData in FcSetParamterData.lGoNGDataList)
                 {
                     XmlElement xNodeValue = dom.CreateElement("Value");
@@ -482,10 +482,10 @@ namespace IT8912
                         xNodeValue.SetAttribute("Short", "1");
                     else
                         xNodeValue.SetAttribute("Short", "0");
-                    xGoNGedit.AppendChild(xNodeValue);
+                    xGoNG.AppendChild(xNodeValue);
                 }
 
-                rootNode.AppendChild(xGoNGedit);
+                rootNode.AppendChild(xGoNG);
                 #endregion
 
                 //最后用Save保存XML文档
@@ -678,19 +678,19 @@ namespace IT8912
                         // that follow, so no other user of LockSession can interleave commands;
                         // the finally block releases it even when a conversion throws.
                         GlobalVariable.LockSession.WaitOne();
-                        String sVolt = xButton.Text;
+                        String sValue = xButton.Text;
                         // Text sent to the instrument must use "." as the decimal point, so the
                         // UI's decimal separator held in FsDecimalPoint is swapped out here; the
                         // value stored locally below is parsed from the unmodified button text in
                         // the current culture instead.
-                        sVolt = sVolt.Replace(FsDecimalPoint, ".");
+                        sValue = sValue.Replace(FsDecimalPoint, ".");
 
                         if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                         {
                             // The local set value and the knob change only when the write returns
                             // 1; on any other result the instrument and the UI keep their previous
                             // value.
-                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + sVolt) == 1)
+                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + sValue) == 1)
                             {
                                 FcMaxMinValue.fSetVoltage = Convert.ToSingle(xButton.Text);
                                 // FbInitSet is raised only while the knob position is set in code,
@@ -705,7 +705,7 @@ namespace IT8912
                         else
                             if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                             {
-                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sVolt) == 1)
+                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sValue) == 1)
                                 {
                                     FcMaxMinValue.fSetCurrent = Convert.ToSingle(xButton.Text);
                                     FbInitSet = true;
@@ -716,7 +716,7 @@ namespace IT8912
                             else
                                 if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                 {
-                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sVolt) == 1)
+                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sValue) == 1)
                                     {
                                         FcMaxMinValue.fSetPower = Convert.ToSingle(xButton.Text);
                                         FbInitSet = true;
@@ -729,7 +729,7 @@ namespace IT8912
                                     {
                                         if (rdbCRValue.Checked)
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + sVolt) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + sValue) == 1)
                                             {
                                                 FcMaxMinValue.fSetRes = Convert.ToSingle(xButton.Text);
                                                 FbInitSet = true;
@@ -739,7 +739,7 @@ namespace IT8912
                                         }
                                         else
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sVolt) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sValue) == 1)
                                             {
                                                 // Unlike the other modes, this also copies the
                                                 // value into edtVDValue, whose ValueMax and ValueMin
@@ -755,7 +755,7 @@ namespace IT8912
                                     else
                                         if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:VOLT " + sVolt) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:VOLT " + sValue) == 1)
                                             {
                                                 FcMaxMinValue.fSetLedVolt = Convert.ToSingle(xButton.Text);
                                                 FbInitSet = true;
@@ -771,7 +771,7 @@ namespace IT8912
                                         else
                                             if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                             {
-                                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:CURR " + sVolt) == 1)
+                                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:CURR " + sValue) == 1)
                                                 {
                                                     FcMaxMinValue.fSetLedCurr = Convert.ToSingle(xButton.Text);
                                                     FbInitSet = true;
@@ -784,7 +784,7 @@ namespace IT8912
                                             else
                                                 if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                                 {
-                                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:COEF " + sVolt) == 1)
+                                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:COEF " + sValue) == 1)
                                                     {
                                                         FcMaxMinValue.fSetLedCoef = Convert.ToSingle(xButton.Text);
                                                         FbInitSet = true;
