@@ -690,7 +690,7 @@ namespace IT8912
                             // The local set value and the knob change only when the write returns
                             // 1; on any other result the instrument and the UI keep their previous
                             // value.
-                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + sValue) == 1)
+                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "VOLT " + sValue) == (int)Error.Success)
                             {
                                 FcMaxMinValue.fSetVoltage = Convert.ToSingle(xButton.Text);
                                 // FbInitSet is raised only while the knob position is set in code,
@@ -705,7 +705,7 @@ namespace IT8912
                         else
                             if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                             {
-                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sValue) == 1)
+                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + sValue) == (int)Error.Success)
                                 {
                                     FcMaxMinValue.fSetCurrent = Convert.ToSingle(xButton.Text);
                                     FbInitSet = true;
@@ -716,7 +716,7 @@ namespace IT8912
                             else
                                 if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                 {
-                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sValue) == 1)
+                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "POW " + sValue) == (int)Error.Success)
                                     {
                                         FcMaxMinValue.fSetPower = Convert.ToSingle(xButton.Text);
                                         FbInitSet = true;
@@ -729,7 +729,7 @@ namespace IT8912
                                     {
                                         if (rdbCRValue.Checked)
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + sValue) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES " + sValue) == (int)Error.Success)
                                             {
                                                 FcMaxMinValue.fSetRes = Convert.ToSingle(xButton.Text);
                                                 FbInitSet = true;
@@ -739,7 +739,7 @@ namespace IT8912
                                         }
                                         else
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sValue) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "RES:VDR " + sValue) == (int)Error.Success)
                                             {
                                                 // Unlike the other modes, this also copies the
                                                 // value into edtVDValue, whose ValueMax and ValueMin
@@ -755,7 +755,7 @@ namespace IT8912
                                     else
                                         if (btnLedVolt.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                         {
-                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:VOLT " + sValue) == 1)
+                                            if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:VOLT " + sValue) == (int)Error.Success)
                                             {
                                                 FcMaxMinValue.fSetLedVolt = Convert.ToSingle(xButton.Text);
                                                 FbInitSet = true;
@@ -771,7 +771,7 @@ namespace IT8912
                                         else
                                             if (btnLedCurr.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                             {
-                                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:CURR " + sValue) == 1)
+                                                if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:CURR " + sValue) == (int)Error.Success)
                                                 {
                                                     FcMaxMinValue.fSetLedCurr = Convert.ToSingle(xButton.Text);
                                                     FbInitSet = true;
@@ -784,7 +784,7 @@ namespace IT8912
                                             else
                                                 if (btnLedCoef.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                                                 {
-                                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:COEF " + sValue) == 1)
+                                                    if (IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "LED:COEF " + sValue) == (int)Error.Success)
                                                     {
                                                         FcMaxMinValue.fSetLedCoef = Convert.ToSingle(xButton.Text);
                                                         FbInitSet = true;
