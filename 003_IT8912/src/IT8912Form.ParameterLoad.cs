@@ -52,91 +52,91 @@ namespace IT8912
                 // would throw InvalidCastException and end the load. The same applies to every
                 // list loop below.
                 XmlNodeList cHotKeyVXml = cHotKey.SelectSingleNode("V").ChildNodes;
-                int I = 0;
+                int iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyVXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyV[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyV[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyAXml = cHotKey.SelectSingleNode("A").ChildNodes;
                 // The counter is reset for each hotkey array. Each array starts filling at index
                 // 0.
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyAXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyA[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyA[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyRXml = cHotKey.SelectSingleNode("R").ChildNodes;
                 // Same positional fill as V. Empty values are skipped without leaving a gap.
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyRXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyR[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyR[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyRVDXml = cHotKey.SelectSingleNode("RVD").ChildNodes;
                 // Same positional fill as V. Empty values are skipped without leaving a gap.
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyRVDXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyRVD[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyRVD[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyWXml = cHotKey.SelectSingleNode("W").ChildNodes;
                 // Same positional fill as V. Empty values are skipped without leaving a gap.
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyWXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyW[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyW[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
 
                 //LedHotKey
                 XmlNodeList cHotKeyLedVXml = cHotKey.SelectSingleNode("LedV").ChildNodes;
                 // The LED hotkey arrays follow the same positional rule as the arrays above.
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyLedVXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyLedV[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyLedV[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyLedAXml = cHotKey.SelectSingleNode("LedA").ChildNodes;
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyLedAXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyLedA[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyLedA[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
                 XmlNodeList cHotKeyLedCoefXml = cHotKey.SelectSingleNode("LedCoef").ChildNodes;
-                I = 0;
+                iIndex = 0;
                 foreach (XmlElement cXE in cHotKeyLedCoefXml)
                 {
                     strTemp = cXE.GetAttribute("Value");
                     if (false == strTemp.Equals(""))
                     {
-                        FcSetParamterData.fHotKeyLedCoef[I++] = Convert.ToDouble(strTemp);
+                        FcSetParamterData.fHotKeyLedCoef[iIndex++] = Convert.ToDouble(strTemp);
                     }
                 }
 
@@ -157,7 +157,6 @@ namespace IT8912
 
                 //List
                 XmlNodeList cTransitionVXml = cTransitionVNode.ChildNodes;
-                I = 0;
                 // The list is cleared before reading, so loading replaces the rows instead of
                 // appending to them. An empty V node leaves an empty list.
                 FcSetParamterData.lTransitionDataListV.Clear();
@@ -221,7 +220,6 @@ namespace IT8912
 
                 //List
                 XmlNodeList cTransitionAXml = cTransitionANode.ChildNodes;
-                I = 0;
                 // Replace rather than append, as for V.
                 FcSetParamterData.lTransitionDataListA.Clear();
                 foreach (XmlNode cXNode in cTransitionAXml)
@@ -279,7 +277,6 @@ namespace IT8912
 
                 //List
                 XmlNodeList cTransitionRXml = cTransitionRNode.ChildNodes;
-                I = 0;
                 // Replace rather than append, as for V.
                 FcSetParamterData.lTransitionDataListR.Clear();
                 foreach (XmlNode cXNode in cTransitionRXml)
@@ -336,7 +333,6 @@ namespace IT8912
                 }
                 //List
                 XmlNodeList cTransitionWXml = cTransitionWNode.ChildNodes;
-                I = 0;
                 // Replace rather than append, as for V.
                 FcSetParamterData.lTransitionDataListW.Clear();
                 foreach (XmlNode cXNode in cTransitionWXml)
@@ -390,7 +386,6 @@ namespace IT8912
                 // integer, so a value such as "2.5" throws FormatException. Missing attributes
                 // leave the field at its default value in CScanData.
                 XmlNodeList cScanVXml = cScan.SelectSingleNode("V").ChildNodes;
-                I = 0;
                 // Clearing first makes the file the only source of the scan rows.
                 FcSetParamterData.lScanDataListV.Clear();
                 foreach (XmlNode cXNode in cScanVXml)
@@ -433,7 +428,6 @@ namespace IT8912
 
                 //A
                 XmlNodeList cScanAXml = cScan.SelectSingleNode("A").ChildNodes;
-                I = 0;
                 // Same layout and rules as the V scan list.
                 FcSetParamterData.lScanDataListA.Clear();
                 foreach (XmlNode cXNode in cScanAXml)
@@ -476,7 +470,6 @@ namespace IT8912
 
                 //R
                 XmlNodeList cScanRXml = cScan.SelectSingleNode("R").ChildNodes;
-                I = 0;
                 // Same layout and rules as the V scan list.
                 FcSetParamterData.lScanDataListR.Clear();
                 foreach (XmlNode cXNode in cScanRXml)
@@ -519,7 +512,6 @@ namespace IT8912
 
                 //W
                 XmlNodeList cScanWXml = cScan.SelectSingleNode("W").ChildNodes;
-                I = 0;
                 // Same layout and rules as the V scan list.
                 FcSetParamterData.lScanDataListW.Clear();
                 foreach (XmlNode cXNode in cScanWXml)
@@ -563,7 +555,6 @@ namespace IT8912
 
                 //LedV
                 XmlNodeList cScanLedVXml = cScan.SelectSingleNode("LedV").ChildNodes;
-                I = 0;
                 // The LED scan lists follow the same layout and rules as the V scan list.
                 FcSetParamterData.lScanDataListLedV.Clear();
                 foreach (XmlNode cXNode in cScanLedVXml)
@@ -606,7 +597,6 @@ namespace IT8912
 
                 //LedA
                 XmlNodeList cScanLedAXml = cScan.SelectSingleNode("LedA").ChildNodes;
-                I = 0;
                 FcSetParamterData.lScanDataListLedA.Clear();
                 foreach (XmlNode cXNode in cScanLedAXml)
                 {
@@ -648,7 +638,6 @@ namespace IT8912
 
                 //LedCoef
                 XmlNodeList cScanLedCoefXml = cScan.SelectSingleNode("LedCoef").ChildNodes;
-                I = 0;
                 FcSetParamterData.lScanDataListLedCoef.Clear();
                 foreach (XmlNode cXNode in cScanLedCoefXml)
                 {
