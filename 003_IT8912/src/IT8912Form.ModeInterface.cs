@@ -1,5 +1,3 @@
-using System.Reflection.Emit;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace IT8912
@@ -46,13 +44,13 @@ namespace IT8912
                     this.grdTransition.Rows.Clear();
                     foreach (TransitionData transitionData in this.FcSetParamterData.lTransitionDataListA)
                     {
-                        int num = this.grdTransition.Rows.Add();
-                        this.grdTransition.Rows[num].Cells[0].Value = transitionData.fLevelA;
-                        this.grdTransition.Rows[num].Cells[1].Value = transitionData.fWidthA;
-                        this.grdTransition.Rows[num].Cells[2].Value = transitionData.fSlewA;
-                        this.grdTransition.Rows[num].Cells[3].Value = transitionData.fLevelB;
-                        this.grdTransition.Rows[num].Cells[4].Value = transitionData.fWidthB;
-                        this.grdTransition.Rows[num].Cells[5].Value = transitionData.fSlewB;
+                        int iRow = this.grdTransition.Rows.Add();
+                        this.grdTransition.Rows[iRow].Cells[0].Value = transitionData.fLevelA;
+                        this.grdTransition.Rows[iRow].Cells[1].Value = transitionData.fWidthA;
+                        this.grdTransition.Rows[iRow].Cells[2].Value = transitionData.fSlewA;
+                        this.grdTransition.Rows[iRow].Cells[3].Value = transitionData.fLevelB;
+                        this.grdTransition.Rows[iRow].Cells[4].Value = transitionData.fWidthB;
+                        this.grdTransition.Rows[iRow].Cells[5].Value = transitionData.fSlewB;
                     }
                     // Trigger mode 0, 1 and 2 select continuous, pulse and toggle. Any other value
                     // checks no button here, so the radio group keeps whatever was checked for the
@@ -80,12 +78,12 @@ namespace IT8912
                     this.grdScan.Rows.Clear();
                     foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListA)
                     {
-                        int num2 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num2].Cells[0].Value = cscanData.fStart;
-                        this.grdScan.Rows[num2].Cells[1].Value = cscanData.fStop;
-                        this.grdScan.Rows[num2].Cells[2].Value = cscanData.fStep;
-                        this.grdScan.Rows[num2].Cells[3].Value = cscanData.fDelay;
-                        this.grdScan.Rows[num2].Cells[4].Value = cscanData.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     // Only current mode shows the run-from-PC box and the download button. Its
                     // Checked state is left as the user set it.
@@ -124,13 +122,13 @@ namespace IT8912
                     this.grdProgram.Rows.Clear();
                     foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataA.lProgramDataList)
                     {
-                        int num3 = this.grdProgram.Rows.Add();
+                        int iRow = this.grdProgram.Rows.Add();
                         // In this branch column 0 of the program grid is not filled before
                         // SortProgram runs, unlike in the other modes.
-                        this.grdProgram.Rows[num3].Cells[1].Value = cprogramListData.fValue;
-                        this.grdProgram.Rows[num3].Cells[2].Value = cprogramListData.fDelay;
-                        this.grdProgram.Rows[num3].Cells[3].Value = cprogramListData.sUnit;
-                        this.grdProgram.Rows[num3].Cells[4].Value = cprogramListData.fSlew;
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     // SortProgram runs after every row is in place, so whatever order it imposes
                     // covers the full list.
@@ -139,7 +137,7 @@ namespace IT8912
                     this.grdBattery.Rows.Clear();
                     foreach (CBatteryData cbatteryData in this.FcSetParamterData.lBatteryDataAList)
                     {
-                        int num4 = this.grdBattery.Rows.Add();
+                        int iRow = this.grdBattery.Rows.Add();
                         // Each battery value is clamped into the instrument's current range for
                         // display only. fValue is a copy of a double, so the stored list is not
                         // changed. For example, with fMaxCurrent = 30, a stored 35 shows as 30,
@@ -154,8 +152,8 @@ namespace IT8912
                         {
                             fValue = this.FcMaxMinValue.fMinCurrent;
                         }
-                        this.grdBattery.Rows[num4].Cells[1].Value = fValue;
-                        this.grdBattery.Rows[num4].Cells[2].Value = cbatteryData.fDelay;
+                        this.grdBattery.Rows[iRow].Cells[1].Value = fValue;
+                        this.grdBattery.Rows[iRow].Cells[2].Value = cbatteryData.fDelay;
                     }
                     // SortBattery runs after the whole table is filled, which keeps the sort from
                     // seeing a half-built grid.
@@ -176,15 +174,15 @@ namespace IT8912
                     // FbSingle is set or not.
                     this.grpTransition.Enabled = true;
                     this.grdTransition.Rows.Clear();
-                    foreach (TransitionData transitionData2 in this.FcSetParamterData.lTransitionDataListV)
+                    foreach (TransitionData transitionData in this.FcSetParamterData.lTransitionDataListV)
                     {
-                        int num5 = this.grdTransition.Rows.Add();
-                        this.grdTransition.Rows[num5].Cells[0].Value = transitionData2.fLevelA;
-                        this.grdTransition.Rows[num5].Cells[1].Value = transitionData2.fWidthA;
-                        this.grdTransition.Rows[num5].Cells[2].Value = transitionData2.fSlewA;
-                        this.grdTransition.Rows[num5].Cells[3].Value = transitionData2.fLevelB;
-                        this.grdTransition.Rows[num5].Cells[4].Value = transitionData2.fWidthB;
-                        this.grdTransition.Rows[num5].Cells[5].Value = transitionData2.fSlewB;
+                        int iRow = this.grdTransition.Rows.Add();
+                        this.grdTransition.Rows[iRow].Cells[0].Value = transitionData.fLevelA;
+                        this.grdTransition.Rows[iRow].Cells[1].Value = transitionData.fWidthA;
+                        this.grdTransition.Rows[iRow].Cells[2].Value = transitionData.fSlewA;
+                        this.grdTransition.Rows[iRow].Cells[3].Value = transitionData.fLevelB;
+                        this.grdTransition.Rows[iRow].Cells[4].Value = transitionData.fWidthB;
+                        this.grdTransition.Rows[iRow].Cells[5].Value = transitionData.fSlewB;
                     }
                     if (this.FcSetParamterData.iTriggerModeV == 0)
                     {
@@ -203,14 +201,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"] + "(V)";
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData2 in this.FcSetParamterData.lScanDataListV)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListV)
                     {
-                        int num6 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num6].Cells[0].Value = cscanData2.fStart;
-                        this.grdScan.Rows[num6].Cells[1].Value = cscanData2.fStop;
-                        this.grdScan.Rows[num6].Cells[2].Value = cscanData2.fStep;
-                        this.grdScan.Rows[num6].Cells[3].Value = cscanData2.fDelay;
-                        this.grdScan.Rows[num6].Cells[4].Value = cscanData2.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     // In voltage, resistance and power modes, run-from-PC is forced on and then
                     // hidden. Leaving these modes therefore leaves it checked unless current mode
@@ -237,26 +235,26 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataV.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData2 in this.FcSetParamterData.ProgramDataV.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataV.lProgramDataList)
                     {
-                        int num7 = this.grdProgram.Rows.Add();
+                        int iRow = this.grdProgram.Rows.Add();
                         // Column 0 receives the zero-based row index as text, so the first step
                         // shows "0".
-                        this.grdProgram.Rows[num7].Cells[0].Value = num7.ToString();
-                        this.grdProgram.Rows[num7].Cells[1].Value = cprogramListData2.fValue;
-                        this.grdProgram.Rows[num7].Cells[2].Value = cprogramListData2.fDelay;
-                        this.grdProgram.Rows[num7].Cells[3].Value = cprogramListData2.sUnit;
-                        this.grdProgram.Rows[num7].Cells[4].Value = cprogramListData2.fSlew;
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     this.SortProgram();
                     // Battery values in voltage mode are clamped to the voltage range, for example
                     // fMaxVoltage = 150 turns a stored 160 into 150.
                     this.grdBattery.Columns[1].HeaderText = this.FlanguageList["Value"] + "(V)";
                     this.grdBattery.Rows.Clear();
-                    foreach (CBatteryData cbatteryData2 in this.FcSetParamterData.lBatteryDataVList)
+                    foreach (CBatteryData cbatteryData in this.FcSetParamterData.lBatteryDataVList)
                     {
-                        int num8 = this.grdBattery.Rows.Add();
-                        double fValue2 = cbatteryData2.fValue;
+                        int iRow = this.grdBattery.Rows.Add();
+                        double fValue2 = cbatteryData.fValue;
                         if (fValue2 > this.FcMaxMinValue.fMaxVoltage)
                         {
                             fValue2 = this.FcMaxMinValue.fMaxVoltage;
@@ -265,8 +263,8 @@ namespace IT8912
                         {
                             fValue2 = this.FcMaxMinValue.fMinVoltage;
                         }
-                        this.grdBattery.Rows[num8].Cells[1].Value = fValue2;
-                        this.grdBattery.Rows[num8].Cells[2].Value = cbatteryData2.fDelay;
+                        this.grdBattery.Rows[iRow].Cells[1].Value = fValue2;
+                        this.grdBattery.Rows[iRow].Cells[2].Value = cbatteryData.fDelay;
                     }
                     this.SortBattery();
                     return;
@@ -304,15 +302,15 @@ namespace IT8912
                         this.grpTransition.Enabled = true;
                     }
                     this.grdTransition.Rows.Clear();
-                    foreach (TransitionData transitionData3 in this.FcSetParamterData.lTransitionDataListR)
+                    foreach (TransitionData transitionData in this.FcSetParamterData.lTransitionDataListR)
                     {
-                        int num9 = this.grdTransition.Rows.Add();
-                        this.grdTransition.Rows[num9].Cells[0].Value = transitionData3.fLevelA;
-                        this.grdTransition.Rows[num9].Cells[1].Value = transitionData3.fWidthA;
-                        this.grdTransition.Rows[num9].Cells[2].Value = transitionData3.fSlewA;
-                        this.grdTransition.Rows[num9].Cells[3].Value = transitionData3.fLevelB;
-                        this.grdTransition.Rows[num9].Cells[4].Value = transitionData3.fWidthB;
-                        this.grdTransition.Rows[num9].Cells[5].Value = transitionData3.fSlewB;
+                        int iRow = this.grdTransition.Rows.Add();
+                        this.grdTransition.Rows[iRow].Cells[0].Value = transitionData.fLevelA;
+                        this.grdTransition.Rows[iRow].Cells[1].Value = transitionData.fWidthA;
+                        this.grdTransition.Rows[iRow].Cells[2].Value = transitionData.fSlewA;
+                        this.grdTransition.Rows[iRow].Cells[3].Value = transitionData.fLevelB;
+                        this.grdTransition.Rows[iRow].Cells[4].Value = transitionData.fWidthB;
+                        this.grdTransition.Rows[iRow].Cells[5].Value = transitionData.fSlewB;
                     }
                     if (this.FcSetParamterData.iTriggerModeR == 0)
                     {
@@ -331,14 +329,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"] + "(Ω)";
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData3 in this.FcSetParamterData.lScanDataListR)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListR)
                     {
-                        int num10 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num10].Cells[0].Value = cscanData3.fStart;
-                        this.grdScan.Rows[num10].Cells[1].Value = cscanData3.fStop;
-                        this.grdScan.Rows[num10].Cells[2].Value = cscanData3.fStep;
-                        this.grdScan.Rows[num10].Cells[3].Value = cscanData3.fDelay;
-                        this.grdScan.Rows[num10].Cells[4].Value = cscanData3.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     this.ckxRunSequencefromPC.Checked = true;
                     this.ckxRunSequencefromPC.Visible = false;
@@ -360,22 +358,22 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataR.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData3 in this.FcSetParamterData.ProgramDataR.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataR.lProgramDataList)
                     {
-                        int num11 = this.grdProgram.Rows.Add();
-                        this.grdProgram.Rows[num11].Cells[0].Value = num11.ToString();
-                        this.grdProgram.Rows[num11].Cells[1].Value = cprogramListData3.fValue;
-                        this.grdProgram.Rows[num11].Cells[2].Value = cprogramListData3.fDelay;
-                        this.grdProgram.Rows[num11].Cells[3].Value = cprogramListData3.sUnit;
-                        this.grdProgram.Rows[num11].Cells[4].Value = cprogramListData3.fSlew;
+                        int iRow = this.grdProgram.Rows.Add();
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     this.SortProgram();
                     this.grdBattery.Columns[1].HeaderText = this.FlanguageList["Value"] + "(Ω)";
                     this.grdBattery.Rows.Clear();
-                    foreach (CBatteryData cbatteryData3 in this.FcSetParamterData.lBatteryDataRList)
+                    foreach (CBatteryData cbatteryData in this.FcSetParamterData.lBatteryDataRList)
                     {
-                        int num12 = this.grdBattery.Rows.Add();
-                        double fValue3 = cbatteryData3.fValue;
+                        int iRow = this.grdBattery.Rows.Add();
+                        double fValue3 = cbatteryData.fValue;
                         // Resistance battery values are clamped to fMinRes to fMaxRes before
                         // display.
                         if (fValue3 > this.FcMaxMinValue.fMaxRes)
@@ -386,8 +384,8 @@ namespace IT8912
                         {
                             fValue3 = this.FcMaxMinValue.fMinRes;
                         }
-                        this.grdBattery.Rows[num12].Cells[1].Value = fValue3;
-                        this.grdBattery.Rows[num12].Cells[2].Value = cbatteryData3.fDelay;
+                        this.grdBattery.Rows[iRow].Cells[1].Value = fValue3;
+                        this.grdBattery.Rows[iRow].Cells[2].Value = cbatteryData.fDelay;
                     }
                     this.SortBattery();
                     return;
@@ -407,15 +405,15 @@ namespace IT8912
                         this.grpTransition.Enabled = true;
                     }
                     this.grdTransition.Rows.Clear();
-                    foreach (TransitionData transitionData4 in this.FcSetParamterData.lTransitionDataListW)
+                    foreach (TransitionData transitionData in this.FcSetParamterData.lTransitionDataListW)
                     {
-                        int num13 = this.grdTransition.Rows.Add();
-                        this.grdTransition.Rows[num13].Cells[0].Value = transitionData4.fLevelA;
-                        this.grdTransition.Rows[num13].Cells[1].Value = transitionData4.fWidthA;
-                        this.grdTransition.Rows[num13].Cells[2].Value = transitionData4.fSlewA;
-                        this.grdTransition.Rows[num13].Cells[3].Value = transitionData4.fLevelB;
-                        this.grdTransition.Rows[num13].Cells[4].Value = transitionData4.fWidthB;
-                        this.grdTransition.Rows[num13].Cells[5].Value = transitionData4.fSlewB;
+                        int iRow = this.grdTransition.Rows.Add();
+                        this.grdTransition.Rows[iRow].Cells[0].Value = transitionData.fLevelA;
+                        this.grdTransition.Rows[iRow].Cells[1].Value = transitionData.fWidthA;
+                        this.grdTransition.Rows[iRow].Cells[2].Value = transitionData.fSlewA;
+                        this.grdTransition.Rows[iRow].Cells[3].Value = transitionData.fLevelB;
+                        this.grdTransition.Rows[iRow].Cells[4].Value = transitionData.fWidthB;
+                        this.grdTransition.Rows[iRow].Cells[5].Value = transitionData.fSlewB;
                     }
                     if (this.FcSetParamterData.iTriggerModeW == 0)
                     {
@@ -434,14 +432,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"] + "(W)";
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData4 in this.FcSetParamterData.lScanDataListW)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListW)
                     {
-                        int num14 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num14].Cells[0].Value = cscanData4.fStart;
-                        this.grdScan.Rows[num14].Cells[1].Value = cscanData4.fStop;
-                        this.grdScan.Rows[num14].Cells[2].Value = cscanData4.fStep;
-                        this.grdScan.Rows[num14].Cells[3].Value = cscanData4.fDelay;
-                        this.grdScan.Rows[num14].Cells[4].Value = cscanData4.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     this.ckxRunSequencefromPC.Checked = true;
                     this.ckxRunSequencefromPC.Visible = false;
@@ -463,22 +461,22 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataW.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData4 in this.FcSetParamterData.ProgramDataW.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataW.lProgramDataList)
                     {
-                        int num15 = this.grdProgram.Rows.Add();
-                        this.grdProgram.Rows[num15].Cells[0].Value = num15.ToString();
-                        this.grdProgram.Rows[num15].Cells[1].Value = cprogramListData4.fValue;
-                        this.grdProgram.Rows[num15].Cells[2].Value = cprogramListData4.fDelay;
-                        this.grdProgram.Rows[num15].Cells[3].Value = cprogramListData4.sUnit;
-                        this.grdProgram.Rows[num15].Cells[4].Value = cprogramListData4.fSlew;
+                        int iRow = this.grdProgram.Rows.Add();
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     this.SortProgram();
                     this.grdBattery.Columns[1].HeaderText = this.FlanguageList["Value"] + "(W)";
                     this.grdBattery.Rows.Clear();
-                    foreach (CBatteryData cbatteryData4 in this.FcSetParamterData.lBatteryDataWList)
+                    foreach (CBatteryData cbatteryData in this.FcSetParamterData.lBatteryDataWList)
                     {
-                        int num16 = this.grdBattery.Rows.Add();
-                        double fValue4 = cbatteryData4.fValue;
+                        int iRow = this.grdBattery.Rows.Add();
+                        double fValue4 = cbatteryData.fValue;
                         // Power battery values are clamped to fMinPower to fMaxPower before
                         // display.
                         if (fValue4 > this.FcMaxMinValue.fMaxPower)
@@ -489,8 +487,8 @@ namespace IT8912
                         {
                             fValue4 = this.FcMaxMinValue.fMinPower;
                         }
-                        this.grdBattery.Rows[num16].Cells[1].Value = fValue4;
-                        this.grdBattery.Rows[num16].Cells[2].Value = cbatteryData4.fDelay;
+                        this.grdBattery.Rows[iRow].Cells[1].Value = fValue4;
+                        this.grdBattery.Rows[iRow].Cells[2].Value = cbatteryData.fDelay;
                     }
                     this.SortBattery();
                     return;
@@ -520,14 +518,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"] + "(V)";
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData5 in this.FcSetParamterData.lScanDataListLedV)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListLedV)
                     {
-                        int num17 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num17].Cells[0].Value = cscanData5.fStart;
-                        this.grdScan.Rows[num17].Cells[1].Value = cscanData5.fStop;
-                        this.grdScan.Rows[num17].Cells[2].Value = cscanData5.fStep;
-                        this.grdScan.Rows[num17].Cells[3].Value = cscanData5.fDelay;
-                        this.grdScan.Rows[num17].Cells[4].Value = cscanData5.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     // LED modes hide run-from-PC and the download button without forcing the check
                     // box on, so its Checked state is carried over from the last mode.
@@ -550,14 +548,14 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedV.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData5 in this.FcSetParamterData.ProgramDataLedV.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataLedV.lProgramDataList)
                     {
-                        int num18 = this.grdProgram.Rows.Add();
-                        this.grdProgram.Rows[num18].Cells[0].Value = num18.ToString();
-                        this.grdProgram.Rows[num18].Cells[1].Value = cprogramListData5.fValue;
-                        this.grdProgram.Rows[num18].Cells[2].Value = cprogramListData5.fDelay;
-                        this.grdProgram.Rows[num18].Cells[3].Value = cprogramListData5.sUnit;
-                        this.grdProgram.Rows[num18].Cells[4].Value = cprogramListData5.fSlew;
+                        int iRow = this.grdProgram.Rows.Add();
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     // LED modes never touch the battery grid. Its header and rows stay as the
                     // previous mode left them.
@@ -586,14 +584,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"] + "(A)";
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData6 in this.FcSetParamterData.lScanDataListLedA)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListLedA)
                     {
-                        int num19 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num19].Cells[0].Value = cscanData6.fStart;
-                        this.grdScan.Rows[num19].Cells[1].Value = cscanData6.fStop;
-                        this.grdScan.Rows[num19].Cells[2].Value = cscanData6.fStep;
-                        this.grdScan.Rows[num19].Cells[3].Value = cscanData6.fDelay;
-                        this.grdScan.Rows[num19].Cells[4].Value = cscanData6.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     this.ckxRunSequencefromPC.Visible = false;
                     this.btnProgramDownLoad.Visible = false;
@@ -623,14 +621,14 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedA.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData6 in this.FcSetParamterData.ProgramDataLedA.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataLedA.lProgramDataList)
                     {
-                        int num20 = this.grdProgram.Rows.Add();
-                        this.grdProgram.Rows[num20].Cells[0].Value = num20.ToString();
-                        this.grdProgram.Rows[num20].Cells[1].Value = cprogramListData6.fValue;
-                        this.grdProgram.Rows[num20].Cells[2].Value = cprogramListData6.fDelay;
-                        this.grdProgram.Rows[num20].Cells[3].Value = cprogramListData6.sUnit;
-                        this.grdProgram.Rows[num20].Cells[4].Value = cprogramListData6.fSlew;
+                        int iRow = this.grdProgram.Rows.Add();
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     this.SortProgram();
                     return;
@@ -658,14 +656,14 @@ namespace IT8912
                     this.grdScan.Columns[2].HeaderText = this.FlanguageList["Step"];
                     this.grdScan.Columns[3].HeaderText = this.FlanguageList["Delay"] + "(S)";
                     this.grdScan.Rows.Clear();
-                    foreach (CScanData cscanData7 in this.FcSetParamterData.lScanDataListLedCoef)
+                    foreach (CScanData cscanData in this.FcSetParamterData.lScanDataListLedCoef)
                     {
-                        int num21 = this.grdScan.Rows.Add();
-                        this.grdScan.Rows[num21].Cells[0].Value = cscanData7.fStart;
-                        this.grdScan.Rows[num21].Cells[1].Value = cscanData7.fStop;
-                        this.grdScan.Rows[num21].Cells[2].Value = cscanData7.fStep;
-                        this.grdScan.Rows[num21].Cells[3].Value = cscanData7.fDelay;
-                        this.grdScan.Rows[num21].Cells[4].Value = cscanData7.iLoop;
+                        int iRow = this.grdScan.Rows.Add();
+                        this.grdScan.Rows[iRow].Cells[0].Value = cscanData.fStart;
+                        this.grdScan.Rows[iRow].Cells[1].Value = cscanData.fStop;
+                        this.grdScan.Rows[iRow].Cells[2].Value = cscanData.fStep;
+                        this.grdScan.Rows[iRow].Cells[3].Value = cscanData.fDelay;
+                        this.grdScan.Rows[iRow].Cells[4].Value = cscanData.iLoop;
                     }
                     this.ckxRunSequencefromPC.Visible = false;
                     this.btnProgramDownLoad.Visible = false;
@@ -687,14 +685,14 @@ namespace IT8912
                         this.edtRunTimes.Value = this.FcSetParamterData.ProgramDataLedCoef.iLoopCount;
                     }
                     this.grdProgram.Rows.Clear();
-                    foreach (CProgramListData cprogramListData7 in this.FcSetParamterData.ProgramDataLedCoef.lProgramDataList)
+                    foreach (CProgramListData cprogramListData in this.FcSetParamterData.ProgramDataLedCoef.lProgramDataList)
                     {
-                        int num22 = this.grdProgram.Rows.Add();
-                        this.grdProgram.Rows[num22].Cells[0].Value = num22.ToString();
-                        this.grdProgram.Rows[num22].Cells[1].Value = cprogramListData7.fValue;
-                        this.grdProgram.Rows[num22].Cells[2].Value = cprogramListData7.fDelay;
-                        this.grdProgram.Rows[num22].Cells[3].Value = cprogramListData7.sUnit;
-                        this.grdProgram.Rows[num22].Cells[4].Value = cprogramListData7.fSlew;
+                        int iRow = this.grdProgram.Rows.Add();
+                        this.grdProgram.Rows[iRow].Cells[0].Value = iRow.ToString();
+                        this.grdProgram.Rows[iRow].Cells[1].Value = cprogramListData.fValue;
+                        this.grdProgram.Rows[iRow].Cells[2].Value = cprogramListData.fDelay;
+                        this.grdProgram.Rows[iRow].Cells[3].Value = cprogramListData.sUnit;
+                        this.grdProgram.Rows[iRow].Cells[4].Value = cprogramListData.fSlew;
                     }
                     this.SortProgram();
                     // A break here has the same effect as the return used by the other cases,
