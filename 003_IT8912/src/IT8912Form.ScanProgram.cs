@@ -158,7 +158,7 @@ namespace IT8912
 		/// </summary>
 		private void ScanThread(object obj)
 		{
-			CScanThreadParmat data;
+			CScanThreadParmat cScanParam;
 			int i;
 			bool bReversal;
 			double fValue;
@@ -167,16 +167,16 @@ namespace IT8912
 			UpdateMeterValue MyUpdateMeterValue;
 			try
 			{
-				data = (CScanThreadParmat)obj;
-				for(i=0;i<data.data.iLoop;i++)
+				cScanParam = (CScanThreadParmat)obj;
+				for(i=0;i<cScanParam.data.iLoop;i++)
 				{
 					bReversal = false;
 					// Up and down sweeps are separate branches. When fStart equals fStop, the down
 					// branch writes that single value once per loop.
-					if(data.data.fStart < data.data.fStop)
+					if(cScanParam.data.fStart < cScanParam.data.fStop)
 					{
-						fValue = data.data.fStart;
-						while(fValue <= data.data.fStop)
+						fValue = cScanParam.data.fStart;
+						while(fValue <= cScanParam.data.fStop)
 						{
 							try
 							{
@@ -192,7 +192,7 @@ namespace IT8912
 								// In this sweep, 2 is power and 3 is resistance. ProgramThread
 								// numbers them the other way round, so each caller must use its
 								// own method's mapping.
-								switch(data.iMode)
+								switch(cScanParam.iMode)
 								{
 									case 0:		//CC
 										IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + strText);  
@@ -230,7 +230,7 @@ namespace IT8912
 							{
 								// fDelay is in seconds and is truncated to whole milliseconds;
 								// 0.25 gives 250 ms.
-								Thread.Sleep((int)(data.data.fDelay * 1000));
+								Thread.Sleep((int)(cScanParam.data.fDelay * 1000));
 								break;
 							}
 							else
@@ -239,27 +239,27 @@ namespace IT8912
 								// example, start 0, stop 1, step 0.3 writes 0, 0.3, 0.6, 0.9 and
 								// then 1 instead of 1.2. bReversal then makes the next pass write
 								// fStop, sleep and leave the while loop.
-								fValue += data.data.fStep;
-								if(fValue >= data.data.fStop)
+								fValue += cScanParam.data.fStep;
+								if(fValue >= cScanParam.data.fStop)
 								{
-									fValue = data.data.fStop;
+									fValue = cScanParam.data.fStop;
 									bReversal = true;
 								}
-								Thread.Sleep((int)(data.data.fDelay * 1000));
+								Thread.Sleep((int)(cScanParam.data.fDelay * 1000));
 							}
 						}
 					}
 					else
 					{
-						fValue = data.data.fStart;
-						while(fValue >= data.data.fStop)
+						fValue = cScanParam.data.fStart;
+						while(fValue >= cScanParam.data.fStop)
 						{
 							try
 							{
 								GlobalVariable.LockSession.WaitOne();
 								strText = fValue.ToString();
 								strText = strText.Replace(FsDecimalPoint,".");
-								switch(data.iMode)
+								switch(cScanParam.iMode)
 								{
 									case 0:		//CC
 										IteVirtualLayerClass.IteDC_WriteCmd(FiHardwareAddr, "CURR " + strText);  
@@ -295,18 +295,18 @@ namespace IT8912
 							}
 							if(bReversal)
 							{
-								Thread.Sleep((int)(data.data.fDelay * 1000));
+								Thread.Sleep((int)(cScanParam.data.fDelay * 1000));
 								break;
 							}
 							else
 							{
-								fValue -= data.data.fStep;
-								if(fValue <= data.data.fStop)
+								fValue -= cScanParam.data.fStep;
+								if(fValue <= cScanParam.data.fStop)
 								{
-									fValue = data.data.fStop;
+									fValue = cScanParam.data.fStop;
 									bReversal = true;
 								}
-								Thread.Sleep((int)(data.data.fDelay * 1000));
+								Thread.Sleep((int)(cScanParam.data.fDelay * 1000));
 							}
 						}
 					}
@@ -714,18 +714,18 @@ namespace IT8912
 					for(int i=0;i<grdProgram.RowCount;i++)
 					{
 						CProgramListData temp = new CProgramListData();
-						double temp1 = Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString());
+						double fValue = Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString());
 						// Only resistance values are clamped to the fMinRes..fMaxRes range when
 						// saved.
-						if(temp1>FcMaxMinValue.fMaxRes)
+						if(fValue>FcMaxMinValue.fMaxRes)
 						{
-							temp1 = FcMaxMinValue.fMaxRes;
+							fValue = FcMaxMinValue.fMaxRes;
 						}
-						else if(temp1<FcMaxMinValue.fMinRes)
+						else if(fValue<FcMaxMinValue.fMinRes)
 						{
-							temp1 = FcMaxMinValue.fMinRes;
+							fValue = FcMaxMinValue.fMinRes;
 						}
-						temp.fValue = temp1;
+						temp.fValue = fValue;
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
