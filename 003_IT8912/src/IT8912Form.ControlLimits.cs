@@ -475,10 +475,10 @@ namespace IT8912
         }
 
         /// <summary>
-        /// bSort set to true leaves out grid column 0, matching the importers, which start filling
+        /// bSkipStepColumn set to true leaves out grid column 0, matching the importers, which start filling
         /// at column 1. The header row comes from the column header texts.
         /// </summary>
-        private void ExportCSV(DataGridView dv, string filename,bool bSort)
+        private void ExportCSV(DataGridView dv, string filename,bool bSkipStepColumn)
         {
             try
             {
@@ -490,7 +490,7 @@ namespace IT8912
                     StringBuilder rowvalue = new StringBuilder();
                     int columnOffset = 0;
 
-                    if (bSort)
+                    if (bSkipStepColumn)
                         columnOffset = 1;
 
                     rowvalue.Clear();
@@ -572,18 +572,18 @@ namespace IT8912
         /// that makes sense can be clicked. The display, knob and parameter load/save follow the
         /// online state.
         /// </summary>
-        private void SetOnLineMode(bool b)
+        private void SetOnLineMode(bool bOnLine)
         {
-            this.btnOnLine.Enabled = !b;
-            this.btnOffLine.Enabled = b;
+            this.btnOnLine.Enabled = !bOnLine;
+            this.btnOffLine.Enabled = bOnLine;
 
-            this.panDisplayArea.Enabled = b;
-            this.knobSetValue.Enabled = b;
+            this.panDisplayArea.Enabled = bOnLine;
+            this.knobSetValue.Enabled = bOnLine;
 
-            this.panMainRight.Enabled = b;
-            this.panMainControl.Enabled = b;
-            this.btnLoadParamter.Enabled = b;
-            this.btnSaveParamter.Enabled = b;
+            this.panMainRight.Enabled = bOnLine;
+            this.panMainControl.Enabled = bOnLine;
+            this.btnLoadParamter.Enabled = bOnLine;
+            this.btnSaveParamter.Enabled = bOnLine;
         }
 
        
