@@ -123,8 +123,7 @@ namespace IT8912
             {
                 using (StreamWriter writer = new StreamWriter(filename, false, Encoding.Default))
                 {
-                    char cSeparator = FIT8912Form.FsCSV;
-                    string sSeparator = cSeparator.ToString();
+                    string sSeparator = FIT8912Form.FsCSV.ToString();
                     List<string> fields = new List<string>();
                     foreach (DataGridViewColumn col in dataGridView1.Columns)
                         fields.Add(col.HeaderText);
