@@ -786,10 +786,10 @@ namespace IT9000.窗体
                     sInserTableFeild = sInserTableFeild + "," + sVoltageTitle;
                 }
 
-                sVoltageTitle = (sTitle + "_A").Replace('@', '_');
+                string sCurrentTitle = (sTitle + "_A").Replace('@', '_');
                
-                sResult = sResult + "," + sVoltageTitle + " VarChar(20)";
-                sInserTableFeild = sInserTableFeild + "," + sVoltageTitle;
+                sResult = sResult + "," + sCurrentTitle + " VarChar(20)";
+                sInserTableFeild = sInserTableFeild + "," + sCurrentTitle;
             }
 
             if (sResult != "")
