@@ -2067,35 +2067,35 @@ namespace IT9000
         /// </summary>
         private string GetTableSaveFiled(ref string sInserTableFeild)
         {
-            string sTableName = "";
+            string sTableColumns = "";
             foreach (CDeviceInstanceData cd in GlobalVariable.g_DeviceInstanceList)
             {
                 foreach (string sFild in cd.lDataField)
                 {
                     string sNewName = sFild.Replace('@', '_');
                     sNewName = sNewName.Replace(':', '_');
-                    if (sTableName == "")
+                    if (sTableColumns == "")
                     {
-                        sTableName = sNewName + " VarChar(20)";
+                        sTableColumns = sNewName + " VarChar(20)";
                         sInserTableFeild = sNewName;
                     }
                     else
                     {
-                        sTableName = sTableName + "," + sNewName + " VarChar(20)";
+                        sTableColumns = sTableColumns + "," + sNewName + " VarChar(20)";
                         sInserTableFeild = sInserTableFeild + "," + sNewName;
                     }
                 }
             }
 
-            if (sTableName != "")
+            if (sTableColumns != "")
             {
                 // Id and SaveTime frame the data columns. The INSERT list leaves out Id, which
                 // fills itself, and ends with SaveTime to match the quoted time that
                 // GetSaveDataValue appends.
-                sTableName = "Id AUTOINCREMENT PRIMARY KEY," + sTableName + ",SaveTime VarChar(30)";
+                sTableColumns = "Id AUTOINCREMENT PRIMARY KEY," + sTableColumns + ",SaveTime VarChar(30)";
                 sInserTableFeild = sInserTableFeild + ",SaveTime";
             }
-            return sTableName;
+            return sTableColumns;
         }
 
         /// <summary>
@@ -2108,8 +2108,8 @@ namespace IT9000
             try
             {
                 string sInserTableFeild = "";
-                string sTableName = GetTableSaveFiled(ref sInserTableFeild);
-                if (sTableName == "")
+                string sTableColumns = GetTableSaveFiled(ref sInserTableFeild);
+                if (sTableColumns == "")
                 {
                     if (FlanguageList != null)
                         MessageBox.Show(FlanguageList["SaveTableHasnotSelectFieldName"]);
@@ -2135,7 +2135,7 @@ namespace IT9000
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 GlobalVariable.DetelteTableName(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName);
-                                return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableName);
+                                return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableColumns);
                             }
                         }
                         else
@@ -2144,13 +2144,13 @@ namespace IT9000
                                         , MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 GlobalVariable.DetelteTableName(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName);
-                                return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableName);
+                                return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableColumns);
                             }
                         }
                     }
                     else
                     {
-                        return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableName);
+                        return GlobalVariable.CreateTable(GlobalVariable.g_cnDatabaseLink, GlobalVariable.g_sSaveDataTableName, sTableColumns);
                     }
                 }
                 else
