@@ -821,16 +821,16 @@ namespace IT9000
         {
             try
             {
-                Assembly ass = Assembly.LoadFrom(path);
-                Type[] ts = ass.GetTypes();
+                Assembly asmPlugin = Assembly.LoadFrom(path);
+                Type[] ts = asmPlugin.GetTypes();
                 foreach (Type t in ts)
                 {
-                    Type hasInterface = t.GetInterface("IIT9000Plugin");
-                    if (hasInterface != null)
+                    Type pluginInterface = t.GetInterface("IIT9000Plugin");
+                    if (pluginInterface != null)
                     {
                         // This instance is only used to read PlugName and Description. Device
                         // panels later create their own instances from pi.PluginType.
-                        object o = ass.CreateInstance(t.ToString());
+                        object o = asmPlugin.CreateInstance(t.ToString());
                         IIT9000Plugin iaddin = (IIT9000Plugin)o;
                         PluginInfo pi = new PluginInfo();
                         pi.PluginName = iaddin.PlugName;
@@ -2669,14 +2669,14 @@ namespace IT9000
             {
                 try
                 {
-                    Assembly ass = Assembly.LoadFrom(sFile);
-                    Type[] ts = ass.GetTypes();
+                    Assembly asmPlugin = Assembly.LoadFrom(sFile);
+                    Type[] ts = asmPlugin.GetTypes();
                     foreach (Type t in ts)
                     {
-                        Type hasInterface = t.GetInterface("IIT9000MulDevice");
-                        if (hasInterface != null)
+                        Type pluginInterface = t.GetInterface("IIT9000MulDevice");
+                        if (pluginInterface != null)
                         {
-                            object o = ass.CreateInstance(t.ToString());
+                            object o = asmPlugin.CreateInstance(t.ToString());
                             IIT9000MulDevice iMulDevice = (IIT9000MulDevice)o;
                             if (iMulDevice != null)
                             {
