@@ -618,7 +618,7 @@ namespace IT9000
                 // Holds series, parallel and sync group names that already have a section. A group
                 // whose type is 1 is written once, as a single section taken from its first listed
                 // channel.
-                List<string> lstSeriseName = new List<string>();
+                List<string> lWrittenGroupNames = new List<string>();
                 foreach (CMachineModelConfigInformation cmm in GlobalVariable.g_MachineModelConfigInformationList)
                 {
                     foreach (CDeviceBaseConfigInformation dbc in cmm.lDeviceBaseInforamtionList)//channel
@@ -628,9 +628,9 @@ namespace IT9000
                         // fills in LINKTYPE, JOINNO and SHARE.
                         if (dbc.sSeriesName != "" && dbc.iSeriesType == 1)
                         {
-                            if (lstSeriseName.IndexOf(dbc.sSeriesName) == -1)
+                            if (lWrittenGroupNames.IndexOf(dbc.sSeriesName) == -1)
                             {
-                                lstSeriseName.Add(dbc.sSeriesName);
+                                lWrittenGroupNames.Add(dbc.sSeriesName);
 
                                 iChannel++;
                                 string sDeviceCommName = "";
@@ -670,9 +670,9 @@ namespace IT9000
                         }
                         else if (dbc.sParallelName != "" && dbc.iParallelType == 1)
                         {
-                            if (lstSeriseName.IndexOf(dbc.sParallelName) == -1)
+                            if (lWrittenGroupNames.IndexOf(dbc.sParallelName) == -1)
                             {
-                                lstSeriseName.Add(dbc.sParallelName);
+                                lWrittenGroupNames.Add(dbc.sParallelName);
 
                                 iChannel++;
                                 string sDeviceCommName = "";
@@ -707,9 +707,9 @@ namespace IT9000
                         }
                         else if (dbc.sSynchronizationName != "" && dbc.iSynchronizationType == 1)
                         {
-                            if (lstSeriseName.IndexOf(dbc.sSynchronizationName) == -1)
+                            if (lWrittenGroupNames.IndexOf(dbc.sSynchronizationName) == -1)
                             {
-                                lstSeriseName.Add(dbc.sSynchronizationName);
+                                lWrittenGroupNames.Add(dbc.sSynchronizationName);
 
                                 iChannel++;
                                 string sDeviceCommName = "";
@@ -773,32 +773,32 @@ namespace IT9000
                             cIni.WriteValue("Device" + iChannel.ToString(), "JOINNO", "");
                             cIni.WriteValue("Device" + iChannel.ToString(), "SYNCHRO", "");
 
-                            string sSyncAlias = "";
+                            string sGroupAlias = "";
                             string currentShare = "";
-                            bool bSeries = isSerisesDevice(cmm, sAliasName, ref sSyncAlias, ref currentShare);
+                            bool bSeries = isSerisesDevice(cmm, sAliasName, ref sGroupAlias, ref currentShare);
                             if (bSeries)
                             {
                                 cIni.WriteValue("Device" + iChannel.ToString(), "LINKTYPE", "2");
-                                cIni.WriteValue("Device" + iChannel.ToString(), "JOINNO", sSyncAlias);
+                                cIni.WriteValue("Device" + iChannel.ToString(), "JOINNO", sGroupAlias);
                                 cIni.WriteValue("Device" + iChannel.ToString(), "SHARE", currentShare);
                             }
                             // The parallel check runs after the series check. If a channel is
                             // listed in both, the parallel values win because they are written
                             // last.
-                            bool bParallel = isParallelDevice(cmm, sAliasName, ref sSyncAlias, ref currentShare);
+                            bool bParallel = isParallelDevice(cmm, sAliasName, ref sGroupAlias, ref currentShare);
                             if (bParallel)
                             {
                                 cIni.WriteValue("Device" + iChannel.ToString(), "LINKTYPE", "1");
-                                cIni.WriteValue("Device" + iChannel.ToString(), "JOINNO", sSyncAlias);
+                                cIni.WriteValue("Device" + iChannel.ToString(), "JOINNO", sGroupAlias);
                                 cIni.WriteValue("Device" + iChannel.ToString(), "SHARE", currentShare);
                             }
-                            // sSyncAlias is reused here. SYNCHRO only receives a value when the
+                            // sGroupAlias is reused here. SYNCHRO only receives a value when the
                             // sync lookup matches, so a stale series or parallel name is never
                             // written into it.
-                            bool bSync = isSyncDevice(cmm, sAliasName, ref sSyncAlias);
+                            bool bSync = isSyncDevice(cmm, sAliasName, ref sGroupAlias);
                             if (bSync)
                             {
-                                cIni.WriteValue("Device" + iChannel.ToString(), "SYNCHRO", sSyncAlias);
+                                cIni.WriteValue("Device" + iChannel.ToString(), "SYNCHRO", sGroupAlias);
                             }
 
                             cIni.WriteValue("Device" + iChannel.ToString(), "READTIMEFLAG", "300");
