@@ -1856,9 +1856,9 @@ namespace IT9000
             for (Int32 i = 0; i < lst.Count; i++)
             {
                 CConfigVirtualDevice c = lst[i];
-                // bCanUse holds the IDN status or the driver error code, and 1 means the device
+                // iStatus holds the IDN status or the driver error code, and 1 means the device
                 // responded.
-                if (c.bCanUse == 1)
+                if (c.iStatus == 1)
                 {
                     if (c.sSPSName.Length == 0)
                         AddNewDeviceToVirtualDeviceList(c.sVirtualDeviceName, c.iDeviceAddressList, c.sChannelNumber);
@@ -1870,7 +1870,7 @@ namespace IT9000
                         for (Int32 k = 0; k < lst.Count; k++)
                         {
                             CConfigVirtualDevice cNext = lst[k];
-                            if (cNext.sSPSName.Equals(c.sSPSName) && cNext.bCanUse != 1)
+                            if (cNext.sSPSName.Equals(c.sSPSName) && cNext.iStatus != 1)
                             {
                                 bIsHaveDevice = false;
                                 break;
@@ -1886,7 +1886,7 @@ namespace IT9000
                 {
                     // Each known error code maps to a localised text. FlanguageList must be loaded
                     // at this point, otherwise the indexer throws.
-                    switch (c.bCanUse)
+                    switch (c.iStatus)
                     {
                         case 0:
                             sb.Append(c.sVirtualDeviceName + "----" + FlanguageList["Error_106"] + "\r\n");
