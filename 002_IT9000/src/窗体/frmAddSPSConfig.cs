@@ -614,7 +614,7 @@ namespace IT9000.窗体
         /// Returns the device whose alias@channel key equals sAlias, or null. If keys repeat, the
         /// first one wins.
         /// </summary>
-        private CDeviceBaseConfigInformation isDeviceAliasName(string sAlias)
+        private CDeviceBaseConfigInformation FindDeviceByAlias(string sAlias)
         {
             foreach (CDeviceBaseConfigInformation dbi in FrcMachineModelConfigInformation.lDeviceBaseInforamtionList)
             {
@@ -626,7 +626,7 @@ namespace IT9000.窗体
             return null;
         }
 
-        private CSynchronizationInformation isSyncAliasName(string sAlias)
+        private CSynchronizationInformation FindSyncByAlias(string sAlias)
         {
             foreach (CSynchronizationInformation syncis in FrcMachineModelConfigInformation.SPSConfigInformation.lSynchronizationList)
             {
@@ -817,7 +817,7 @@ namespace IT9000.窗体
                 {
                     string sItemName = lstDeviceList.Items[i].ToString();
 
-                    CDeviceBaseConfigInformation dbi = isDeviceAliasName(sItemName);
+                    CDeviceBaseConfigInformation dbi = FindDeviceByAlias(sItemName);
                     if (dbi != null)
                     {
                         dbi.sSeriesName = edtAlias.Text;
@@ -842,7 +842,7 @@ namespace IT9000.窗体
                     {
                         // A checked item that is not a device key is tried as a sync set name. An
                         // item that matches neither gets no entry and no share.
-                        CSynchronizationInformation sync = isSyncAliasName(sItemName);
+                        CSynchronizationInformation sync = FindSyncByAlias(sItemName);
                         if (sync != null)
                         {
                             series.bSync = true;
@@ -1077,7 +1077,7 @@ namespace IT9000.窗体
                 if (lstDeviceList.GetItemChecked(i))
                 {
                     string sItemName = lstDeviceList.Items[i].ToString();
-                    CDeviceBaseConfigInformation dbi = isDeviceAliasName(sItemName);
+                    CDeviceBaseConfigInformation dbi = FindDeviceByAlias(sItemName);
 
                     if (dbi != null)
                     {
@@ -1101,7 +1101,7 @@ namespace IT9000.窗体
                     else
                     {
                         // A non-device item is tried as a sync set name. Anything else is skipped.
-                        CSynchronizationInformation sync = isSyncAliasName(sItemName);
+                        CSynchronizationInformation sync = FindSyncByAlias(sItemName);
                         if (sync != null)
                         {
                             parallel.bSync = true;
@@ -1251,7 +1251,7 @@ namespace IT9000.窗体
             }
         }
 
-        private CSeriesInformation isSerisesAliasName(string sAlias)
+        private CSeriesInformation FindSeriesByAlias(string sAlias)
         {
             foreach (CSeriesInformation sis in FrcMachineModelConfigInformation.SPSConfigInformation.lSeriesList)
             {
@@ -1262,7 +1262,7 @@ namespace IT9000.窗体
             return null;
         }
 
-        private CParallelInformation isParallelAliasName(string sAlias)
+        private CParallelInformation FindParallelByAlias(string sAlias)
         {
             foreach (CParallelInformation pis in FrcMachineModelConfigInformation.SPSConfigInformation.lParallelList)
             {
@@ -1540,7 +1540,7 @@ namespace IT9000.窗体
                 if (lstDeviceList.GetItemChecked(i))
                 {
                     string sItemName = lstDeviceList.Items[i].ToString();
-                    CDeviceBaseConfigInformation dbi = isDeviceAliasName(sItemName);
+                    CDeviceBaseConfigInformation dbi = FindDeviceByAlias(sItemName);
 
                     if (dbi != null)
                     {
@@ -1570,7 +1570,7 @@ namespace IT9000.窗体
                     {
                         // A non-device item is tried as a series name first, then as a parallel
                         // name. A sync set cannot join another sync set here.
-                        CSeriesInformation serises = isSerisesAliasName(sItemName);
+                        CSeriesInformation serises = FindSeriesByAlias(sItemName);
                         if (serises != null)
                         {
                             sync.bSOrP = true;
@@ -1588,7 +1588,7 @@ namespace IT9000.窗体
                         }
                         else
                         {
-                            CParallelInformation parallel = isParallelAliasName(sItemName);
+                            CParallelInformation parallel = FindParallelByAlias(sItemName);
                             if (parallel != null)
                             {
                                 sync.bSOrP = true;
