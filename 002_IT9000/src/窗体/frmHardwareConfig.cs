@@ -175,7 +175,7 @@ namespace IT9000.窗体
         /// Detaches the numeric filter from a reused editing TextBox, so it does not carry over to
         /// a later edit of the alias column.
         /// </summary>
-        public void DeviceInterfaceText_Leave(object sender, EventArgs e)
+        public void NumericEditBox_Leave(object sender, EventArgs e)
         {
             TextBox EditBox = sender as TextBox;
             EditBox.KeyPress -= EditingControl_KeyPress;
@@ -197,7 +197,7 @@ namespace IT9000.窗体
             TextBox EditBox = sender as TextBox;
             // Each key press adds the Leave handler again, and one Leave removes KeyPress once.
             // Repeated handlers are harmless here because the filter only sets e.Handled.
-            EditBox.Leave += DeviceInterfaceText_Leave;
+            EditBox.Leave += NumericEditBox_Leave;
 
             int iLength = EditBox.Text.Length;
 
@@ -579,34 +579,34 @@ namespace IT9000.窗体
             }
         }
         /// <summary>
-        /// iType is the grid column of the group name: 4 is series, 5 is parallel, 6 is sync. It
+        /// iColumnIndex is the grid column of the group name: 4 is series, 5 is parallel, 6 is sync. It
         /// blanks every occurrence of sName in that column and in the matching model field.
         /// </summary>
         private void ClearSPSNameFromDeviceInformation(DataGridView dgv, CMachineModelConfigInformation cm,
-            int iType, string sName)
+            int iColumnIndex, string sName)
         {
-            for (int iDGV = 0; iDGV < dgv.RowCount; iDGV++)
+            for (int iRow = 0; iRow < dgv.RowCount; iRow++)
             {
                 // Value.ToString() needs a non-null cell. Rows added by this form hold "" in
                 // columns 4 to 6, never null.
-                if (dgv.Rows[iDGV].Cells[iType].Value.ToString() == sName)
-                    dgv.Rows[iDGV].Cells[iType].Value = "";
+                if (dgv.Rows[iRow].Cells[iColumnIndex].Value.ToString() == sName)
+                    dgv.Rows[iRow].Cells[iColumnIndex].Value = "";
             }
             for (int iDGV = 0; iDGV < cm.lDeviceBaseInforamtionList.Count; iDGV++)
             {
                 CDeviceBaseConfigInformation CD = cm.lDeviceBaseInforamtionList[iDGV];
-                if (iType == 4)
+                if (iColumnIndex == 4)
                 {
                     if (CD.sSeriesName == sName)
                         CD.sSeriesName = "";
                 }
-                if (iType == 5)
+                if (iColumnIndex == 5)
                 {
                     if (CD.sParallelName == sName)
                         CD.sParallelName = "";
                 }
 
-                if (iType == 6)
+                if (iColumnIndex == 6)
                 {
                     if (CD.sSynchronizationName == sName)
                         CD.sSynchronizationName = "";
@@ -1044,9 +1044,9 @@ namespace IT9000.窗体
         /// <returns></returns>
         private bool isValidDeviceAlias(DataGridView currentDataGridView, int iCurrentRow, string sCurrentAliasName)
         {
-            for (int punchPCB = 0; punchPCB < tabControlMain.TabPages.Count; punchPCB++)
+            for (int iPage = 0; iPage < tabControlMain.TabPages.Count; iPage++)
             {
-                DataGridView findDGV = GetCurrentDataGridViewControl(tabControlMain.TabPages[punchPCB]);
+                DataGridView findDGV = GetCurrentDataGridViewControl(tabControlMain.TabPages[iPage]);
                 if (findDGV == null) continue;
 
                 if (findDGV == currentDataGridView)
@@ -1392,29 +1392,29 @@ namespace IT9000.窗体
                 using (StreamWriter sw = new StreamWriter(filename, false, Encoding.Default))
                 {
                     // 表头
-                    StringBuilder HeadLines = new StringBuilder();
-                    HeadLines.Clear();
+                    StringBuilder sbLine = new StringBuilder();
+                    sbLine.Clear();
                     for (int i = 0; i < dv.ColumnCount; i++)
                     {
                         if (i == dv.ColumnCount - 1)
-                            HeadLines.Append(dv.Columns[i].HeaderText);
+                            sbLine.Append(dv.Columns[i].HeaderText);
                         else
-                            HeadLines.Append(dv.Columns[i].HeaderText + FIT9000.FsCSV);
+                            sbLine.Append(dv.Columns[i].HeaderText + FIT9000.FsCSV);
                     }
-                    sw.WriteLine(HeadLines.ToString());
+                    sw.WriteLine(sbLine.ToString());
 
                     // 数据
                     for (int j = 0; j < dv.Rows.Count; j++)
                     {
-                        HeadLines.Clear();
+                        sbLine.Clear();
                         for (int i = 0; i < dv.ColumnCount; i++)
                         {
                             if (i == dv.ColumnCount - 1)
-                                HeadLines.Append(CsvValue(dv.Rows[j].Cells[i].Value));
+                                sbLine.Append(CsvValue(dv.Rows[j].Cells[i].Value));
                             else
-                                HeadLines.Append(CsvValue(dv.Rows[j].Cells[i].Value) + FIT9000.FsCSV);
+                                sbLine.Append(CsvValue(dv.Rows[j].Cells[i].Value) + FIT9000.FsCSV);
                         }
-                        sw.WriteLine(HeadLines.ToString());
+                        sw.WriteLine(sbLine.ToString());
                     }
                     sw.Flush();
                     sw.Close();
