@@ -53,29 +53,29 @@ namespace IT9000
                     model.SetAttribute("Model", cMachineModelInfo.sMachineModel);
                     model.SetAttribute("DeviceType", cMachineModelInfo.sDeviceType);
 
-                    XmlElement baseSetSet = xmldoc.CreateElement("DeviceList");
+                    XmlElement deviceList = xmldoc.CreateElement("DeviceList");
                     iCount = cMachineModelInfo.lDeviceBaseInforamtionList.Count;
                     // Count is informational only. Loading walks the child nodes and does not read
                     // it.
-                    baseSetSet.SetAttribute("Count", iCount.ToString());
+                    deviceList.SetAttribute("Count", iCount.ToString());
 
                     foreach (CDeviceBaseConfigInformation cDeviceInformation in cMachineModelInfo.lDeviceBaseInforamtionList)
                     {
-                        XmlElement baseSet = xmldoc.CreateElement("DeviceInfo");
-                        baseSet.SetAttribute("AliasName", cDeviceInformation.sAliasName);
-                        baseSet.SetAttribute("DeviceInterface", cDeviceInformation.sDeviceInterface);
-                        baseSet.SetAttribute("InterfaceParamter", cDeviceInformation.sInterfaceParamter);
-                        baseSet.SetAttribute("ChannelNumber", cDeviceInformation.sChannelNumber);
-                        baseSet.SetAttribute("SeriesName", cDeviceInformation.sSeriesName);
-                        baseSet.SetAttribute("SeriesType", cDeviceInformation.iSeriesType.ToString());
-                        baseSet.SetAttribute("ParallelName", cDeviceInformation.sParallelName);
-                        baseSet.SetAttribute("ParallelType", cDeviceInformation.iParallelType.ToString());
-                        baseSet.SetAttribute("SynchronizationName", cDeviceInformation.sSynchronizationName);
-                        baseSet.SetAttribute("SynchronizationType", cDeviceInformation.iSynchronizationType.ToString());
-                        baseSet.SetAttribute("Address", cDeviceInformation.sAddress);
-                        baseSetSet.AppendChild(baseSet);
+                        XmlElement deviceInfo = xmldoc.CreateElement("DeviceInfo");
+                        deviceInfo.SetAttribute("AliasName", cDeviceInformation.sAliasName);
+                        deviceInfo.SetAttribute("DeviceInterface", cDeviceInformation.sDeviceInterface);
+                        deviceInfo.SetAttribute("InterfaceParamter", cDeviceInformation.sInterfaceParamter);
+                        deviceInfo.SetAttribute("ChannelNumber", cDeviceInformation.sChannelNumber);
+                        deviceInfo.SetAttribute("SeriesName", cDeviceInformation.sSeriesName);
+                        deviceInfo.SetAttribute("SeriesType", cDeviceInformation.iSeriesType.ToString());
+                        deviceInfo.SetAttribute("ParallelName", cDeviceInformation.sParallelName);
+                        deviceInfo.SetAttribute("ParallelType", cDeviceInformation.iParallelType.ToString());
+                        deviceInfo.SetAttribute("SynchronizationName", cDeviceInformation.sSynchronizationName);
+                        deviceInfo.SetAttribute("SynchronizationType", cDeviceInformation.iSynchronizationType.ToString());
+                        deviceInfo.SetAttribute("Address", cDeviceInformation.sAddress);
+                        deviceList.AppendChild(deviceInfo);
                     }
-                    model.AppendChild(baseSetSet);
+                    model.AppendChild(deviceList);
                     //整理串联数据
                     XmlElement serieslist = xmldoc.CreateElement("SeriesList");
                     iCount = cMachineModelInfo.SPSConfigInformation.lSeriesList.Count;
@@ -211,26 +211,26 @@ namespace IT9000
                     foreach (XmlNode child2 in baseInfo)
                     {
                         XmlElement childE2 = (XmlElement)child2;
-                        CDeviceBaseConfigInformation cTempBaseConfigForm = new CDeviceBaseConfigInformation();
-                        cTempBaseConfigForm.sAliasName = childE2.GetAttribute("AliasName");
-                        cTempBaseConfigForm.sDeviceInterface = childE2.GetAttribute("DeviceInterface");
-                        cTempBaseConfigForm.sInterfaceParamter = childE2.GetAttribute("InterfaceParamter");
-                        cTempBaseConfigForm.sChannelNumber = childE2.GetAttribute("ChannelNumber");
-                        cTempBaseConfigForm.sSeriesName = childE2.GetAttribute("SeriesName");
-                        cTempBaseConfigForm.sParallelName = childE2.GetAttribute("ParallelName");
-                        cTempBaseConfigForm.sSynchronizationName = childE2.GetAttribute("SynchronizationName");
-                        cTempBaseConfigForm.sAddress = childE2.GetAttribute("Address");
+                        CDeviceBaseConfigInformation cTempDeviceInfo = new CDeviceBaseConfigInformation();
+                        cTempDeviceInfo.sAliasName = childE2.GetAttribute("AliasName");
+                        cTempDeviceInfo.sDeviceInterface = childE2.GetAttribute("DeviceInterface");
+                        cTempDeviceInfo.sInterfaceParamter = childE2.GetAttribute("InterfaceParamter");
+                        cTempDeviceInfo.sChannelNumber = childE2.GetAttribute("ChannelNumber");
+                        cTempDeviceInfo.sSeriesName = childE2.GetAttribute("SeriesName");
+                        cTempDeviceInfo.sParallelName = childE2.GetAttribute("ParallelName");
+                        cTempDeviceInfo.sSynchronizationName = childE2.GetAttribute("SynchronizationName");
+                        cTempDeviceInfo.sAddress = childE2.GetAttribute("Address");
                         // The three types are parsed in turn inside one guard. An empty,
                         // non-numeric or over-255 value leaves that type and the ones after it at
                         // their defaults. The device is still added.
                         try
                         {
-                            cTempBaseConfigForm.iSeriesType = Convert.ToByte(childE2.GetAttribute("SeriesType"));
-                            cTempBaseConfigForm.iParallelType = Convert.ToByte(childE2.GetAttribute("ParallelType"));
-                            cTempBaseConfigForm.iSynchronizationType = Convert.ToByte(childE2.GetAttribute("SynchronizationType"));
+                            cTempDeviceInfo.iSeriesType = Convert.ToByte(childE2.GetAttribute("SeriesType"));
+                            cTempDeviceInfo.iParallelType = Convert.ToByte(childE2.GetAttribute("ParallelType"));
+                            cTempDeviceInfo.iSynchronizationType = Convert.ToByte(childE2.GetAttribute("SynchronizationType"));
                         }
                         catch { }
-                        cTempModelInfo.lDeviceBaseInforamtionList.Add(cTempBaseConfigForm);
+                        cTempModelInfo.lDeviceBaseInforamtionList.Add(cTempDeviceInfo);
                     }
                     //整理串联数据
                     XmlNode series = child.ChildNodes[1];
@@ -280,8 +280,8 @@ namespace IT9000
                         cTempModelInfo.SPSConfigInformation.lParallelList.Add(cTempParallelInfo);
                     }
                     //整理同步数据
-                    XmlNode syncsyncInfo = child.ChildNodes[3];
-                    XmlNodeList syncInfo = syncsyncInfo.ChildNodes;
+                    XmlNode syncList = child.ChildNodes[3];
+                    XmlNodeList syncInfo = syncList.ChildNodes;
                     foreach (XmlNode child2 in syncInfo)
                     {
                         XmlElement childE2 = (XmlElement)child2;
