@@ -37,11 +37,11 @@ namespace IT9000
         /// </summary>
         private CRelationConfig GetExistsRelationConfig(string sRelationName)
         {
-            foreach (CRelationConfig sRelation in GlobalVariable.g_lRelationConfig)
+            foreach (CRelationConfig cRelation in GlobalVariable.g_lRelationConfig)
             {
-                if(sRelation.RelationAlias.Trim().ToUpper() == sRelationName.Trim().ToUpper())
+                if(cRelation.RelationAlias.Trim().ToUpper() == sRelationName.Trim().ToUpper())
                 {
-                    return sRelation;
+                    return cRelation;
                 }
             }
             return null;
@@ -274,13 +274,13 @@ namespace IT9000
                         // members give 1/3, stored as 0.3333333. Split always returns at least one
                         // item, so the divisor is never zero. An empty DeviceList gives one blank
                         // member with a rate of 1.
-                        float iPerRate = 1f / sList.Length;
-                        iPerRate = Convert.ToSingle(iPerRate.ToString("0.#######"));
+                        float fPerRate = 1f / sList.Length;
+                        fPerRate = Convert.ToSingle(fPerRate.ToString("0.#######"));
                         for (int i = 0; i < sList.Length; i++)
                         {
                             CSetValuePerRate cTempSetValuePerRate = new CSetValuePerRate();
                             cTempSetValuePerRate.sAliasName = sList[i];
-                            cTempSetValuePerRate.fPerRate = iPerRate;
+                            cTempSetValuePerRate.fPerRate = fPerRate;
                             cRelationInfo.lSelectChannelList.Add(cTempSetValuePerRate);
                         }
                         GlobalVariable.g_lRelationConfig.Add(cRelationInfo);
