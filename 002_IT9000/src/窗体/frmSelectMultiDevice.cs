@@ -16,7 +16,7 @@ namespace IT9000.窗体
         private Button tbnCancel;
         private Button tbnOK;
         private Label lblSelectDevice;
-        public CheckBox ckxAllDataField;
+        public CheckBox ckxAllDevices;
         private void UpdateUILanguage()
         {
             if (FIT9000 == null || FIT9000.FlanguageList == null) return;
@@ -27,7 +27,7 @@ namespace IT9000.窗体
                 this.lblSelectDevice.Text = FIT9000.FlanguageList["UseDevice"];
                 this.tbnOK.Text = FIT9000.FlanguageList["OK"];
                 this.tbnCancel.Text = FIT9000.FlanguageList["Cancel"];
-                this.ckxAllDataField.Text = FIT9000.FlanguageList["SelectAll"];
+                this.ckxAllDevices.Text = FIT9000.FlanguageList["SelectAll"];
             }
             catch
             {
@@ -83,7 +83,7 @@ namespace IT9000.窗体
                     }
                 }
                 // With no devices, the select-all box starts checked.
-                ckxAllDataField.Checked = IsSelectAllItem(lstSelectDevice);
+                ckxAllDevices.Checked = IsSelectAllItem(lstSelectDevice);
             }
             catch
             {
@@ -112,7 +112,7 @@ namespace IT9000.窗体
         private void ckxAllDataField_Click(object sender, EventArgs e)
         {
             for (int index = 0; index < lstSelectDevice.Items.Count; index++)
-                lstSelectDevice.SetItemChecked(index, ckxAllDataField.Checked);
+                lstSelectDevice.SetItemChecked(index, ckxAllDevices.Checked);
         }
 
         protected override void Dispose(bool disposing)
@@ -130,7 +130,7 @@ namespace IT9000.窗体
             this.tbnCancel = new System.Windows.Forms.Button();
             this.tbnOK = new System.Windows.Forms.Button();
             this.lblSelectDevice = new System.Windows.Forms.Label();
-            this.ckxAllDataField = new System.Windows.Forms.CheckBox();
+            this.ckxAllDevices = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
             // lstSelectDevice
@@ -173,21 +173,21 @@ namespace IT9000.窗体
             // 
             // ckxAllDataField
             // 
-            this.ckxAllDataField.AutoSize = true;
-            this.ckxAllDataField.Location = new System.Drawing.Point(120, 8);
-            this.ckxAllDataField.Name = "ckxAllDataField";
-            this.ckxAllDataField.Size = new System.Drawing.Size(39, 19);
-            this.ckxAllDataField.TabIndex = 146;
-            this.ckxAllDataField.Text = "All";
-            this.ckxAllDataField.UseVisualStyleBackColor = true;
-            this.ckxAllDataField.Click += new System.EventHandler(this.ckxAllDataField_Click);
+            this.ckxAllDevices.AutoSize = true;
+            this.ckxAllDevices.Location = new System.Drawing.Point(120, 8);
+            this.ckxAllDevices.Name = "ckxAllDataField";
+            this.ckxAllDevices.Size = new System.Drawing.Size(39, 19);
+            this.ckxAllDevices.TabIndex = 146;
+            this.ckxAllDevices.Text = "All";
+            this.ckxAllDevices.UseVisualStyleBackColor = true;
+            this.ckxAllDevices.Click += new System.EventHandler(this.ckxAllDataField_Click);
             // 
             // frmSelectMultiDevice
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(170, 408);
-            this.Controls.Add(this.ckxAllDataField);
+            this.Controls.Add(this.ckxAllDevices);
             this.Controls.Add(this.lstSelectDevice);
             this.Controls.Add(this.tbnCancel);
             this.Controls.Add(this.tbnOK);
