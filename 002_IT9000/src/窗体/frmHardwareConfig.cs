@@ -61,14 +61,14 @@ namespace IT9000.窗体
                         foreach (CDeviceBaseConfigInformation dbc in cm.lDeviceBaseInforamtionList)
                         {
                             // 网格只有 8 列 (sMode 没有列; Mono 对多出的值抛异常)
-                            dgv.Rows.Add((object)dbc.sAliasName
-                                , (object)dbc.sDeviceInterface
-                                , (object)dbc.sInterfaceParamter
-                                , (object)dbc.sChannelNumber
-                                , (object)dbc.sSeriesName
-                                , (object)dbc.sParallelName
-                                , (object)dbc.sSynchronizationName
-                                , (object)dbc.sAddress
+                            dgv.Rows.Add(dbc.sAliasName
+                                , dbc.sDeviceInterface
+                                , dbc.sInterfaceParamter
+                                , dbc.sChannelNumber
+                                , dbc.sSeriesName
+                                , dbc.sParallelName
+                                , dbc.sSynchronizationName
+                                , dbc.sAddress
                                 );
                         }
                     }
@@ -490,14 +490,14 @@ namespace IT9000.窗体
                 // The model is added to before the grid row, keeping the shared row index used by
                 // GetDeviceBaseConfigInformation.
                 cm.lDeviceBaseInforamtionList.Add(DeviceInformation);
-                dgv.Rows.Add((object)DeviceInformation.sAliasName
-                     , (object)DeviceInformation.sDeviceInterface
-                     , (object)DeviceInformation.sInterfaceParamter
-                     , (object)DeviceInformation.sChannelNumber
-                     , (object)""
-                     , (object)""
-                     , (object)""
-                     , (object)DeviceInformation.sAddress
+                dgv.Rows.Add(DeviceInformation.sAliasName
+                     , DeviceInformation.sDeviceInterface
+                     , DeviceInformation.sInterfaceParamter
+                     , DeviceInformation.sChannelNumber
+                     , ""
+                     , ""
+                     , ""
+                     , DeviceInformation.sAddress
                     );
             }
             catch (Exception ex)
