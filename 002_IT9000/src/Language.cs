@@ -105,7 +105,7 @@ namespace IT9000
                                     // Keys are Title and values are Name, the reverse of
                                     // ReadUILanguage; a duplicate Title throws and leaves the
                                     // entries added so far.
-                                    dictLanguage.Add(((XElement)temp1).Attribute("Title").Value.ToString(), ((XElement)temp1).Attribute("Name").Value.ToString());
+                                    dictLanguage.Add(((XElement)temp1).Attribute("Title").Value, ((XElement)temp1).Attribute("Name").Value);
                                 }
                             }
                             return dictLanguage;
@@ -160,7 +160,7 @@ namespace IT9000
                                 {
                                     // Keyed by Name with Title as value; a duplicate Name throws
                                     // and the whole call returns null.
-                                    dictLanguage.Add(((XElement)temp1).Attribute("Name").Value.ToString(), ((XElement)temp1).Attribute("Title").Value.ToString());
+                                    dictLanguage.Add(((XElement)temp1).Attribute("Name").Value, ((XElement)temp1).Attribute("Title").Value);
                                 }
                             }
                             return dictLanguage;

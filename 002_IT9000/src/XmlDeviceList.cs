@@ -231,7 +231,7 @@ namespace IT9000
                         cTempHardWareInfo.cBaseConfig.sMachineModel = childE.GetAttribute("Type");
                         cTempHardWareInfo.cBaseConfig.sInterfaceType = childE.GetAttribute("Interface");
                         cTempHardWareInfo.cBaseConfig.sInterfaceParam = sInterfaceParameter;
-                        cTempHardWareInfo.cBaseConfig.iAddress = Convert.ToInt32(childE.GetAttribute("Addr").ToString());
+                        cTempHardWareInfo.cBaseConfig.iAddress = Convert.ToInt32(childE.GetAttribute("Addr"));
                         GlobalVariable.g_lHardwareList.Add(cTempHardWareInfo);
                     }
                     // A name without '@' or with a non-numeric channel throws. That ends the load

@@ -695,21 +695,21 @@ namespace IT9000.窗体
                 sValue = grdReadTimeData.Rows[0].Cells[1].Value.ToString();
                 // Row 0 is formatted outside the loop so the string has no leading comma. An empty
                 // grid throws here, and the method returns "", which stops saving.
-                sResult = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sValue)).ToString();
+                sResult = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sValue));
 
                 sCurrent = grdReadTimeData.Rows[0].Cells[4].Value.ToString();                               
                 // Values are written in invariant culture with four decimals. For example, 12.5 V
                 // and 0.3 A give "12.5000,0.3000". The order is V then A per row, with the quoted
                 // time last, matching the field list from GetTableSaveFiled.
-                sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sCurrent)).ToString();
+                sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sCurrent));
 
                 for (int i = 1; i < grdReadTimeData.RowCount; i++)
                 {             
                     sValue = grdReadTimeData.Rows[i].Cells[1].Value.ToString();
-                    sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sValue)).ToString();
+                    sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sValue));
 
                     sCurrent = grdReadTimeData.Rows[i].Cells[4].Value.ToString();
-                    sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sCurrent)).ToString();
+                    sResult = sResult + "," + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F4}", Convert.ToDouble(sCurrent));
                 }  
 
                 if (sResult != "")
