@@ -244,7 +244,7 @@ namespace IT9000
                         // model keeps only what was read so far, since its lists were cleared.
                         int iTempSync = Convert.ToInt32(childE2.GetAttribute("Sync"));
                         CSeriesInformation cTempSeriesInfo = new CSeriesInformation(sTempAliasName);
-                        cTempSeriesInfo.bSync = iTempSync == 1 ? true : false;
+                        cTempSeriesInfo.bSync = iTempSync == 1;
                         XmlNodeList aliasInfo = child2.ChildNodes;
                         foreach (XmlNode child3 in aliasInfo)
                         {
@@ -266,7 +266,7 @@ namespace IT9000
                         string sTempAliasName = childE2.GetAttribute("AliasName");
                         int iTempSync = Convert.ToInt32(childE2.GetAttribute("Sync"));
                         CParallelInformation cTempParallelInfo = new CParallelInformation(sTempAliasName);
-                        cTempParallelInfo.bSync = iTempSync == 1 ? true : false;
+                        cTempParallelInfo.bSync = iTempSync == 1;
                         XmlNodeList aliasInfo = child2.ChildNodes;
                         foreach (XmlNode child3 in aliasInfo)
                         {
@@ -289,7 +289,7 @@ namespace IT9000
                         // SorP follows the same rule: only "1" gives true.
                         int iTempSorP = Convert.ToInt32(childE2.GetAttribute("SorP"));
                         CSynchronizationInformation cTempsyncInfo = new CSynchronizationInformation(sTempAliasName);
-                        cTempsyncInfo.bSOrP = iTempSorP == 1 ? true : false;
+                        cTempsyncInfo.bSOrP = iTempSorP == 1;
                         XmlNodeList aliasInfo = child2.ChildNodes;
                         foreach (XmlNode child3 in aliasInfo)
                         {
