@@ -1393,7 +1393,6 @@ namespace IT9000.窗体
                 {
                     // 表头
                     StringBuilder sbLine = new StringBuilder();
-                    sbLine.Clear();
                     for (int i = 0; i < dv.ColumnCount; i++)
                     {
                         if (i == dv.ColumnCount - 1)

@@ -221,7 +221,6 @@ namespace IT9000.窗体
                     int j = 0;
 
                     //save header
-                    somecode.Clear();
                     for (int i = j; i < dv.ColumnCount; i++)
                     {
                         if (dv.Columns[i].Visible)
