@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevComponents.DotNetBar;
-using IT9000;
-using IT9000.窗体;
 
 namespace IT9000.窗体
 {
