@@ -1441,7 +1441,7 @@ namespace IT9000.窗体
             SaveFile.Title = "Export CSV File";// 标题
             if (SaveFile.ShowDialog() == DialogResult.OK)
             {
-                string sFileName = @SaveFile.FileName;
+                string sFileName = SaveFile.FileName;
                 // Only a file name ending in "CSV" is written; any other choice does nothing.
                 if (sFileName.Trim().ToUpper().EndsWith("CSV"))
                     ExportCSV(dgv, sFileName);
