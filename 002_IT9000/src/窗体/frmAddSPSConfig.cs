@@ -1699,7 +1699,7 @@ namespace IT9000.窗体
             // Only letters, digits, underscore, backspace (8) and Enter (13) get through. '@', the
             // separator in device keys, is not among them. The designer also caps the text at 20
             // characters.
-            if (Char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == (char)8 || e.KeyChar == (char)13 || e.KeyChar == '_')
+            if (Char.IsLetterOrDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back || e.KeyChar == (char)Keys.Enter || e.KeyChar == '_')
             {
                 e.Handled = false;
             }

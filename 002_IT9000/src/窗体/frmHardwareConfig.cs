@@ -202,7 +202,7 @@ namespace IT9000.窗体
             int iLength = EditBox.Text.Length;
 
             //非控制非数字字符全不接受
-            if (e.KeyChar == (char)8 || e.KeyChar == (char)13)//允许控制键进入  
+            if (e.KeyChar == (char)Keys.Back || e.KeyChar == (char)Keys.Enter)//允许控制键进入  
                 e.Handled = false;
             else if (Char.IsDigit(e.KeyChar) && e.KeyChar != '.' && iLength < 3)//允许数字进入
             {
@@ -229,8 +229,8 @@ namespace IT9000.窗体
             EditBox.Leave += DeviceAlias_Leave;
 
             //非控制非数字字符全不接受
-            if (!((!char.IsLetterOrDigit(e.KeyChar)) && e.KeyChar != (char)8 && e.KeyChar !=
-                    (char)13) || (e.KeyChar == '_'))//允许控制键进入  
+            if (!((!char.IsLetterOrDigit(e.KeyChar)) && e.KeyChar != (char)Keys.Back && e.KeyChar !=
+                    (char)Keys.Enter) || (e.KeyChar == '_'))//允许控制键进入  
                 e.Handled = false;
             else
             {

@@ -300,8 +300,8 @@ namespace IT9000.窗体
 
         private void edtIPPort_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 8 is Backspace, which stays allowed so the user can delete digits.
-            if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != 8))
+            // Backspace (Keys.Back) stays allowed so the user can delete digits.
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != (char)Keys.Back))
             {
                 e.Handled = true;
             }
@@ -310,7 +310,7 @@ namespace IT9000.窗体
         private void edtIPAddress_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits, dots and Backspace are accepted. Pasted text is not filtered here.
-            if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != '.') && (e.KeyChar != 8))
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != '.') && (e.KeyChar != (char)Keys.Back))
             {
                 e.Handled = true;
             }
