@@ -65,21 +65,21 @@ namespace IT9000.窗体
             {
                 // FiSPSType 0 is series, 1 parallel and 2 synchronized. An empty alias means a set
                 // is being created.
-                if (FiSPSType == 0)
+                if (FiSPSType == (byte)SPSTYPE.SERISE)
                 {
                     if (edtAlias.Text == "")
                         this.Text = FIT9000.FlanguageList["CreateSeries"];
                     else
                         this.Text = FIT9000.FlanguageList["EditSeries"];
                 }
-                else if (FiSPSType == 1)
+                else if (FiSPSType == (byte)SPSTYPE.PARALLEL)
                 {
                     if (edtAlias.Text == "")
                         this.Text = FIT9000.FlanguageList["CreateParallel"];
                     else
                         this.Text = FIT9000.FlanguageList["EditParallel"];
                 }
-                else if (FiSPSType == 2)
+                else if (FiSPSType == (byte)SPSTYPE.SYNCHRONIZATION)
                 {
                     if (edtAlias.Text == "")
                         this.Text = FIT9000.FlanguageList["CreateSynchronizatio"];
@@ -285,7 +285,7 @@ namespace IT9000.窗体
 
                 foreach (CSeriesInformation sis in FrcMachineModelConfigInformation.SPSConfigInformation.lSeriesList)
                 {
-                    if (FiSPSType == 0)
+                    if (FiSPSType == (byte)SPSTYPE.SERISE)
                     {
                         // While editing, the set may keep its own current name, but only within
                         // the list of its own kind. The same name in a list of another kind is
@@ -308,7 +308,7 @@ namespace IT9000.窗体
 
                 foreach (CParallelInformation pis in FrcMachineModelConfigInformation.SPSConfigInformation.lParallelList)
                 {
-                    if (FiSPSType == 1)
+                    if (FiSPSType == (byte)SPSTYPE.PARALLEL)
                     {
                         if (String.Equals(pis.sAliasName, edtAlias.Text) && !String.Equals(pis.sAliasName, sNodeAlias))
                         {
@@ -328,7 +328,7 @@ namespace IT9000.窗体
 
                 foreach (CSynchronizationInformation syncis in FrcMachineModelConfigInformation.SPSConfigInformation.lSynchronizationList)
                 {
-                    if (FiSPSType == 2)
+                    if (FiSPSType == (byte)SPSTYPE.SYNCHRONIZATION)
                     {
                         if (String.Equals(syncis.sAliasName, edtAlias.Text) && !String.Equals(syncis.sAliasName, sNodeAlias))
                         {
@@ -415,7 +415,7 @@ namespace IT9000.窗体
         /// </summary>
         private void DisplayCreateDeviceList()
         {
-            if (FiSPSType < 2)
+            if (FiSPSType < (byte)SPSTYPE.SYNCHRONIZATION)
                 DisplayCreateSeriesParallelDeviceList();
             else
                 DisplayCreateSynchronizationDeviceList();
@@ -504,11 +504,11 @@ namespace IT9000.窗体
 
         private void DisplayEditDeviceList()
         {
-            if (FiSPSType == 0)
+            if (FiSPSType == (byte)SPSTYPE.SERISE)
                 DisplayEditSeriesDeviceList();
-            else if (FiSPSType == 1)
+            else if (FiSPSType == (byte)SPSTYPE.PARALLEL)
                 DisplayEditParallelDeviceList();
-            else if (FiSPSType == 2)
+            else if (FiSPSType == (byte)SPSTYPE.SYNCHRONIZATION)
                 DisplayEditSynchronizationDeviceList();
         }
 
@@ -1650,11 +1650,11 @@ namespace IT9000.窗体
             if (spsNode == null)
                 return;
 
-            if (FiSPSType == 0)
+            if (FiSPSType == (byte)SPSTYPE.SERISE)
                 SaveSeriesConfig(spsNode);
-            else if (FiSPSType == 1)
+            else if (FiSPSType == (byte)SPSTYPE.PARALLEL)
                 SaveParallelConfig(spsNode);
-            else if (FiSPSType == 2)
+            else if (FiSPSType == (byte)SPSTYPE.SYNCHRONIZATION)
                 SaveSynchronizationConfig(spsNode);
 
             // The old node is removed only after the Save*Config call has run, because those
