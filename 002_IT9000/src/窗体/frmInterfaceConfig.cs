@@ -165,7 +165,7 @@ namespace IT9000.窗体
                 {
                     this.edtIPAddress.Text = sValue[0];
                     // A non-numeric port throws and is swallowed, leaving the address already set
-                    // on line 152 in place.
+                    // by the edtIPAddress.Text assignment above in place.
                     this.edtIPPort.Value = Convert.ToInt32(sValue[1]);
                 }
             }
