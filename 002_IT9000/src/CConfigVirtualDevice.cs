@@ -10,7 +10,6 @@ namespace IT9000
         {
             sSPSName = spsname;
             sVirtualDeviceName = vdname;
-            // iStatus is an int, not a bool, so the caller's exact value is stored.
             this.iStatus = iStatus;
             iDeviceAddressList = iAddress;
             sChannelNumber = ChannelNumber;
