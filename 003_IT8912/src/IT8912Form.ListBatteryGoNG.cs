@@ -773,8 +773,7 @@ namespace IT8912
                     lNewList.Add(GData);
                 }
                 FcSetParamterData.lGoNGDataList.Clear();
-                foreach (CGONGData GItem in lNewList)
-                    FcSetParamterData.lGoNGDataList.Add(GItem);
+                FcSetParamterData.lGoNGDataList.AddRange(lNewList);
             }
             catch (Exception ex)
             {
