@@ -279,6 +279,10 @@ namespace IT9000.Tests
                             refusals["address"] = string.Join("|", UiDriver.WithDialogs(() => UiDriver.Click(dlg, "btnOK_Click")));
                             dlg.DialogResult = DialogResult.Cancel;
                         });
+                        // 输入与第一行重复的别名: 编辑被拒绝并撤销, 模型里的别名不变
+                        refusals["typed"] = string.Join("|", UiDriver.WithDialogs(() => EditCell(dgv, 1, 0, "LoadA")));
+                        dgv.CancelEdit();
+                        refusals["model"] = GlobalVariable.g_MachineModelConfigInformationList[0].lDeviceBaseInforamtionList[1].sAliasName;
                         UiDriver.Field<Button>(f, "btnExit").PerformClick();
                     });
 
@@ -288,6 +292,8 @@ namespace IT9000.Tests
                     Assert.Contains(main.FlanguageList["ChannelNumber"] + " " + main.FlanguageList["MustUniqueness"] + "----" + main.FlanguageList["Row"] + "[1][2]", refusals["duplicate"]);
                     Assert.Contains(main.FlanguageList["DeviceParamter"] + " " + main.FlanguageList["MustUniqueness"] + "----" + main.FlanguageList["Row"] + "[1][2]", refusals["clash"]);
                     Assert.Equal(main.FlanguageList["InvalidIPaddress"], refusals["address"]);
+                    Assert.Equal(main.FlanguageList["DeviceAlias"] + " " + main.FlanguageList["And"] + " " + main.FlanguageList["ChannelNumber"] + " " + main.FlanguageList["MustUniqueness"], refusals["typed"]);
+                    Assert.Equal("LoadB", refusals["model"]);
                     Assert.False(File.Exists(UiDriver.PathOf(@"Config\BaseConfig.ini")));
                 }
                 finally { main.Close(); }

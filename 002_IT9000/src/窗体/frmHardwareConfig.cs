@@ -1199,10 +1199,13 @@ namespace IT9000.窗体
                         // and the row's current channel, e.g. "Dev_1" with channel "2" gives
                         // "Dev_1@2".
                         s = e.FormattedValue + "@" + dgvLocal.Rows[e.RowIndex].Cells[3].Value?.ToString();
-                        // Setting e.Cancel keeps the editor open, but the code below still runs,
-                        // so the model alias is updated even when the key is a duplicate.
+                        // A duplicate key keeps the editor open and leaves the model alias and
+                        // the SPS entries as they were.
                         if (!isValidDeviceAlias(dgvLocal, e.RowIndex, s))
+                        {
                             e.Cancel = true;
+                            return;
+                        }
 
                         // 修改当前对象名称
                         dbc = GetDeviceBaseConfigInformation(sMachineModel, e.RowIndex);
@@ -1219,7 +1222,10 @@ namespace IT9000.窗体
                         // edited channel text.
                         s = dgvLocal.Rows[e.RowIndex].Cells[0].Value?.ToString() + "@" + (string)e.FormattedValue;
                         if (!isValidDeviceAlias(dgvLocal, e.RowIndex, s))
+                        {
                             e.Cancel = true;
+                            return;
+                        }
 
                         // 修改当前对象名称
                         dbc = GetDeviceBaseConfigInformation(sMachineModel, e.RowIndex);
