@@ -304,6 +304,7 @@ namespace IT9000.Tests
         public void ExportThenImportGivesTheSameRows()
         {
             string sCsv = Path.Combine(Path.GetTempPath(), "IT9000ConfigTests_" + Guid.NewGuid().ToString("N") + ".csv");
+            string sBad = Path.ChangeExtension(sCsv, ".bad.csv");
             using (new ConfigSandbox())
             {
                 List<string> shown = new List<string>();
@@ -320,12 +321,16 @@ namespace IT9000.Tests
                         Dialog(shown, () => UiDriver.Click(f, "btnProgramExport_Click"), dlg => AnswerFileDialog(dlg, sCsv));
                         Step(shown, () => UiDriver.Click(f, "btnDeleteDevice_Click"));
                         Dialog(shown, () => UiDriver.Click(f, "btnImport_Click"), dlg => AnswerFileDialog(dlg, sCsv));
+                        // 格式不对的文件: 导入失败, 本页的设备保持不变
+                        File.WriteAllText(sBad, "a,b\r\nonly,three,fields\r\n");
+                        Dialog(shown, () => UiDriver.Click(f, "btnImport_Click"), dlg => AnswerFileDialog(dlg, sBad));
                         imported = Rows(Grid(f));
                         iModelDevices = GlobalVariable.g_MachineModelConfigInformationList[0].lDeviceBaseInforamtionList.Count;
                         UiDriver.Field<Button>(f, "btnExit").PerformClick();
                     });
 
-                    Assert.Equal(new[] { main.FlanguageList["ExportFinished"], main.FlanguageList["ImportFinished"] }, shown);
+                    Assert.Equal(new[] { main.FlanguageList["ExportFinished"], main.FlanguageList["ImportFinished"],
+                        main.FlanguageList["ImportFail"] + "\r\n" + main.FlanguageList["IncorrectFileFormat"] }, shown);
                     Assert.Equal(2, exported.Count);
                     Assert.Equal(exported, imported);
                     Assert.Equal(2, iModelDevices);
@@ -334,6 +339,7 @@ namespace IT9000.Tests
                 {
                     main.Close();
                     File.Delete(sCsv);
+                    File.Delete(sBad);
                 }
             }
         }

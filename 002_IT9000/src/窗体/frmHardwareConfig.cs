@@ -1465,22 +1465,32 @@ namespace IT9000.窗体
             fd.Title = "Import CSV File";
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                // The old devices and their SPS memberships are removed from the model before the
-                // file is read. A failed or cancelled import therefore leaves the model empty for
-                // this tab.
-                ClearCurrentConfig(dgv);
-                dgv.Rows.Clear();
                 string sFileName = fd.FileName;
-                // Any other file name leaves the tab cleared with nothing imported.
+                // Any other file name leaves the tab as it was.
                 if (sFileName.Trim().ToUpper().EndsWith("CSV"))
                 {
-                    if (ImportConfigCSV(dgv, sFileName))
+                    // 先读入同列数的临时表格; 读取成功后才删除本页原有的设备和SPS成员,
+                    // 读取失败时本页的配置保持不变
+                    DataGridView dgvFile = new DataGridView();
+                    dgvFile.AllowUserToAddRows = false;
+                    dgvFile.ColumnCount = dgv.ColumnCount;
+                    if (ImportConfigCSV(dgvFile, sFileName))
                     {
+                        ClearCurrentConfig(dgv);
+                        dgv.Rows.Clear();
+                        foreach (DataGridViewRow row in dgvFile.Rows)
+                        {
+                            object[] values = new object[dgvFile.ColumnCount];
+                            for (int i = 0; i < values.Length; i++)
+                                values[i] = row.Cells[i].Value;
+                            dgv.Rows.Add(values);
+                        }
                         // The model is filled only after a successful parse. The grid rows become
                         // the new model list.
                         AddConfigInformation(dgv);
                         MessageBox.Show(FIT9000.FlanguageList["ImportFinished"]);
                     }
+                    dgvFile.Dispose();
                 }
             }
         }
