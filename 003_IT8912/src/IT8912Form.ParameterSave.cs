@@ -655,10 +655,12 @@ namespace IT8912
                     // because the hot key arrays are indexed by it.
                     Int32 iPos = Convert.ToInt32(xButton.Tag.ToString());
                     SaveHotkeyValue(iPos, xSetHotKey.edtValue.Value);
-                    // The button shows one decimal place while the array keeps the full value. A
-                    // left click later sends the shown, rounded text, not the stored value; for
-                    // example 12.34 is saved but "12.3" is sent.
-                    xButton.Text = String.Format("{0:F1}", xSetHotKey.edtValue.Value);
+                    // The button shows the value with the decimals of the active mode, as the
+                    // mode switch writes it, so a left click and the next save of the quick
+                    // set take the value as set here; for example 1.234 A stays "1.234".
+                    Int32[] iPric = { FcMaxMinValue.iVPric, FcMaxMinValue.iAPric, FcMaxMinValue.iWPric, FcMaxMinValue.iRPric,
+                        FcMaxMinValue.iLedPric, FcMaxMinValue.iLedPric, FcMaxMinValue.iLedPric };
+                    xButton.Text = String.Format("{0:F" + iPric[iMode] + "}", xSetHotKey.edtValue.Value);
                 }
                 xSetHotKey.Dispose();
             }

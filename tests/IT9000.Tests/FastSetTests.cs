@@ -148,17 +148,17 @@ namespace IT9000.Tests
                     fMax = edt.ValueMax;
                     edt.Value = 1000;
                     fTooHigh = edt.Value;
-                    edt.Value = 2.5;
+                    edt.Value = 2.34;
                     f.DialogResult = DialogResult.OK;
                 });
                 Assert.Equal(Number(panel.Query("CURR? MIN")), fMin, 3);
                 Assert.Equal(Number(panel.Query("CURR:RANG?")), fMax, 3);
                 Assert.Equal(fMax, fTooHigh);
-                Assert.Equal("2.5", key.Text);
+                Assert.Equal("2.340", key.Text);   // CC 的快捷键显示三位小数
 
                 HotKey(panel, key, MouseButtons.Left);
-                Assert.Equal("2.5", panel.Query("CURR?"));
-                Assert.Equal(2.5, panel.Control<AxiKnobX>("knobSetValue").Position, 3);
+                Assert.Equal("2.34", panel.Query("CURR?"));
+                Assert.Equal(2.34, panel.Control<AxiKnobX>("knobSetValue").Position, 3);
                 Assert.Empty(panel.Messages);
             }
         }
