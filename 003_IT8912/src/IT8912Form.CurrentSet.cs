@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -12,9 +13,9 @@ namespace IT8912
         //保存快捷键设置
         private void SaveFastSet()
         {
-            // Any exception thrown below is swallowed by the empty catch, so saving stops at the
-            // first value that fails to convert. Fields and list entries written before that point
-            // keep their new values, and everything after it keeps the old ones.
+            // A value that fails to convert stops the save and its message is shown. Each table
+            // is taken into its list only when all of its rows convert, so a list keeps either
+            // the new rows or the old ones.
             try
             {
                 //恒流方式
@@ -49,15 +50,14 @@ namespace IT8912
                         FcSetParamterData.iTriggerModeA = 2;
                     }
 
-                    // The list is cleared and then rebuilt from the grid, so it always mirrors the
-                    // grid row for row. An empty grid leaves an empty list.
-                    FcSetParamterData.lTransitionDataListA.Clear();
+                    // The list is rebuilt from the grid, so it mirrors the grid row for row. An
+                    // empty grid leaves an empty list.
+                    List<TransitionData> lTransitionDataList = new List<TransitionData>();
                     for (int i = 0; i < grdTransition.RowCount; i++)
                     {
                         TransitionData transitionData = new TransitionData();
-                        // A null cell makes Value.ToString() throw, which aborts the whole save
-                        // through the outer catch. The list has already been cleared by then, so
-                        // it is left partly filled.
+                        // A null or empty cell throws, which stops the save through the outer
+                        // catch before the list is replaced.
                         transitionData.fLevelA = Convert.ToDouble(grdTransition.Rows[i].Cells[0].Value.ToString());
                         transitionData.fWidthA = Convert.ToDouble(grdTransition.Rows[i].Cells[1].Value.ToString());
                         transitionData.fSlewA = Convert.ToDouble(grdTransition.Rows[i].Cells[2].Value.ToString());
@@ -66,12 +66,14 @@ namespace IT8912
                         transitionData.fWidthB = Convert.ToDouble(grdTransition.Rows[i].Cells[4].Value.ToString());
                         transitionData.fSlewB = Convert.ToDouble(grdTransition.Rows[i].Cells[5].Value.ToString());
 
-                        FcSetParamterData.lTransitionDataListA.Add(transitionData);
+                        lTransitionDataList.Add(transitionData);
                     }
+                    FcSetParamterData.lTransitionDataListA.Clear();
+                    FcSetParamterData.lTransitionDataListA.AddRange(lTransitionDataList);
 
                     // The scan list is rebuilt the same way. Columns 0 to 4 are start, stop, step,
                     // delay and loop count.
-                    FcSetParamterData.lScanDataListA.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -83,8 +85,10 @@ namespace IT8912
                         // Convert.ToInt32 on a string and aborts the save.
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListA.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListA.Clear();
+                    FcSetParamterData.lScanDataListA.AddRange(lScanDataList);
                 }
                 //恒压
                 else if (btnCV.ColorTable == eButtonColor.MagentaWithBackground)
@@ -112,7 +116,7 @@ namespace IT8912
                         FcSetParamterData.iTriggerModeV = 2;
                     }
 
-                    FcSetParamterData.lTransitionDataListV.Clear();
+                    List<TransitionData> lTransitionDataList = new List<TransitionData>();
                     for (int i = 0; i < grdTransition.RowCount; i++)
                     {
                         TransitionData transitionData = new TransitionData();
@@ -124,10 +128,12 @@ namespace IT8912
                         transitionData.fWidthB = Convert.ToDouble(grdTransition.Rows[i].Cells[4].Value.ToString());
                         transitionData.fSlewB = Convert.ToDouble(grdTransition.Rows[i].Cells[5].Value.ToString());
 
-                        FcSetParamterData.lTransitionDataListV.Add(transitionData);
+                        lTransitionDataList.Add(transitionData);
                     }
+                    FcSetParamterData.lTransitionDataListV.Clear();
+                    FcSetParamterData.lTransitionDataListV.AddRange(lTransitionDataList);
 
-                    FcSetParamterData.lScanDataListV.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -137,8 +143,10 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListV.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListV.Clear();
+                    FcSetParamterData.lScanDataListV.AddRange(lScanDataList);
                 }
                 //恒功率
                 else if (btnCW.ColorTable == eButtonColor.MagentaWithBackground)
@@ -166,7 +174,7 @@ namespace IT8912
                         FcSetParamterData.iTriggerModeW = 2;
                     }
 
-                    FcSetParamterData.lTransitionDataListW.Clear();
+                    List<TransitionData> lTransitionDataList = new List<TransitionData>();
                     for (int i = 0; i < grdTransition.RowCount; i++)
                     {
                         TransitionData transitionData = new TransitionData();
@@ -178,10 +186,12 @@ namespace IT8912
                         transitionData.fWidthB = Convert.ToDouble(grdTransition.Rows[i].Cells[4].Value.ToString());
                         transitionData.fSlewB = Convert.ToDouble(grdTransition.Rows[i].Cells[5].Value.ToString());
 
-                        FcSetParamterData.lTransitionDataListW.Add(transitionData);
+                        lTransitionDataList.Add(transitionData);
                     }
+                    FcSetParamterData.lTransitionDataListW.Clear();
+                    FcSetParamterData.lTransitionDataListW.AddRange(lTransitionDataList);
 
-                    FcSetParamterData.lScanDataListW.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -191,8 +201,10 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListW.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListW.Clear();
+                    FcSetParamterData.lScanDataListW.AddRange(lScanDataList);
                 }
                 //恒电阻
                 else if (btnCR.ColorTable == eButtonColor.MagentaWithBackground)
@@ -452,7 +464,7 @@ namespace IT8912
                         FcSetParamterData.iTriggerModeR = 2;
                     }
 
-                    FcSetParamterData.lTransitionDataListR.Clear();
+                    List<TransitionData> lTransitionDataList = new List<TransitionData>();
                     for (int i = 0; i < grdTransition.RowCount; i++)
                     {
                         TransitionData transitionData = new TransitionData();
@@ -492,10 +504,12 @@ namespace IT8912
                         transitionData.fWidthB = Convert.ToDouble(grdTransition.Rows[i].Cells[4].Value.ToString());
                         transitionData.fSlewB = Convert.ToDouble(grdTransition.Rows[i].Cells[5].Value.ToString());
 
-                        FcSetParamterData.lTransitionDataListR.Add(transitionData);
+                        lTransitionDataList.Add(transitionData);
                     }
+                    FcSetParamterData.lTransitionDataListR.Clear();
+                    FcSetParamterData.lTransitionDataListR.AddRange(lTransitionDataList);
 
-                    FcSetParamterData.lScanDataListR.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -536,8 +550,10 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListR.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListR.Clear();
+                    FcSetParamterData.lScanDataListR.AddRange(lScanDataList);
                 }
                 else if (btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
                 {
@@ -554,7 +570,7 @@ namespace IT8912
 
                     // The LED voltage scan list is rebuilt from the grid with the same five-column
                     // layout.
-                    FcSetParamterData.lScanDataListLedV.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -564,8 +580,10 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListLedV.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListLedV.Clear();
+                    FcSetParamterData.lScanDataListLedV.AddRange(lScanDataList);
                 }
                 //恒电流
                 else if (btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
@@ -581,7 +599,7 @@ namespace IT8912
                     FcSetParamterData.fHotKeyLedA[6] = Convert.ToDouble(btnHotKey7.Text);
                     FcSetParamterData.fHotKeyLedA[7] = Convert.ToDouble(btnHotKey8.Text);
 
-                    FcSetParamterData.lScanDataListLedA.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -591,8 +609,10 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListLedA.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListLedA.Clear();
+                    FcSetParamterData.lScanDataListLedA.AddRange(lScanDataList);
                 }
                 //LED系数
                 else if (btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
@@ -608,7 +628,7 @@ namespace IT8912
                     FcSetParamterData.fHotKeyLedCoef[6] = Convert.ToDouble(btnHotKey7.Text);
                     FcSetParamterData.fHotKeyLedCoef[7] = Convert.ToDouble(btnHotKey8.Text);
 
-                    FcSetParamterData.lScanDataListLedCoef.Clear();
+                    List<CScanData> lScanDataList = new List<CScanData>();
                     for (int i = 0; i < grdScan.RowCount; i++)
                     {
                         CScanData scanData = new CScanData();
@@ -618,20 +638,22 @@ namespace IT8912
                         scanData.fDelay = Convert.ToDouble(grdScan.Rows[i].Cells[3].Value.ToString());
                         scanData.iLoop = Convert.ToInt32(grdScan.Rows[i].Cells[4].Value.ToString());
 
-                        FcSetParamterData.lScanDataListLedCoef.Add(scanData);
+                        lScanDataList.Add(scanData);
                     }
+                    FcSetParamterData.lScanDataListLedCoef.Clear();
+                    FcSetParamterData.lScanDataListLedCoef.AddRange(lScanDataList);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         //将当前设置的参数保存到配置文件中
         private void SaveCurrentSet()
         {
             // The quick-set, program, battery and pass/fail data are saved in this order.
-            // Quick-set errors are swallowed inside SaveFastSet, so they do not stop the later
-            // saves.
+            // Quick-set errors are shown inside SaveFastSet and do not stop the later saves.
             SaveFastSet();
             SaveProgramData();
             SaveBatteryData();

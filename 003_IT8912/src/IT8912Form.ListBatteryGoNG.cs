@@ -619,47 +619,55 @@ namespace IT8912
                 // rebuilt from the grid.
                 if (btnCC.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
-                    FcSetParamterData.lBatteryDataAList.Clear();
+                    System.Collections.Generic.List<CBatteryData> lBatteryDataList = new System.Collections.Generic.List<CBatteryData>();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
                     {
                         CBatteryData BData = new CBatteryData();
                         BData.fValue = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString());
                         BData.fDelay = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[2].Value.ToString());
-                        FcSetParamterData.lBatteryDataAList.Add(BData);
+                        lBatteryDataList.Add(BData);
                     }
+                    FcSetParamterData.lBatteryDataAList.Clear();
+                    FcSetParamterData.lBatteryDataAList.AddRange(lBatteryDataList);
                 }
                 else if (btnCV.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
-                    FcSetParamterData.lBatteryDataVList.Clear();
+                    System.Collections.Generic.List<CBatteryData> lBatteryDataList = new System.Collections.Generic.List<CBatteryData>();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
                     {
                         CBatteryData BData = new CBatteryData();
                         BData.fValue = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString());
                         BData.fDelay = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[2].Value.ToString());
-                        FcSetParamterData.lBatteryDataVList.Add(BData);
+                        lBatteryDataList.Add(BData);
                     }
+                    FcSetParamterData.lBatteryDataVList.Clear();
+                    FcSetParamterData.lBatteryDataVList.AddRange(lBatteryDataList);
                 }
                 else  if (btnCW.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
-                    FcSetParamterData.lBatteryDataWList.Clear();
+                    System.Collections.Generic.List<CBatteryData> lBatteryDataList = new System.Collections.Generic.List<CBatteryData>();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
                     {
                         CBatteryData BData = new CBatteryData();
                         BData.fValue = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString());
                         BData.fDelay = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[2].Value.ToString());
-                        FcSetParamterData.lBatteryDataWList.Add(BData);
+                        lBatteryDataList.Add(BData);
                     }
+                    FcSetParamterData.lBatteryDataWList.Clear();
+                    FcSetParamterData.lBatteryDataWList.AddRange(lBatteryDataList);
                 }
                 else  if (btnCR.ColorTable == DevComponents.DotNetBar.eButtonColor.MagentaWithBackground)
                 {
-                    FcSetParamterData.lBatteryDataRList.Clear();
+                    System.Collections.Generic.List<CBatteryData> lBatteryDataList = new System.Collections.Generic.List<CBatteryData>();
                     for (int iIndex = 0; iIndex < grdBattery.RowCount; iIndex++)
                     {
                         CBatteryData BData = new CBatteryData();
                         BData.fValue = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[1].Value.ToString());
                         BData.fDelay = Convert.ToDouble(grdBattery.Rows[iIndex].Cells[2].Value.ToString());
-                        FcSetParamterData.lBatteryDataRList.Add(BData);
+                        lBatteryDataList.Add(BData);
                     }
+                    FcSetParamterData.lBatteryDataRList.Clear();
+                    FcSetParamterData.lBatteryDataRList.AddRange(lBatteryDataList);
                 }
             }
             catch(Exception ex)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -607,7 +608,7 @@ namespace IT8912
 			{
 				if(btnCC.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataA.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataA.iMode = 0;
@@ -627,19 +628,20 @@ namespace IT8912
 					{
 						CProgramListData temp = new CProgramListData();
 						// Columns are: 1 value, 2 delay, 3 unit, 4 slew. An empty or non-numeric
-						// cell throws, and the empty catch below then leaves the list partly
-						// filled.
+						// cell throws, the catch below shows it and the list keeps its old rows.
 						temp.fValue = Convert.ToDouble(grdProgram.Rows[i].Cells[1].Value.ToString());
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataA.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataA.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataA.lProgramDataList.AddRange(lProgramDataList);
 
 				}
 				else if(btnCV.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataV.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataV.iMode = 0;
@@ -662,12 +664,14 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataV.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataV.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataV.lProgramDataList.AddRange(lProgramDataList);
 				}
 				else if(btnCW.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataW.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataW.iMode = 0;
@@ -690,12 +694,14 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataW.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataW.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataW.lProgramDataList.AddRange(lProgramDataList);
 				}
 				else if(btnCR.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataR.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataR.iMode = 0;
@@ -729,12 +735,14 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataR.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataR.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataR.lProgramDataList.AddRange(lProgramDataList);
 				}
 				else if(btnLedVolt.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataLedV.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataLedV.iMode = 0;
@@ -757,12 +765,14 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataLedV.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataLedV.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataLedV.lProgramDataList.AddRange(lProgramDataList);
 				}
 				else if(btnLedCurr.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataLedA.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataLedA.iMode = 0;
@@ -785,12 +795,14 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataLedA.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataLedA.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataLedA.lProgramDataList.AddRange(lProgramDataList);
 				}
 				else if(btnLedCoef.ColorTable == eButtonColor.MagentaWithBackground)
 				{
-					FcSetParamterData.ProgramDataLedCoef.lProgramDataList.Clear();
+					List<CProgramListData> lProgramDataList = new List<CProgramListData>();
 					if(rdbRunTimesOnce.Checked)
 					{
 						FcSetParamterData.ProgramDataLedCoef.iMode = 0;
@@ -813,12 +825,15 @@ namespace IT8912
 						temp.fDelay = Convert.ToDouble(grdProgram.Rows[i].Cells[2].Value.ToString());
 						temp.sUnit =grdProgram.Rows[i].Cells[3].Value.ToString();
 						temp.fSlew = Convert.ToDouble(grdProgram.Rows[i].Cells[4].Value.ToString());
-						FcSetParamterData.ProgramDataLedCoef.lProgramDataList.Add(temp);
+						lProgramDataList.Add(temp);
 					}
+					FcSetParamterData.ProgramDataLedCoef.lProgramDataList.Clear();
+					FcSetParamterData.ProgramDataLedCoef.lProgramDataList.AddRange(lProgramDataList);
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

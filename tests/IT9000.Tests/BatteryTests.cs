@@ -274,6 +274,17 @@ namespace IT9000.Tests
                     UiDriver.WithDialogs(() => UiDriver.Click(b.Form, "btnBatteryImport_Click"), f => Battery.ChooseFile(f, sCsv)));
                 Assert.Equal(shown, rows());
 
+                // 换模式时保存放电表; 清空一格后再换: 提示错误, 表里仍是上次保存的行
+                Action switchAndBack = () =>
+                {
+                    foreach (string sMode in new[] { "btnCV", "btnCC" })
+                        UiDriver.Call(b.Form, "btnCC_Click", b.Control<ButtonX>(sMode), EventArgs.Empty);
+                };
+                Assert.Empty(UiDriver.WithDialogs(switchAndBack));
+                b.Grid.Rows[0].Cells[1].Value = "";
+                Assert.Single(UiDriver.WithDialogs(switchAndBack));
+                Assert.Equal(shown, rows());
+
                 string sSeparator = UiDriver.Field<char>(b.Form, "FsCSV").ToString();
                 File.WriteAllLines(sCsv, new[] { "Value" + sSeparator + "Delay", "1" + sSeparator + "2", "2" + sSeparator + "x" });
                 string sReason = "";

@@ -263,6 +263,16 @@ namespace IT9000.Tests
                 Assert.False(panel.Control<AxiSwitchToggleX>("switchInputOnOff").Active);
                 Assert.Equal(eButtonColor.OrangeWithBackground, panel.Control<ButtonX>("btnScanRun").ColorTable);
                 Assert.Empty(panel.Messages);
+
+                // 换模式时保存扫描表; 清空一格后再换: 提示错误, 表里仍是上次保存的行
+                Mode(panel, "btnCV");
+                Mode(panel, "btnCC");
+                grid.Rows[0].Cells[0].Value = "";
+                Mode(panel, "btnCV");
+                Mode(panel, "btnCC");
+                Assert.Single(panel.Messages);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal(1.0, Convert.ToDouble(grid.Rows[0].Cells[0].Value), 3);
             }
         }
     }

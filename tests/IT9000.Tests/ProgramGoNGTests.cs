@@ -155,6 +155,18 @@ namespace IT9000.Tests
                 Assert.Equal(new[] { "1", "2", "3", "2", "3" }, set);
                 Assert.Equal("2", p.Panel.Control<Label>("lblProgramRunCount").Text);
                 Assert.Equal(eButtonColor.OrangeWithBackground, run.ColorTable);
+
+                // 清空一格后再运行: 提示错误, 按上次保存的两行运行
+                p.Grid("grdProgram").Rows[0].Cells[1].Value = "";
+                p.Panel.Write("CURR 1");
+                Assert.Single(p.Click("btnProgramRun_Click"));
+                set = new List<string> { "1" };
+                p.WhileRunning(run, () =>
+                {
+                    string s = p.Panel.Query("CURR?");
+                    if (set.Last() != s) set.Add(s);
+                });
+                Assert.Equal(new[] { "1", "2", "3", "2", "3" }, set);
             }
         }
 
