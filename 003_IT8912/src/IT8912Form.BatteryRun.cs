@@ -98,9 +98,11 @@ namespace IT8912
 				return;
 			}
 			// One row of values, for example 12.3456,1.5000,0.250,'01:02:03','<now>'. Voltage and
-			// current use 4 decimals, capacity uses 3, and the elapsed time comes from the
+			// current use 4 decimals, capacity uses 3, all with the invariant "." so that a
+			// decimal comma does not split a value, and the elapsed time comes from the
 			// on-screen clock as HH:MM:SS.
-			string valuseList = string.Format("{0:F4}", this.edtMeasureV.Value) + "," + string.Format("{0:F4}", this.edtMeasureA.Value) + "," + string.Format("{0:F3}", this.edtDischargeCapability.Value) + ",'" + string.Format("{0:D2}:{1:D2}:{2:D2}", this.edtDischargeTime.Hours, this.edtDischargeTime.Minutes, this.edtDischargeTime.Seconds) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
+			System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.InvariantCulture;
+			string valuseList = string.Format(ci, "{0:F4}", this.edtMeasureV.Value) + "," + string.Format(ci, "{0:F4}", this.edtMeasureA.Value) + "," + string.Format(ci, "{0:F3}", this.edtDischargeCapability.Value) + ",'" + string.Format("{0:D2}:{1:D2}:{2:D2}", this.edtDischargeTime.Hours, this.edtDischargeTime.Minutes, this.edtDischargeTime.Seconds) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
 			try
 			{
 				string cmdText = "INSERT INTO [" + this.FsBatteryTableName.Replace("]", "]]") + "](Voltage,CurrentA,Capability,TestTime,SaveTime) VALUES(" + valuseList + ")";

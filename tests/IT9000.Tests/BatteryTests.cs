@@ -180,6 +180,31 @@ namespace IT9000.Tests
         }
 
         [Fact]
+        public void DecimalCommaCultureStillLogsTheRows()
+        {
+            // 小数点为逗号的系统 (de-DE): 记录的数值仍以 "." 写入, 每个间隔一行
+            System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (Battery b = new Battery())
+                {
+                    b.AddRow(1.0, 1);
+                    b.Control<NumericUpDown>("edtSaveIntervalTime").Value = 0.5m;
+                    Assert.Empty(b.Start("BatteryTests_Comma"));
+                    UiDriver.Pump(1200);
+                    b.Stop();
+                    Assert.InRange(b.Rows("BatteryTests_Comma").Rows.Count, 2, 4);
+                }
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                System.Threading.Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+
+        [Fact]
         public void CancelledTableNameLeavesRunEnabledForTheNextRun()
         {
             using (Battery b = new Battery())
