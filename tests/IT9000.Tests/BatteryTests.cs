@@ -183,7 +183,7 @@ namespace IT9000.Tests
         public void DecimalCommaCultureStillLogsTheRows()
         {
             // 小数点为逗号的系统 (de-DE): 记录的数值仍以 "." 写入, 每个间隔一行
-            System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
             CultureInfo.DefaultThreadCurrentCulture = System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
